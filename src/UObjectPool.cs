@@ -20,7 +20,7 @@ public class UObjectPool
 		{
 			// Pre-creates poolCount items: each is created active so Awake runs, then parked
 			// inactive.
-			FreeItem(AllocItem());
+			FreeItem(CreateItem());
 		}
 	}
 	

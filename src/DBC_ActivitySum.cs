@@ -1,0 +1,82 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
+using SQLite;
+using DesignTable.Loader;
+
+[Table("ActivitySum")]
+public class DBC_ActivitySum {
+	
+	/// <summary>
+	/// Rows already fetched by GetById, kept for the life of the process.
+	/// </summary>
+	private static Dictionary<int, DBC_ActivitySum> DBCTable = new Dictionary<int, DBC_ActivitySum>();
+	
+	[PrimaryKey]
+	public int ID { get; set; }
+	public int Need_Activity { get; set; }
+	public string award { get; set; }
+	
+	/// <summary>
+	/// Returns the row with this id (cached), or null.
+	/// </summary>
+	/// <returns>The row.</returns>
+	/// <param name="id">Identifier.</param>
+	public static DBC_ActivitySum GetById(object id) {
+		DBC_ActivitySum _data = null;
+		int _iDID = System.Convert.ToInt32( id );
+		
+		if( DBCTable.TryGetValue( _iDID, out _data ) == true ) {
+			return _data;
+		}
+		
+		_data = DesignTableLoader.Instance.GetById<DBC_ActivitySum>( id );
+		// A missing id is cached as null too.
+		DBCTable.Add( _iDID, _data );
+
+		return _data;
+	}
+	
+	/// <summary>
+	/// Returns the first row that matches, or null.
+	/// </summary>
+	/// <returns>The row, null = none.</returns>
+	/// <param name="predicate">Predicate.</param>
+	public static DBC_ActivitySum First(Expression<System.Func<DBC_ActivitySum, bool>> predicate) {
+		return DesignTableLoader.Instance.First<DBC_ActivitySum>(predicate);
+	}
+	
+	/// <summary>
+	/// Returns all rows.
+	/// </summary>
+	/// <returns>The rows.</returns>
+	public static List<DBC_ActivitySum> Select(){
+		return DesignTableLoader.Instance.Select<DBC_ActivitySum>();
+	}
+	
+	/// <summary>
+	/// Returns the rows that match.
+	/// </summary>
+	/// <returns>The rows.</returns>
+	/// <param name="predicate">Predicate.</param>
+	public static List<DBC_ActivitySum> Select(Expression<System.Func<DBC_ActivitySum, bool>> predicate){
+		return DesignTableLoader.Instance.Select<DBC_ActivitySum>(predicate);
+	}
+	
+	/// <summary>
+	/// Number of rows in the table.
+	/// </summary>
+	/// <returns>The count.</returns>
+	public static long RawCount() {
+		return DesignTableLoader.Instance.Count<DBC_ActivitySum>();
+	}
+	
+	/// <summary>
+	/// Number of rows that match.
+	/// </summary>
+	/// <returns>The count.</returns>
+	/// <param name="predicate">Predicate.</param>
+	public static long RawCount(Expression<System.Func<DBC_ActivitySum, bool>> predicate) {
+		return DesignTableLoader.Instance.Count<DBC_ActivitySum>(predicate);
+	}
+}

@@ -1,0 +1,89 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
+using SQLite;
+using DesignTable.Loader;
+
+[Table("Attribute_Skill")]
+public class DBC_Attribute_Skill {
+	
+	/// <summary>
+	/// Rows already fetched by GetById, kept for the life of the process.
+	/// </summary>
+	private static Dictionary<int, DBC_Attribute_Skill> DBCTable = new Dictionary<int, DBC_Attribute_Skill>();
+	
+	[PrimaryKey]
+	public int ID { get; set; }
+	public int Skill_Type { get; set; }
+	public int Skill_Factor { get; set; }
+	public int SkillEffect_Oper { get; set; }
+	public float SkillEffect_Value { get; set; }
+	public float Skill_ContinueTime { get; set; }
+	public float MainTarget_Dmg { get; set; }
+	public string EffectName { get; set; }
+	public string Shot_Sound { get; set; }
+	public int SummonAbility_ID { get; set; }
+	
+	/// <summary>
+	/// Returns the row with this id (cached), or null.
+	/// </summary>
+	/// <returns>The row.</returns>
+	/// <param name="id">Identifier.</param>
+	public static DBC_Attribute_Skill GetById(object id) {
+		DBC_Attribute_Skill _data = null;
+		int _iDID = System.Convert.ToInt32( id );
+		
+		if( DBCTable.TryGetValue( _iDID, out _data ) == true ) {
+			return _data;
+		}
+		
+		_data = DesignTableLoader.Instance.GetById<DBC_Attribute_Skill>( id );
+		// A missing id is cached as null too.
+		DBCTable.Add( _iDID, _data );
+
+		return _data;
+	}
+	
+	/// <summary>
+	/// Returns the first row that matches, or null.
+	/// </summary>
+	/// <returns>The row, null = none.</returns>
+	/// <param name="predicate">Predicate.</param>
+	public static DBC_Attribute_Skill First(Expression<System.Func<DBC_Attribute_Skill, bool>> predicate) {
+		return DesignTableLoader.Instance.First<DBC_Attribute_Skill>(predicate);
+	}
+	
+	/// <summary>
+	/// Returns all rows.
+	/// </summary>
+	/// <returns>The rows.</returns>
+	public static List<DBC_Attribute_Skill> Select(){
+		return DesignTableLoader.Instance.Select<DBC_Attribute_Skill>();
+	}
+	
+	/// <summary>
+	/// Returns the rows that match.
+	/// </summary>
+	/// <returns>The rows.</returns>
+	/// <param name="predicate">Predicate.</param>
+	public static List<DBC_Attribute_Skill> Select(Expression<System.Func<DBC_Attribute_Skill, bool>> predicate){
+		return DesignTableLoader.Instance.Select<DBC_Attribute_Skill>(predicate);
+	}
+	
+	/// <summary>
+	/// Number of rows in the table.
+	/// </summary>
+	/// <returns>The count.</returns>
+	public static long RawCount() {
+		return DesignTableLoader.Instance.Count<DBC_Attribute_Skill>();
+	}
+	
+	/// <summary>
+	/// Number of rows that match.
+	/// </summary>
+	/// <returns>The count.</returns>
+	/// <param name="predicate">Predicate.</param>
+	public static long RawCount(Expression<System.Func<DBC_Attribute_Skill, bool>> predicate) {
+		return DesignTableLoader.Instance.Count<DBC_Attribute_Skill>(predicate);
+	}
+}

@@ -1,0 +1,81 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
+using SQLite;
+using DesignTable.Loader;
+
+[Table("Type_WeaponType")]
+public class DBC_Type_WeaponType {
+	
+	/// <summary>
+	/// Rows already fetched by GetById, kept for the life of the process.
+	/// </summary>
+	private static Dictionary<int, DBC_Type_WeaponType> DBCTable = new Dictionary<int, DBC_Type_WeaponType>();
+	
+	[PrimaryKey]
+	public int ID { get; set; }
+	public string Name { get; set; }
+	
+	/// <summary>
+	/// Returns the row with this id (cached), or null.
+	/// </summary>
+	/// <returns>The row.</returns>
+	/// <param name="id">Identifier.</param>
+	public static DBC_Type_WeaponType GetById(object id) {
+		DBC_Type_WeaponType _data = null;
+		int _iDID = System.Convert.ToInt32( id );
+		
+		if( DBCTable.TryGetValue( _iDID, out _data ) == true ) {
+			return _data;
+		}
+		
+		_data = DesignTableLoader.Instance.GetById<DBC_Type_WeaponType>( id );
+		// A missing id is cached as null too.
+		DBCTable.Add( _iDID, _data );
+
+		return _data;
+	}
+	
+	/// <summary>
+	/// Returns the first row that matches, or null.
+	/// </summary>
+	/// <returns>The row, null = none.</returns>
+	/// <param name="predicate">Predicate.</param>
+	public static DBC_Type_WeaponType First(Expression<System.Func<DBC_Type_WeaponType, bool>> predicate) {
+		return DesignTableLoader.Instance.First<DBC_Type_WeaponType>(predicate);
+	}
+	
+	/// <summary>
+	/// Returns all rows.
+	/// </summary>
+	/// <returns>The rows.</returns>
+	public static List<DBC_Type_WeaponType> Select(){
+		return DesignTableLoader.Instance.Select<DBC_Type_WeaponType>();
+	}
+	
+	/// <summary>
+	/// Returns the rows that match.
+	/// </summary>
+	/// <returns>The rows.</returns>
+	/// <param name="predicate">Predicate.</param>
+	public static List<DBC_Type_WeaponType> Select(Expression<System.Func<DBC_Type_WeaponType, bool>> predicate){
+		return DesignTableLoader.Instance.Select<DBC_Type_WeaponType>(predicate);
+	}
+	
+	/// <summary>
+	/// Number of rows in the table.
+	/// </summary>
+	/// <returns>The count.</returns>
+	public static long RawCount() {
+		return DesignTableLoader.Instance.Count<DBC_Type_WeaponType>();
+	}
+	
+	/// <summary>
+	/// Number of rows that match.
+	/// </summary>
+	/// <returns>The count.</returns>
+	/// <param name="predicate">Predicate.</param>
+	public static long RawCount(Expression<System.Func<DBC_Type_WeaponType, bool>> predicate) {
+		return DesignTableLoader.Instance.Count<DBC_Type_WeaponType>(predicate);
+	}
+}

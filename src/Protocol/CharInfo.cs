@@ -1,0 +1,5 @@
+namespace Protocol {
+	public class CharInfo {
+		public int EquipCharacterID { get; set; }
+	}
+}

@@ -1,0 +1,5 @@
+namespace Protocol {
+	public class PetInfo {
+		public int EquipPetID { get; set; }
+	}
+}

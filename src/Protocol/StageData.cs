@@ -1,0 +1,5 @@
+namespace Protocol {
+	public class StageData {
+		public int StageID { get; set; }
+	}
+}

@@ -1,0 +1,4 @@
+namespace Protocol {
+	public class TodayLimit {
+	}
+}

@@ -1,0 +1,20 @@
+// Stand-in for the Unity engine's Animator: keeps the parameters and speed it is given.
+using System.Collections.Generic;
+
+namespace UnityEngine {
+	public class Animator : Behaviour {
+		private readonly Dictionary<string, int> integers = new Dictionary<string, int>();
+
+		public float speed { get; set; } = 1f;
+
+		public void SetInteger(string name, int value) {
+			integers[name] = value;
+		}
+
+		public int GetInteger(string name) {
+			int value;
+			integers.TryGetValue(name, out value);
+			return value;
+		}
+	}
+}

@@ -1,0 +1,77 @@
+// Stand-in for the Unity engine (UnityEngine): plain C# classes with the members the game's
+// scripts call, behaving as the engine does where the scripts rely on it. Not the engine.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine {
+	public class Object {
+		public string name { get; set; }
+		internal bool destroyed;
+
+		public static bool operator ==(Object a, Object b) {
+			bool aNull = ReferenceEquals(a, null) || a.destroyed;
+			bool bNull = ReferenceEquals(b, null) || b.destroyed;
+			if (aNull || bNull)
+				return aNull == bNull;
+			return ReferenceEquals(a, b);
+		}
+
+		public static bool operator !=(Object a, Object b) {
+			return !(a == b);
+		}
+
+		public static implicit operator bool(Object o) {
+			return o != null;
+		}
+
+		public override bool Equals(object other) {
+			return other is Object o ? this == o : other == null && destroyed;
+		}
+
+		public override int GetHashCode() {
+			return base.GetHashCode();
+		}
+
+		public override string ToString() {
+			return name;
+		}
+
+		/// <summary>Copies a GameObject with its children and components, or a component's GameObject.</summary>
+		public static Object Instantiate(Object original) {
+			if (original is Component c)
+				return ((GameObject)Instantiate(c.gameObject)).GetComponent(c.GetType());
+			return ((GameObject)original).Clone();
+		}
+
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
+			Object copy = Instantiate(original);
+			Transform t = copy is Component c ? c.transform : ((GameObject)copy).transform;
+			t.position = position;
+			t.rotation = rotation;
+			return copy;
+		}
+
+		/// <summary>Destroys at the end of the current frame.</summary>
+		public static void Destroy(Object obj) {
+			if (obj != null)
+				EngineLoop.pendingDestroy.Add(obj);
+		}
+
+		public static void DestroyImmediate(Object obj) {
+			if (obj != null)
+				EngineLoop.DestroyNow(obj);
+		}
+
+		internal Object ShallowCopy() {
+			Object copy = (Object)MemberwiseClone();
+			return copy;
+		}
+	}
+
+	public enum SendMessageOptions {
+		RequireReceiver,
+		DontRequireReceiver
+	}
+}
