@@ -1,15 +1,24 @@
-// The start: does the engine's part and no more. It runs the engine stand-in's frames with the
-// game's start, and delivers each line of standard input, "Object Method [argument]", to that
-// object with SendMessage, as a button press or the phone platform's message would be.
+// The start: does the engine's part and no more. It starts the game server's stand-in unless the
+// setting GAME_SERVER_URL names a server, creates the game's first object (GameManager, which logs
+// in) and runs the engine stand-in's frames. Each line of standard input, "Object Method
+// [argument]", is delivered to that object with SendMessage, as a button press or the phone
+// platform's message would be. The log is the output.
 using System;
 using UnityEngine;
 
-static class Host {
+public static class Host {
 	const float FrameTime = 1f / 30f;
 
-	static void Main(string[] args) {
-		Global.InitLocalDesignTable();
-		Debug.Log("Design tables loaded: " + DBC_Attribute_Char.RawCount() + " characters, " + DBC_Attribute_Stage.RawCount() + " stages");
+	public static void Main(string[] args) {
+		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable(GameNetSendWrapperManager.ServerUrlSetting))) {
+			GameServer server = GameServer.Start();
+			Environment.SetEnvironmentVariable(GameNetSendWrapperManager.ServerUrlSetting, server.Url);
+			Debug.Log("Game server stand-in at " + server.Url);
+		}
+
+		new GameObject("GameManager").AddComponent<GameManager>();
+		for (int i = 0; i < 300 && !GameManager.Get.IsLogin; i++)
+			EngineLoop.Frame(FrameTime);
 		EngineLoop.Run(30, FrameTime);
 
 		string line;

@@ -144,11 +144,10 @@ public class GameRankDungeonPlayerListManager
             if (com1.score.KakaoID == com2.score.KakaoID)
                 return 0;
 
-            // Tie break compares the score owner id with the player's nickname, so the player wins
-            // ties only when those values are equal.
-            if (Global.PlayerInfo.UserInfoData.NickName == com1.score.KakaoID)
+            // On a tied score the local player sorts above friends.
+            if (Global.PlayerInfo.UserID == com1.score.KakaoID)
                 return -1;
-            if (Global.PlayerInfo.UserInfoData.NickName == com2.score.KakaoID)
+            if (Global.PlayerInfo.UserID == com2.score.KakaoID)
                 return 1;
             return 0;
         });

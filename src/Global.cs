@@ -14,6 +14,9 @@ public static class Global {
 	public const string DesignRowsSetting = "DESIGN_TABLE_ROWS";
 	private static string loadedDesignRows = null;
 
+	/// <summary>The player's data, filled by the log-in reply and kept up to date by later replies.</summary>
+	public static PlayerInfo PlayerInfo = new PlayerInfo();
+
 	/// <summary>
 	/// Builds the design database: a table for each [Table] class, then the rows file's inserts.
 	/// Loading the same rows again does nothing.

@@ -18,3 +18,9 @@ namespace UnityEngine {
 		}
 	}
 }
+
+namespace UnityEngine {
+	/// <summary>Stand-in for a texture: a name, no pixels.</summary>
+	public class Texture : Object {
+	}
+}

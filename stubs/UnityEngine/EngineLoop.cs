@@ -82,8 +82,13 @@ namespace UnityEngine {
 			resources[path] = asset;
 		}
 
-		/// <summary>Empties the scene, the resources and the clock.</summary>
+		/// <summary>Destroys the scene's objects; empties the resources and the clock.</summary>
 		public static void Reset() {
+			foreach (GameObject go in objects) {
+				go.destroyed = true;
+				foreach (Component c in go.components)
+					c.destroyed = true;
+			}
 			objects.Clear();
 			pendingDestroy.Clear();
 			resources.Clear();
@@ -203,6 +208,9 @@ namespace UnityEngine {
 				return m.Invoke(mb, m.GetParameters().Length == 0 ? null : new[] { value });
 			} catch (TargetInvocationException e) {
 				Debug.LogException(e.InnerException);
+				return null;
+			} catch (ArgumentException e) {
+				Debug.LogError(mb.GetType().Name + "." + name + ": " + e.Message);
 				return null;
 			}
 		}

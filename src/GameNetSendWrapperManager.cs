@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using UnityEngine;
+using Protocol;
+
+/// <summary>
+/// Sends the client's requests to the game server: each posts its request as JSON to the server
+/// address followed by "/" and the packet's name. The reply is read in the next frame: the player
+/// parts it carries (under the start-up reply's names) go to Global.PlayerInfo, then the reply is
+/// handed to the sender's handler.
+/// </summary>
+public class GameNetSendWrapperManager : MonoBehaviour
+{
+    /// <summary>Setting with the server address; unset, NetConnetUrl.QueryUrl is used.</summary>
+    public const string ServerUrlSetting = "GAME_SERVER_URL";
+
+    static readonly HttpClient Http = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+
+    class Pending
+    {
+        public PacketType Type;
+        public Task<string> Reply;
+        public int Frame;
+        public Action<JObject> OnReply;
+    }
+
+    List<Pending> PendingList = new List<Pending>();
+
+    static GameNetSendWrapperManager _instance = null;
+    public static GameNetSendWrapperManager Get
+    {
+        get
+        {
+            if (_instance == null)
+            {
+                GameObject go = new GameObject("GameNetSendWrapperManager");
+                _instance = go.AddComponent<GameNetSendWrapperManager>();
+            }
+            return _instance;
+        }
+    }
+
+    public static string ServerUrl
+    {
+        get
+        {
+            string url = Environment.GetEnvironmentVariable(ServerUrlSetting);
+            return string.IsNullOrEmpty(url) ? NetConnetUrl.QueryUrl : url.TrimEnd('/');
+        }
+    }
+
+    /// <summary>Posts the request; onReply gets the reply, when it succeeded, in a later frame.</summary>
+    public void Send(PacketType type, object request, Action<JObject> onReply = null)
+    {
+        string body = JsonConvert.SerializeObject(request ?? new object());
+        Pending pending = new Pending();
+        pending.Type = type;
+        pending.Frame = Time.frameCount;
+        pending.OnReply = onReply;
+        pending.Reply = PostAsync(ServerUrl + "/" + type, body);
+        PendingList.Add(pending);
+        WaitNetworkManager.Get.Show();
+    }
+
+    static async Task<string> PostAsync(string url, string body)
+    {
+        HttpResponseMessage response = await Http.PostAsync(url, new StringContent(body, Encoding.UTF8, "application/json"));
+        response.EnsureSuccessStatusCode();
+        return await response.Content.ReadAsStringAsync();
+    }
+
+    void Update()
+    {
+        foreach (Pending pending in PendingList.ToArray())
+        {
+            if (pending.Frame >= Time.frameCount)
+                continue;
+            PendingList.Remove(pending);
+            WaitNetworkManager.Get.Hide();
+            Receive(pending);
+        }
+    }
+
+    void Receive(Pending pending)
+    {
+        JObject reply;
+        try
+        {
+            reply = JObject.Parse(pending.Reply.GetAwaiter().GetResult());
+        }
+        catch (Exception e)
+        {
+            Debug.LogError(pending.Type + " failed: " + e.Message);
+            return;
+        }
+
+        int result = (int?)reply["Result"] ?? 0;
+        if (result != 0)
+        {
+            Debug.Log(pending.Type + " refused: " + reply["Message"]);
+            return;
+        }
+        Global.PlayerInfo.Apply(reply.ToObject<RES_Init>());
+        if (pending.OnReply != null)
+            pending.OnReply(reply);
+    }
+
+    public void SendTick() { Send(PacketType.REQ_TICK, null); }
+    public void SendStage() { Send(PacketType.REQ_STAGE, null); }
+    public void SendMessageCount() { Send(PacketType.REQ_MESSAGE_COUNT, null); }
+    public void SendOption() { Send(PacketType.REQ_OPTION, null); }
+    public void SendCheck() { Send(PacketType.REQ_CHECK, null); }
+    public void SendWorldInfo(int act) { Send(PacketType.REQ_WORLD_INFO, new { Act = act }); }
+    public void SendRank() { Send(PacketType.REQ_RANK, null); }
+    public void SendStoreList() { Send(PacketType.REQ_STORE_LIST, null); }
+    public void SendStageRank(int stageId) { Send(PacketType.REQ_STAGE_RANK, new { StageID = stageId }); }
+    public void SendSentList() { Send(PacketType.REQ_SENT_LIST, null); }
+    public void SendMessageList() { Send(PacketType.REQ_MESSAGE_LIST, null); }
+    public void SendDailySign(int kind, int day) { Send(PacketType.REQ_DAILY_SIGN, new { Kind = kind, Day = day }); }
+    public void SendTask() { Send(PacketType.REQ_TASK, null); }
+    public void SendTaskGet(int kind, int id) { Send(PacketType.REQ_TASK_GET, new { Kind = kind, ID = id }); }
+    public void SendBuyGift(int goodsId, string ssid, string pbid) { Send(PacketType.REQ_BUY_GIFT, new { goods = goodsId, ssid = ssid, pbid = pbid }); }
+    public void SendCashBuy(REQ_CashBuy request) { Send(PacketType.REQ_CASH_BUY, request); }
+    public void SendBuyHeart(int storeId) { Send(PacketType.REQ_BUY_HEART, new { StoreID = storeId }); }
+    public void SendBuyStoreItem(int itemId) { Send(PacketType.REQ_BUY_STORE_ITEM, new { ItemID = itemId }); }
+    public void SendBuyCharacter(int itemId) { Send(PacketType.REQ_BUY_CHARACTER, new { ItemID = itemId }); }
+    public void SendBuyPet(int itemId, bool changePrice) { Send(PacketType.REQ_BUY_PET, new { ItemID = itemId, ChangePrice = changePrice }); }
+    public void SendUpgradePet(int petId, int side) { Send(PacketType.REQ_UPGRADE_PET, new { PetID = petId, Side = side }); }
+    public void SendSelectCharacter(int charId) { Send(PacketType.REQ_SELECT_CHARACTER, new { CharID = charId }); }
+    public void SendSelectPet(int petId) { Send(PacketType.REQ_SELECT_PET, new { PetID = petId }); }
+    public void SendHeart(string friendId) { Send(PacketType.REQ_HEART, new { FriendID = friendId }); }
+    public void SendRequest(string friendId) { Send(PacketType.REQ_REQUEST, new { FriendID = friendId }); }
+    public void SendStageUnLock(PacketType type, int stageId, string friendId) { Send(type, new { StageID = stageId, FriendID = friendId }); }
+    public void SendCoupon(string code) { Send(PacketType.REQ_COUPON, new { Code = code }); }
+    public void SendNick(string nickName) { Send(PacketType.REQ_NICK, new { NickName = nickName }); }
+    public void SendReview() { Send(PacketType.REQ_REVIEW, null); }
+    public void SendRelay() { Send(PacketType.REQ_RELAY, null); }
+}

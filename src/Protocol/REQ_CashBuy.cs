@@ -1,0 +1,10 @@
+namespace Protocol {
+	/// <summary>A purchase paid with real money: the goods, its kind (SceneLobby.buytype) and the platform's order ids.</summary>
+	public class REQ_CashBuy {
+		public int goods { get; set; }
+		public int GoodsType { get; set; }
+		public Type_OS OS { get; set; }
+		public string ssid { get; set; }
+		public string pbid { get; set; }
+	}
+}

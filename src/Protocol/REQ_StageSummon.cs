@@ -1,0 +1,5 @@
+namespace Protocol {
+	public class REQ_StageSummon {
+		public int StageID { get; set; }
+	}
+}

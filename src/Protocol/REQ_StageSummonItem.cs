@@ -1,0 +1,5 @@
+namespace Protocol {
+	public class REQ_StageSummonItem {
+		public int StageID { get; set; }
+	}
+}

@@ -1,0 +1,6 @@
+namespace Protocol {
+	public class StageScore {
+		public string HelloGhostID { get; set; }
+		public int Score { get; set; }
+	}
+}

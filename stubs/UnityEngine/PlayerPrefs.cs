@@ -1,0 +1,16 @@
+// Stand-in for the Unity engine's PlayerPrefs: kept in memory for the process.
+using System.Collections.Generic;
+
+namespace UnityEngine {
+	public static class PlayerPrefs {
+		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+
+		public static int GetInt(string key, int defaultValue = 0) {
+			return values.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
+		}
+
+		public static void SetInt(string key, int value) {
+			values[key] = value;
+		}
+	}
+}
