@@ -32,10 +32,19 @@ public class GameManager : MonoBehaviour
     void OnLogin(Newtonsoft.Json.Linq.JObject reply)
     {
         IsLogin = true;
+        Global.SetInit(reply.ToObject<RES_Init>());
         UserInfo user = Global.PlayerInfo.UserInfoData;
         Debug.Log(string.Format("Logged in as {0} ({1}): gold {2}, crystals {3}, hearts {4}, {5} characters, {6} pets",
             user.NickName, user.ID, user.Gold, user.Crystal, user.Heart,
             Global.PlayerInfo.CharInfoData.CharDataList.Count, Global.PlayerInfo.PetInfoData.PetDataList.Count));
+    }
+
+    /// <summary>Refreshes the lobby's top bar, when the lobby is there.</summary>
+    public void UpdateTopInfo()
+    {
+        SceneLobbyCommon common = Global.GetLobbyCommonScene();
+        if (common != null)
+            common.UpdateTopInfo();
     }
 
     public string GetClientVersion()

@@ -30,7 +30,10 @@ public class GameStartTutorial : MonoBehaviour {
     }
 
     void Awake() {
-
+        if (BalloonPanel != null) {
+            TutorialLabel = BalloonPanel.GetComponentInChildren<UILabel>(true);
+        }
+        InitBalloon();
     }
 
     void InitBalloon() {
@@ -39,10 +42,14 @@ public class GameStartTutorial : MonoBehaviour {
             return;
         }
         
-        
+        TutorialLabel.text = string.Empty;
     }
     
+    // Shows the balloon with the start tutorial's text for that step.
     void Balloon( int index ) {
+        DBC_Message_Tutorial ment = DBC_Message_Tutorial.First(d => d.TutorialType == (int)Type_Tutorial.Tuto_Start && d.MentOder == index);
+        NGUITools.SetActive(BalloonPanel, true);
+        Global.UISetLabelText(TutorialLabel, ment != null ? ment.Ment : string.Empty);
     }
 
     public bool IsTutorial() {

@@ -27,7 +27,10 @@ public class GameWeaponTutorial : MonoBehaviour {
     }
 
     void Awake() {
-
+        if (BalloonPanel != null) {
+            TutorialLabel = BalloonPanel.GetComponentInChildren<UILabel>(true);
+        }
+        InitBalloon();
     }
 
     void InitBalloon() {
@@ -36,7 +39,18 @@ public class GameWeaponTutorial : MonoBehaviour {
             return;
         }
 
+        TutorialLabel.text = string.Empty;
+    }
 
+    // Sets a balloon step: the balloon shows the weapon tutorial's text for it.
+    void Balloon(eWeaponTutorialState state, int order) {
+        TutorialState = state;
+
+        DBC_Message_Tutorial ment = DBC_Message_Tutorial.First(d => d.TutorialType == (int)Type_Tutorial.Tuto_Weapon && d.MentOder == order);
+        NGUITools.SetActive(BalloonPanel, true);
+        Global.UISetLabelText(TutorialLabel, ment != null ? ment.Ment : string.Empty);
+
+        ButtonActive();
     }
 
     public void Reset() {
@@ -57,9 +71,11 @@ public class GameWeaponTutorial : MonoBehaviour {
     }
 
     public void StartTutorial() {
+        Balloon(eWeaponTutorialState.BALLOON_START, 1);
     }
 
     void BalloonWeaponButton() {
+        Balloon(eWeaponTutorialState.BALLOON_WEAPON_BUTTON, 2);
     }
 
     void WeaponButton() {
@@ -72,6 +88,7 @@ public class GameWeaponTutorial : MonoBehaviour {
     }
 
     void BalloonWeapon() {
+        Balloon(eWeaponTutorialState.BALLOON_WEAPON, 3);
     }
 
     void WeaponItemSelect() {
@@ -104,6 +121,7 @@ public class GameWeaponTutorial : MonoBehaviour {
     }
 
     void BalloonWeaponEnchantDlg() {
+        Balloon(eWeaponTutorialState.BALLOON_WEAPON_ENCHANT_DLG, 4);
     }
 
     void StuffSlotSelect() {

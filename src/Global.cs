@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using SQLite;
 using DesignTable.Loader;
+using UnityEngine;
+using Protocol;
 
 /// <summary>
 /// The game's shared state and helpers, as the scripts call them.
@@ -41,5 +44,157 @@ public static class Global {
 			DesignTableLoader.Instance.Connection.Close();
 		DesignTableLoader.Instance.Connection = db;
 		loadedDesignRows = rows;
+	}
+
+	// Start-up settings from the log-in reply.
+	public static int HeartSendDelay;
+	public static bool CouponEnable;
+	public static bool GiftEnable;
+	public static bool HeartEnable;
+	public static Type_DailyEvent DailyEvent;
+	public static bool IsDoneDailyEvent;
+	public static DateTime ThankgivigEndTime;
+	public static int ThankgivingEvent_Item_Count;
+
+	// Lobby flags: which mode, stage and tab the lobby opens with, and the sound settings.
+	public static int openMode;
+	public static bool openStage;
+	public static int openBianqian;
+	public static bool isfirstopeneventstore;
+	public static bool isMoreGame;
+	public static bool BGM = true;
+	public static bool EFFECT_SOUND = true;
+
+	public static List<RewardItem> FinishRewards = new List<RewardItem>();
+	public static List<RewardData> EventRewards = new List<RewardData>();
+	public static List<RankRewardInfo> rewardInfoList = new List<RankRewardInfo>();
+
+	// The sign-in calendar: its days, the streak bonuses, the days signed in a row and today's day.
+	public static List<DayRewards> dayRewards = new List<DayRewards>();
+	public static List<ConRewards> conRewards = new List<ConRewards>();
+	public static int signCount;
+	public static int day;
+
+	public static GameResult Result = new GameResult();
+	public static GameReward Reward = new GameReward();
+
+	/// <summary>Takes the start-up settings of the log-in reply.</summary>
+	public static void SetInit(RES_Init init) {
+		HeartSendDelay = init.HeartSendDelay;
+		CouponEnable = init.CouponEnable;
+		GiftEnable = init.GiftEnable;
+		HeartEnable = init.HeartEnable;
+		DailyEvent = init.DailyEvent;
+		IsDoneDailyEvent = init.IsDoneDailyEvent;
+		ThankgivigEndTime = DateTime.Now.AddSeconds(init.ThanksGivingLeftTime);
+		ThankgivingEvent_Item_Count = init.ThanksGivingTotalCount;
+	}
+
+	/// <summary>The screen's UI scale; the stand-in's screen needs none.</summary>
+	public static void InitResolution() {
+		Debug.Log("Resolution " + Screen.width + "x" + Screen.height);
+	}
+
+	public static void SetUIActive(GameObject go, bool active) {
+		if (go != null)
+			NGUITools.SetActive(go, active);
+	}
+
+	public static void UISetLabelText(UILabel label, string text) {
+		if (label != null)
+			label.text = text;
+	}
+
+	public static void UISetSprite(UISprite sprite, string spriteName) {
+		if (sprite != null)
+			sprite.spriteName = spriteName;
+	}
+
+	public static void UISetProgress(UISlider slider, float value) {
+		if (slider != null)
+			slider.value = value;
+	}
+
+	/// <summary>The descendant of parent with that name, inactive ones too; null when there is none.</summary>
+	public static GameObject GetChild(GameObject parent, string name) {
+		if (parent == null)
+			return null;
+		foreach (Transform child in parent.transform) {
+			if (child.name == name)
+				return child.gameObject;
+			GameObject found = GetChild(child.gameObject, name);
+			if (found != null)
+				return found;
+		}
+		return null;
+	}
+
+	public static GameObject FindChild(GameObject parent, string name) {
+		return GetChild(parent, name);
+	}
+
+	/// <summary>The UI text with that id, from the Message_UI table; its name when the table has no row for it.</summary>
+	public static string GetUITableString(Type_UIText id) {
+		DBC_Message_UI row = DBC_Message_UI.GetById((int)id);
+		return row != null ? row.Context : id.ToString();
+	}
+
+	public static SceneLobby GetLobbyScene() {
+		GameObject go = GameObject.Find("SceneLobby");
+		return go != null ? go.GetComponent<SceneLobby>() : null;
+	}
+
+	public static SceneLobbyCommon GetLobbyCommonScene() {
+		GameObject go = GameObject.Find("SceneLobbyCommon");
+		return go != null ? go.GetComponent<SceneLobbyCommon>() : null;
+	}
+
+	public static NewTask GetNewTask() {
+		return NewTask.Get;
+	}
+
+	public static GameObject LoadResource(string path) {
+		return Resources.Load(path) as GameObject;
+	}
+
+	public static GameObject LoadResourceInstance(string path) {
+		GameObject prefab = Resources.Load(path) as GameObject;
+		return prefab != null ? (GameObject)UnityEngine.Object.Instantiate(prefab) : null;
+	}
+
+	public static string IntToComaString(int value) {
+		return value.ToString("#,0");
+	}
+
+	/// <summary>Whether the player holds price of that currency item.</summary>
+	public static bool IsBuyItem(DBC_Item currency, int price) {
+		UserInfo user = PlayerInfo.UserInfoData;
+		switch ((Type_Item)currency.Item_Type) {
+		case Type_Item.Gold: return user.Gold >= price;
+		case Type_Item.Crystal: return user.Crystal >= price;
+		case Type_Item.Heart: return user.Heart >= price;
+		case Type_Item.SummonKey: return user.RuneTicket >= price;
+		default: return false;
+		}
+	}
+
+	/// <summary>Tells the player that there is not enough of that currency.</summary>
+	public static void ItemLackMessageBox(DBC_Item currency) {
+		UCommonMessageBoxTypeA.Get.SendMsg(currency.Item_Name + " is not enough", UCommonMessageBoxTypeA.eMessageType.Message_OK);
+	}
+
+	/// <summary>Today's code for the day-of-week worlds (their SpawnTableType): 11 on Monday to 17 on Sunday.</summary>
+	public static int GetWeekDay() {
+		return 10 + ((int)DateTime.Now.DayOfWeek + 6) % 7 + 1;
+	}
+
+	public static bool IsDayWeekAct(int act) {
+		DBC_Attribute_World world = DBC_Attribute_World.GetById(act);
+		return world != null && world.SpawnTableType >= 11 && world.SpawnTableType <= 17;
+	}
+
+	/// <summary>How many story stages the player has cleared.</summary>
+	public static int getCurStage() {
+		return PlayerInfo.StageList.FindAll(s => PlayerInfo.StoryStageList.Exists(d => d.ID == s.StageID)).Count;
 	}
 }

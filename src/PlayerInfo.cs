@@ -19,14 +19,43 @@ public class PlayerInfo
     public Texture KakaoImage { get; set; }
     public string ProfileImageUrl { get; set; }
 
+    public int CurrentAct { get; set; }
+    public int PrevAct { get; set; }
+    public int CurrentStageID { get; set; }
+    /// <summary>The character the lobby's lists show selected.</summary>
+    public int EquipSelectCharacterDataID { get; set; }
+    public int EquipSelectClass { get; set; }
+    public int HighStage { get; set; }
+
+    /// <summary>The stages the player has cleared (the stage reply).</summary>
+    public List<StageData> StageList = new List<StageData>();
+    /// <summary>The stages of the story worlds, from the design tables.</summary>
+    public List<DBC_Attribute_Stage> StoryStageList = new List<DBC_Attribute_Stage>();
+
     public List<ClientCharacterData> CharacterDataList = new List<ClientCharacterData>();
     public List<ClientPetData> PetDataList = new List<ClientPetData>();
+    public List<ClientWeaponData> WeaponDataList = new List<ClientWeaponData>();
+
+    public List<ClientStoreItemData> RubyStoreDataList = new List<ClientStoreItemData>();
+    public List<ClientStoreItemData> GoldStoreDataList = new List<ClientStoreItemData>();
+    public List<ClientStoreItemData> HeartStoreDataList = new List<ClientStoreItemData>();
+    public List<ClientStoreItemData> RubyGiftStoreDataList = new List<ClientStoreItemData>();
 
     public ClientFriendInfo FriendInfo = new ClientFriendInfo();
+    /// <summary>The platform friends who do not play yet, to invite.</summary>
+    public Dictionary<string, ClientFriendData> InviteFriendDataList = new Dictionary<string, ClientFriendData>();
+    const int InvitePageSize = 4;
     public Dictionary<string, ClientFriendData> RankDungeonFriendDataList = new Dictionary<string, ClientFriendData>();
     public List<ClientScoreData> StageScoreDataList = new List<ClientScoreData>();
     public List<ClientScoreData> RankDungeonScoreDataList = new List<ClientScoreData>();
     public int HightStageScore { get; set; }
+    /// <summary>The friends already asked to help unlock a stage.</summary>
+    public List<string> ReqFriends = new List<string>();
+
+    /// <summary>The ids of the player's mails, and their pages as the mail list shows them.</summary>
+    public List<string> MailIDList = new List<string>();
+    public List<MessagePageInfo> MailPageList = new List<MessagePageInfo>();
+    const int MailPageSize = 4;
 
     /// <summary>
     /// Takes each part a server reply carries (replies use the start-up reply's names) and rebuilds
@@ -51,6 +80,18 @@ public class PlayerInfo
             OptionInfoData = reply.OptionInfoData;
         RefreshChar();
         RefreshPet();
+        RefreshWeapon();
+    }
+
+    /// <summary>At the lobby's entry: the story stages from the design tables and the act last chosen.</summary>
+    public void Init()
+    {
+        StoryStageList = DBC_Attribute_Stage.Select(s => s.StageTableName == 0);
+        CurrentAct = GameDataSerializeManager.GetIntUserID("SelectAct", 0);
+        if (DBC_Attribute_World.GetById(CurrentAct) == null && StoryStageList.Count > 0)
+            CurrentAct = StoryStageList[0].WorldID;
+        if (CharInfoData != null && DBC_Attribute_Char.GetById(EquipSelectCharacterDataID) == null)
+            EquipSelectCharacterDataID = CharInfoData.EquipCharacterID;
     }
 
     /// <summary>Rebuilds the character list: every character of the design table, with the player's own data where owned.</summary>
@@ -81,6 +122,174 @@ public class PlayerInfo
         }
     }
 
+    /// <summary>Rebuilds the weapon list from the weapons the player holds.</summary>
+    public void RefreshWeapon()
+    {
+        WeaponDataList.Clear();
+        if (WeaponInfoData == null)
+            return;
+        foreach (WeaponDetail detail in WeaponInfoData.WeaponDetailList)
+        {
+            ClientWeaponData data = new ClientWeaponData();
+            data.Index = WeaponDataList.Count;
+            data.AttributeWeapon = DBC_Attribute_Weapon.GetById(detail.WeaponID);
+            data.ServerWeaponDetail = detail;
+            WeaponDataList.Add(data);
+        }
+    }
+
+    /// <summary>Fills the store lists from the design rows, by the store's tab (1 gems, 2 gold, 3 hearts, 4 gem gifts).</summary>
+    public void RefreshStore()
+    {
+        RubyStoreDataList = StoreList(1);
+        GoldStoreDataList = StoreList(2);
+        HeartStoreDataList = StoreList(3);
+        RubyGiftStoreDataList = StoreList(4);
+    }
+
+    static List<ClientStoreItemData> StoreList(int tab)
+    {
+        return DBC_Store_List.Select(s => s.Tab == tab && s.Enable).ConvertAll(s => new ClientStoreItemData { AttributeStore = s });
+    }
+
+    static T At<T>(List<T> list, int index) where T : class
+    {
+        return index >= 0 && index < list.Count ? list[index] : null;
+    }
+
+    public ClientStoreItemData GetRubyStoreData(int index) { return At(RubyStoreDataList, index); }
+    public ClientStoreItemData GetGoldStoreData(int index) { return At(GoldStoreDataList, index); }
+    public ClientStoreItemData GetHeartStoreData(int index) { return At(HeartStoreDataList, index); }
+    public ClientStoreItemData GetRubyGiftStoreData(int index) { return At(RubyGiftStoreDataList, index); }
+    public int GetRubyStoreCount() { return RubyStoreDataList.Count; }
+    public int GetGoldStoreCount() { return GoldStoreDataList.Count; }
+    public int GetHeartStoreCount() { return HeartStoreDataList.Count; }
+    public int GetRubyGiftStoreCount() { return RubyGiftStoreDataList.Count; }
+
+    public ClientCharacterData GetClientCharacterDataID(int id)
+    {
+        return CharacterDataList.Find(c => c.AttributeChar.ID == id);
+    }
+
+    public ClientCharacterData GetClientCharacterDataIndex(int index)
+    {
+        return At(CharacterDataList, index);
+    }
+
+    public int GetStoreCharacterCount()
+    {
+        return CharacterDataList.Count;
+    }
+
+    public ClientCharacterData GetCurrentCharacter()
+    {
+        return CharInfoData != null ? GetClientCharacterDataID(CharInfoData.EquipCharacterID) : null;
+    }
+
+    public ClientPetData GetCurrentPet()
+    {
+        return PetInfoData != null ? GetPetStoreDataID(PetInfoData.EquipPetID) : null;
+    }
+
+    public ClientPetData GetPetStoreDataID(int id)
+    {
+        return PetDataList.Find(p => p.AttributePet.ID == id);
+    }
+
+    public bool IsOwnedCharacter(int id)
+    {
+        ClientCharacterData data = GetClientCharacterDataID(id);
+        return data != null && data.ServerCharData != null;
+    }
+
+    public bool IsOwnedPet(int id)
+    {
+        ClientPetData data = GetPetStoreDataID(id);
+        return data != null && data.ServerPetData != null;
+    }
+
+    /// <summary>The owned character of that class.</summary>
+    public ClientCharacterData GetCharacterClass(int usageClass)
+    {
+        return CharacterDataList.Find(c => c.ServerCharData != null && c.AttributeChar.Class == usageClass);
+    }
+
+    public void SetEquipSelectClass(int usageClass)
+    {
+        EquipSelectClass = usageClass;
+    }
+
+    public ClientWeaponData GetClientWeaponData(ulong uid)
+    {
+        return WeaponDataList.Find(w => w.ServerWeaponDetail.UID == uid);
+    }
+
+    /// <summary>The weapon of the current character.</summary>
+    public ClientWeaponData GetCurrentClientWeaponData()
+    {
+        ClientCharacterData current = GetCurrentCharacter();
+        return current != null && current.ServerCharData != null ? GetClientWeaponData(current.ServerCharData.EquipWeaponDetail) : null;
+    }
+
+    /// <summary>Whether the weapon tutorial can run: the player holds a weapon besides the one equipped.</summary>
+    public bool IsWeaponTutorial()
+    {
+        return WeaponDataList.Count > 1;
+    }
+
+    /// <summary>The highest level cleared in a world.</summary>
+    public int GetClearStage(int act)
+    {
+        int clear = 0;
+        foreach (StageData stage in StageList)
+        {
+            DBC_Attribute_Stage row = DBC_Attribute_Stage.GetById(stage.StageID);
+            if (row != null && row.WorldID == act && row.Map_Level > clear)
+                clear = row.Map_Level;
+        }
+        return clear;
+    }
+
+    /// <summary>The highest level cleared of the day-of-week stages of a spawn table.</summary>
+    public int GetDayofweekClearStage(int spawnType)
+    {
+        int clear = 0;
+        foreach (StageData stage in StageList)
+        {
+            DBC_Attribute_Stage row = DBC_Attribute_Stage.GetById(stage.StageID);
+            if (row != null && row.StageTableName == spawnType && row.Map_Level > clear)
+                clear = row.Map_Level;
+        }
+        return clear;
+    }
+
+    /// <summary>The stars of all cleared stages.</summary>
+    public int GetStageAllClearStarCount()
+    {
+        int stars = 0;
+        foreach (StageData stage in StageList)
+            stars += stage.Star;
+        return stars;
+    }
+
+    public void DeleteMail(string id)
+    {
+        MailIDList.Remove(id);
+    }
+
+    /// <summary>Rebuilds the mail pages from the mail ids.</summary>
+    public void InitMailPageList()
+    {
+        MailPageList.Clear();
+        for (int i = 0; i < MailIDList.Count; i += MailPageSize)
+        {
+            MessagePageInfo page = new MessagePageInfo();
+            page.PageIndex = MailPageList.Count;
+            page.MessageDataList = MailIDList.GetRange(i, System.Math.Min(MailPageSize, MailIDList.Count - i));
+            MailPageList.Add(page);
+        }
+    }
+
     public string GetKakaoNickName()
     {
         return UserInfoData != null ? UserInfoData.NickName : string.Empty;
@@ -90,6 +299,24 @@ public class PlayerInfo
     {
         ClientFriendData data;
         return userId != null && FriendInfo.FriendDataList.TryGetValue(userId, out data) ? data : null;
+    }
+
+    public ClientFriendData GetInviteFriendData(string userId)
+    {
+        ClientFriendData data;
+        return userId != null && InviteFriendDataList.TryGetValue(userId, out data) ? data : null;
+    }
+
+    /// <summary>A page of the invite list; null past the last page.</summary>
+    public InviteFriendPageInfo GetInviteFriendPageData(int pageIndex)
+    {
+        List<string> ids = new List<string>(InviteFriendDataList.Keys);
+        if (pageIndex < 0 || pageIndex * InvitePageSize >= ids.Count)
+            return null;
+        InviteFriendPageInfo page = new InviteFriendPageInfo();
+        page.PageIndex = pageIndex;
+        page.InviteFriendDataList = ids.GetRange(pageIndex * InvitePageSize, System.Math.Min(InvitePageSize, ids.Count - pageIndex * InvitePageSize));
+        return page;
     }
 
     public ClientFriendData GetRankDungeonClientFriendData(string userId)

@@ -561,8 +561,8 @@ public class SceneLobby : BaseScene
 				}
 			}
 		}
-		UIGrid gridHelper = rankingObj.GetComponent<UIGrid>();
-		gridHelper.repositionNow = true;
+		if(rankingObj != null)
+			rankingObj.GetComponent<UIGrid>().repositionNow = true;
 		
 	}
 	
@@ -790,7 +790,7 @@ public class SceneLobby : BaseScene
 		Global.SetUIActive(ReadyStorePanel, false);
 		
 
-		if(RuneHoldScript!=null)
+		if(StoryActStageListScript!=null)
 		{
 			UStageMapItem mapIt = StoryActStageListScript.StageItemList[0].GetComponent<UStageMapItem>();
 			mapIt.ntStorySelectLevel_Tutorial();
@@ -1341,10 +1341,10 @@ public class SceneLobby : BaseScene
 	public void ServerArtifactEquipUpdate()
 	{
 		Debug.Log ("CharacterListPanelScript="+CharacterListPanelScript);
-		Debug.Log ("CharacterListPanelScript.SymbolScript="+CharacterListPanelScript.SymbolScript);
-		Debug.Log ("CharacterListPanelScript.SymbolScript.SymbolEquipScript="+CharacterListPanelScript.SymbolScript.SymbolEquipScript);
 		if( CharacterListPanelScript != null && CharacterListPanelScript.SymbolScript != null && CharacterListPanelScript.SymbolScript.SymbolEquipScript != null )
 				{ 
+		Debug.Log ("CharacterListPanelScript.SymbolScript="+CharacterListPanelScript.SymbolScript);
+		Debug.Log ("CharacterListPanelScript.SymbolScript.SymbolEquipScript="+CharacterListPanelScript.SymbolScript.SymbolEquipScript);
 			Debug.Log ("++++++++++");
 			CharacterListPanelScript.SymbolScript.SymbolEquipScript.SetInfo();
 				}

@@ -4,5 +4,6 @@
 public enum Type_Tutorial {
 	Tuto_Vanhelsing = 1,
 	Tuto_CharInForce = 2,
-	Tuto_Weapon = 3
+	Tuto_Weapon = 3,
+	Tuto_Start = 4
 }

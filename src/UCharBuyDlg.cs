@@ -135,17 +135,19 @@ public class UCharBuyDlg : MonoBehaviour
 
             DBC_Item Item = DBC_Item.GetById(attr.Buy_Char);
 
-            // Two characters open an event store instead; the other branches open the lobby's own
-            // purchase dialog as well.
+            // Two characters open an event store instead of the purchase; the others open the
+            // lobby's own purchase dialog as well.
             if (scene != null)
             {
                 if (attr.Name == "维多利亚")
                 {
                     scene.showEventStoreByType(1);
+                    return;
                 }
                 else if (attr.Name == "白龙")
                 {
                     scene.showEventStoreByType(3);
+                    return;
                 }
                 else
                 {

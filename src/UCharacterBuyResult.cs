@@ -231,6 +231,7 @@ public class UCharacterBuyResult : MonoBehaviour
 
     void ShowAttributeChar()
     {
+        NGUITools.SetActive(AttributeChar, true);
     }
 
     void ShowAttributePet()

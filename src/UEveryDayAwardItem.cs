@@ -95,10 +95,9 @@ public class UEveryDayAwardItem : MonoBehaviour {
             isToday = true;
             spName = itemSprite.spriteName;
             spNumber = data.rewards[0].RewardItemCount;
-            NGUITools.SetActive(CanTake, true);
+            NGUITools.SetActive(CanTake, !data.isDraw);
             NGUITools.SetActive(Pass, false);
-            // Today's glow depends on the claim flag, overriding the hide done above for claimed
-            // days.
+            // Today's glow and "can take" overlay depend on the claim flag.
             NGUITools.SetActive(loopSprite, !data.isDraw);
             UIPanel panel = this.gameObject.GetComponent<UIPanel>();
             // Today's slot panel is raised to depth 13 so it draws above its neighbours; this

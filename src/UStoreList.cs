@@ -1,5 +1,4 @@
 using UnityEngine;
-using NewcomerQuest;
 
 public class UStoreList : MonoBehaviour {
 	

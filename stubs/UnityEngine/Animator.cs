@@ -4,6 +4,8 @@ using System.Collections.Generic;
 namespace UnityEngine {
 	public class Animator : Behaviour {
 		private readonly Dictionary<string, int> integers = new Dictionary<string, int>();
+		private readonly Dictionary<string, float> floats = new Dictionary<string, float>();
+		private readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 
 		public float speed { get; set; } = 1f;
 
@@ -14,6 +16,20 @@ namespace UnityEngine {
 		public int GetInteger(string name) {
 			int value;
 			integers.TryGetValue(name, out value);
+			return value;
+		}
+
+		public void SetFloat(string name, float value) {
+			floats[name] = value;
+		}
+
+		public void SetBool(string name, bool value) {
+			bools[name] = value;
+		}
+
+		public bool GetBool(string name) {
+			bool value;
+			bools.TryGetValue(name, out value);
 			return value;
 		}
 	}

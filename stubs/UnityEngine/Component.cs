@@ -10,10 +10,22 @@ namespace UnityEngine {
 		public GameObject gameObject { get { return _gameObject; } }
 		public Transform transform { get { return _gameObject.transform; } }
 		public string tag { get { return _gameObject.tag; } set { _gameObject.tag = value; } }
+		/// <summary>The GameObject's name, as in the engine.</summary>
+		public override string name { get { return _gameObject != null ? _gameObject.name : null; } set { _gameObject.name = value; } }
+
+		/// <summary>Unity 4's deprecated flag: the GameObject's active.</summary>
+		public bool active {
+			get { return _gameObject.active; }
+			set { _gameObject.active = value; }
+		}
+
+		// Unity 4 shortcuts to the first component of the kind on the GameObject, or null.
+		public Collider collider { get { return _gameObject.collider; } }
+		public AudioSource audio { get { return _gameObject.audio; } }
+		public ParticleSystem particleSystem { get { return _gameObject.particleSystem; } }
 
 		internal void Attach(GameObject go) {
 			_gameObject = go;
-			name = go.name;
 		}
 
 		/// <summary>Called on a copy made by Instantiate: belongs to the copy, with no engine state.</summary>
@@ -26,6 +38,7 @@ namespace UnityEngine {
 		public Component GetComponent(string type) { return _gameObject.GetComponent(type); }
 		public T[] GetComponents<T>() { return _gameObject.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() { return _gameObject.GetComponentInChildren<T>(); }
+		public T GetComponentInChildren<T>(bool includeInactive) { return _gameObject.GetComponentInChildren<T>(includeInactive); }
 		public T[] GetComponentsInChildren<T>() { return _gameObject.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return _gameObject.GetComponentsInChildren<T>(includeInactive); }
 

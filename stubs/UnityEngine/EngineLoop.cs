@@ -10,6 +10,9 @@ namespace UnityEngine {
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<Object> pendingDestroy = new List<Object>();
 		internal static readonly Dictionary<string, Object> resources = new Dictionary<string, Object>();
+		internal static readonly List<KeyValuePair<float, Object>> delayedDestroy = new List<KeyValuePair<float, Object>>();
+		internal static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
+		internal static string pendingLevel;
 		private static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 
 		internal class Invocation {
@@ -22,6 +25,7 @@ namespace UnityEngine {
 		public static void Frame(float deltaTime) {
 			Time.frameCount++;
 			Time.realtimeSinceStartup += deltaTime;
+			Time.unscaledDeltaTime = deltaTime;
 			Time.deltaTime = deltaTime * Time.timeScale;
 			Time.time += Time.deltaTime;
 
@@ -61,11 +65,40 @@ namespace UnityEngine {
 				if (mb.started && Runs(mb))
 					Call(mb, "LateUpdate", null);
 			}
+			foreach (KeyValuePair<float, Object> d in delayedDestroy.ToArray()) {
+				if (d.Key <= Time.time) {
+					delayedDestroy.Remove(d);
+					pendingDestroy.Add(d.Value);
+				}
+			}
 			while (pendingDestroy.Count > 0) {
 				Object[] list = pendingDestroy.ToArray();
 				pendingDestroy.Clear();
 				foreach (Object o in list)
 					DestroyNow(o);
+			}
+			if (pendingLevel != null)
+				LoadLevelNow();
+		}
+
+		/// <summary>Registers what Application.LoadLevel(name) runs to build that scene's objects.</summary>
+		public static void RegisterScene(string name, Action load) {
+			scenes[name] = load;
+		}
+
+		/// <summary>At the end of the frame: destroys the root objects not kept by DontDestroyOnLoad, then builds the scene.</summary>
+		private static void LoadLevelNow() {
+			string level = pendingLevel;
+			pendingLevel = null;
+			foreach (GameObject go in objects.ToArray()) {
+				if (!go.destroyed && go.transform.parent == null && !go.dontDestroyOnLoad)
+					DestroyNow(go);
+			}
+			Debug.Log("LoadLevel " + level);
+			try {
+				scenes[level]();
+			} catch (Exception e) {
+				Debug.LogException(e);
 			}
 		}
 
@@ -91,8 +124,11 @@ namespace UnityEngine {
 			}
 			objects.Clear();
 			pendingDestroy.Clear();
+			delayedDestroy.Clear();
 			resources.Clear();
-			Time.time = Time.deltaTime = Time.realtimeSinceStartup = 0f;
+			scenes.Clear();
+			pendingLevel = null;
+			Time.time = Time.deltaTime = Time.unscaledDeltaTime = Time.realtimeSinceStartup = 0f;
 			Time.timeScale = 1f;
 			Time.frameCount = 0;
 		}

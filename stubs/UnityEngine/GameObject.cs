@@ -10,6 +10,7 @@ namespace UnityEngine {
 		private Transform _transform;
 		private bool _activeSelf = true;
 		internal bool isAsset;
+		internal bool dontDestroyOnLoad;
 
 		public GameObject() : this("New Game Object") {
 		}
@@ -31,6 +32,17 @@ namespace UnityEngine {
 		public bool activeInHierarchy {
 			get { return _activeSelf && (transform.parent == null ? !isAsset : transform.parent.gameObject.activeInHierarchy); }
 		}
+
+		/// <summary>Unity 4's deprecated flag: reads activeInHierarchy, writes SetActive.</summary>
+		public bool active {
+			get { return activeInHierarchy; }
+			set { SetActive(value); }
+		}
+
+		// Unity 4 shortcuts to the first component of the kind, or null.
+		public Collider collider { get { return GetComponent<Collider>(); } }
+		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
+		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 
 		public void SetActive(bool value) {
 			if (value == _activeSelf)
@@ -84,7 +96,11 @@ namespace UnityEngine {
 		}
 
 		public T GetComponentInChildren<T>() {
-			T[] all = GetComponentsInChildren<T>(false);
+			return GetComponentInChildren<T>(false);
+		}
+
+		public T GetComponentInChildren<T>(bool includeInactive) {
+			T[] all = GetComponentsInChildren<T>(includeInactive);
 			return all.Length > 0 ? all[0] : default(T);
 		}
 
@@ -138,6 +154,15 @@ namespace UnityEngine {
 				GameObject found = path.Length == 1 ? go : go.transform.Find(path[1])?.gameObject;
 				if (found != null && found.activeInHierarchy)
 					return found;
+			}
+			return null;
+		}
+
+		/// <summary>The first active object with that tag, or null.</summary>
+		public static GameObject FindWithTag(string tag) {
+			foreach (GameObject go in EngineLoop.objects.ToArray()) {
+				if (!go.destroyed && go.tag == tag && go.activeInHierarchy)
+					return go;
 			}
 			return null;
 		}

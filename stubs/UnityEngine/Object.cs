@@ -7,7 +7,12 @@ using System.Reflection;
 
 namespace UnityEngine {
 	public class Object {
-		public string name { get; set; }
+		private string mName;
+
+		public virtual string name {
+			get { return mName; }
+			set { mName = value; }
+		}
 		internal bool destroyed;
 
 		public static bool operator ==(Object a, Object b) {
@@ -57,6 +62,33 @@ namespace UnityEngine {
 		public static void Destroy(Object obj) {
 			if (obj != null)
 				EngineLoop.pendingDestroy.Add(obj);
+		}
+
+		/// <summary>Destroys once t seconds of game time have passed, at the end of that frame.</summary>
+		public static void Destroy(Object obj, float t) {
+			if (t <= 0f)
+				Destroy(obj);
+			else if (obj != null)
+				EngineLoop.delayedDestroy.Add(new KeyValuePair<float, Object>(Time.time + t, obj));
+		}
+
+		/// <summary>The first active component of that type in the scene, or null.</summary>
+		public static Object FindObjectOfType(Type type) {
+			foreach (GameObject go in EngineLoop.objects.ToArray()) {
+				if (go.destroyed || !go.activeInHierarchy)
+					continue;
+				Component c = go.GetComponent(type);
+				if (c != null)
+					return c;
+			}
+			return null;
+		}
+
+		/// <summary>Keeps the object's root (and all under it) through Application.LoadLevel.</summary>
+		public static void DontDestroyOnLoad(Object target) {
+			GameObject go = target is Component c ? c.gameObject : target as GameObject;
+			if (go != null)
+				go.transform.root.gameObject.dontDestroyOnLoad = true;
 		}
 
 		public static void DestroyImmediate(Object obj) {

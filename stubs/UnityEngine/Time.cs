@@ -6,6 +6,8 @@ namespace UnityEngine {
 	public static class Time {
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
+		/// <summary>The frame's time before timeScale (Unity 4.5 on; NGUI's RealTime reads it).</summary>
+		public static float unscaledDeltaTime { get; internal set; }
 		public static float smoothDeltaTime { get { return deltaTime; } }
 		public static float timeScale { get; set; } = 1f;
 		public static float realtimeSinceStartup { get; internal set; }

@@ -40,6 +40,21 @@ namespace UnityEngine {
 			set { localRotation = value; }
 		}
 
+		/// <summary>A point in this transform's space as a world point (rotation and scale do not compose here).</summary>
+		public Vector3 TransformPoint(Vector3 position) {
+			return this.position + position;
+		}
+
+		/// <summary>A world point relative to this transform (rotation and scale do not compose here).</summary>
+		public Vector3 InverseTransformPoint(Vector3 position) {
+			return position - this.position;
+		}
+
+		/// <summary>Adds the angles (degrees) to the local rotation's euler angles.</summary>
+		public void Rotate(float xAngle, float yAngle, float zAngle) {
+			localRotation = Quaternion.Euler(localRotation.eulerAngles + new Vector3(xAngle, yAngle, zAngle));
+		}
+
 		public int childCount { get { return children.Count; } }
 
 		public Transform root { get { return _parent == null ? this : _parent.root; } }

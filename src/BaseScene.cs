@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>Base of the scene classes.</summary>
+public class BaseScene : MonoBehaviour
+{
+}

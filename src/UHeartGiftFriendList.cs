@@ -1,0 +1,81 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Heart-gift screen: the player's friends, one cell each (child "NameLabel" and the photo
+/// "PhotoTexture"), with a button that sends the friend a heart. SceneLobby.ServerSentList
+/// refreshes it when the sent list arrives.
+/// </summary>
+public class UHeartGiftFriendList : MonoBehaviour
+{
+	// 리스트 박스의 프로퍼티
+	public URubyStoreListBox HeartGiftFriendListListBox = new URubyStoreListBox();
+
+	void Awake()
+	{
+		HeartGiftFriendListListBox.Init(this.OnUpdateItem);
+	}
+
+	void Update()
+	{
+		HeartGiftFriendListListBox.Update();
+	}
+
+	// The friend shown at a list index, in the order of the friend list; null past the end.
+	ClientFriendData GetFriendData(int index)
+	{
+		List<ClientFriendData> friends = new List<ClientFriendData>(Global.PlayerInfo.FriendInfo.FriendDataList.Values);
+		if (index < 0 || index >= friends.Count)
+		{
+			return null;
+		}
+		return friends[index];
+	}
+
+	// False past the last friend; the helper frees the cell.
+	bool OnUpdateItem(int index, GameObject itemObject, bool forceUpdate)
+	{
+		ClientFriendData friend = GetFriendData(index);
+		if (friend == null)
+		{
+			return false;
+		}
+
+		GameObject nameObject = Global.GetChild(itemObject, "NameLabel");
+		if (nameObject != null)
+			Global.UISetLabelText(nameObject.GetComponent<UILabel>(), friend.szName);
+
+		GameObject photoObject = Global.GetChild(itemObject, "PhotoTexture");
+		if (photoObject != null && friend.KakaoImage != null)
+		{
+			UITexture photo = photoObject.GetComponent<UITexture>();
+			if (photo != null)
+				photo.mainTexture = friend.KakaoImage;
+		}
+		return true;
+	}
+
+	// Heart button of a cell (UIButtonMessage passes the button): sends that cell's friend a heart.
+	public void OnHeartSend(GameObject button)
+	{
+		Dictionary<int, GameObject> cells = HeartGiftFriendListListBox.GetGridHelper().GetDrawContainer();
+		for (Transform t = button != null ? button.transform : null; t != null; t = t.parent)
+		{
+			foreach (KeyValuePair<int, GameObject> cell in cells)
+			{
+				if (cell.Value != null && cell.Value.transform == t)
+				{
+					ClientFriendData friend = GetFriendData(cell.Key);
+					if (friend != null)
+						GameNetSendWrapperManager.Get.SendHeart(friend.FriendID);
+					return;
+				}
+			}
+		}
+	}
+
+	public void OnClose()
+	{
+		NGUITools.SetActive(gameObject, false);
+	}
+}

@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Protocol;
+
+/// <summary>
+/// Symbol inventory of the symbol tab: the number of symbols held and a scrolling list of them
+/// (icon, name, count), drawn through the character list's list box.
+/// </summary>
+public class USymbolInven : MonoBehaviour
+{
+	public UCharacterListSelectListBox SymbolInvenListBox;
+
+	UILabel SymbolCountLabel;
+	bool bInit = false;
+
+	void Awake()
+	{
+		Init();
+		SymbolInvenListBox.Init(OnUpdateSymbolItem);
+	}
+
+	void Start()
+	{
+		SymbolInvenListBox.ChangeItemPosition(0, GetArtifactList().Count);
+	}
+
+	void Update()
+	{
+		SymbolInvenListBox.Update();
+	}
+
+	void Init()
+	{
+		if(bInit)
+			return;
+		bInit = true;
+
+		UILabel[] labels = GetComponentsInChildren<UILabel>(true);
+		for(int i = 0; i < labels.Length; i++)
+		{
+			switch(labels[i].name)
+			{
+			case "SymbolCountLabel":
+				SymbolCountLabel = labels[i];
+				break;
+			}
+		}
+	}
+
+	public void SetInfo()
+	{
+		Init();
+		Global.UISetLabelText(SymbolCountLabel, GetArtifactList().Count.ToString());
+	}
+
+	static List<ArtifactData> GetArtifactList()
+	{
+		if(Global.PlayerInfo.ArtifactInfoData != null && Global.PlayerInfo.ArtifactInfoData.ArtifactDataList != null)
+			return Global.PlayerInfo.ArtifactInfoData.ArtifactDataList;
+		return new List<ArtifactData>();
+	}
+
+	// False past the end of the list, so the grid helper frees the item.
+	bool OnUpdateSymbolItem(Int32 index, GameObject itemObject, bool forceUpdate)
+	{
+		List<ArtifactData> list = GetArtifactList();
+		if(index < 0 || index >= list.Count)
+			return false;
+
+		DBC_Attribute_Artifact attr = DBC_Attribute_Artifact.GetById(list[index].ID);
+		if(attr == null)
+			return false;
+
+		Global.UISetSprite(GetSprite(itemObject, "SymbolSprite"), attr.Icon);
+		Global.UISetLabelText(GetLabel(itemObject, "SymbolNameLabel"), attr.Name);
+		Global.UISetLabelText(GetLabel(itemObject, "SymbolCountLabel"), list[index].Count.ToString());
+		return true;
+	}
+
+	static UISprite GetSprite(GameObject parent, string name)
+	{
+		GameObject go = Global.GetChild(parent, name);
+		return (go != null) ? go.GetComponent<UISprite>() : null;
+	}
+
+	static UILabel GetLabel(GameObject parent, string name)
+	{
+		GameObject go = Global.GetChild(parent, name);
+		return (go != null) ? go.GetComponent<UILabel>() : null;
+	}
+}

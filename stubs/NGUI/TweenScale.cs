@@ -1,0 +1,16 @@
+// Stand-in for NGUI's TweenScale: tweens the local scale from from to to.
+using UnityEngine;
+
+public class TweenScale : UITweener {
+	public Vector3 from = Vector3.one;
+	public Vector3 to = Vector3.one;
+
+	public Vector3 value {
+		get { return transform.localScale; }
+		set { transform.localScale = value; }
+	}
+
+	protected override void Apply(float factor) {
+		value = from + (to - from) * factor;
+	}
+}

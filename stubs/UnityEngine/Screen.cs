@@ -1,0 +1,13 @@
+// Stand-ins for the Unity engine's Screen and SleepTimeout: a fixed landscape phone screen.
+namespace UnityEngine {
+	public static class Screen {
+		public static int width { get { return 1280; } }
+		public static int height { get { return 720; } }
+		public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
+	}
+
+	public static class SleepTimeout {
+		public const int NeverSleep = -1;
+		public const int SystemSetting = -2;
+	}
+}
