@@ -19,6 +19,7 @@ public static class Host {
 		new GameObject("GameManager").AddComponent<GameManager>();
 		for (int i = 0; i < 300 && !GameManager.Get.IsLogin; i++)
 			EngineLoop.Frame(FrameTime);
+		LobbyScene.Build();
 		EngineLoop.Run(30, FrameTime);
 
 		string line;

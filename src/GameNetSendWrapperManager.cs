@@ -117,7 +117,7 @@ public class GameNetSendWrapperManager : MonoBehaviour
     public void SendCheck() { Send(PacketType.REQ_CHECK, null); }
     public void SendWorldInfo(int act) { Send(PacketType.REQ_WORLD_INFO, new { Act = act }); }
     public void SendRank() { Send(PacketType.REQ_RANK, null); }
-    public void SendStoreList() { Send(PacketType.REQ_STORE_LIST, null); }
+    public void SendStoreList() { Send(PacketType.REQ_STORE_LIST, null, reply => Global.PlayerInfo.SetStoreList(reply["StoreList"].ToObject<List<int>>())); }
     public void SendStageRank(int stageId) { Send(PacketType.REQ_STAGE_RANK, new { StageID = stageId }); }
     public void SendSentList() { Send(PacketType.REQ_SENT_LIST, null); }
     public void SendMessageList() { Send(PacketType.REQ_MESSAGE_LIST, null); }

@@ -138,18 +138,19 @@ public class PlayerInfo
         }
     }
 
-    /// <summary>Fills the store lists from the design rows, by the store's tab (1 gems, 2 gold, 3 hearts, 4 gem gifts).</summary>
-    public void RefreshStore()
+    /// <summary>Fills the store lists with the store rows the server offers, by the store's tab (1 gems, 2 gold, 3 hearts, 4 gem gifts).</summary>
+    public void SetStoreList(List<int> storeIds)
     {
-        RubyStoreDataList = StoreList(1);
-        GoldStoreDataList = StoreList(2);
-        HeartStoreDataList = StoreList(3);
-        RubyGiftStoreDataList = StoreList(4);
+        List<DBC_Store_List> rows = storeIds.ConvertAll(id => DBC_Store_List.GetById(id)).FindAll(row => row != null);
+        RubyStoreDataList = StoreList(rows, 1);
+        GoldStoreDataList = StoreList(rows, 2);
+        HeartStoreDataList = StoreList(rows, 3);
+        RubyGiftStoreDataList = StoreList(rows, 4);
     }
 
-    static List<ClientStoreItemData> StoreList(int tab)
+    static List<ClientStoreItemData> StoreList(List<DBC_Store_List> rows, int tab)
     {
-        return DBC_Store_List.Select(s => s.Tab == tab && s.Enable).ConvertAll(s => new ClientStoreItemData { AttributeStore = s });
+        return rows.FindAll(s => s.Tab == tab).ConvertAll(s => new ClientStoreItemData { AttributeStore = s });
     }
 
     static T At<T>(List<T> list, int index) where T : class

@@ -4,6 +4,7 @@
 // design rows. It stands in for billing too: a purchase paid with real money is answered as not
 // paid unless a test's own call has set CashPaid.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -21,6 +22,8 @@ public class GameServer {
 
 	public string Url { get; private set; }
 	public RES_Init Player { get; private set; }
+	/// <summary>The requests received, by packet name, in order.</summary>
+	public readonly List<string> Requests = new List<string>();
 	/// <summary>Whether real-money purchases are paid; only a test sets it.</summary>
 	public bool CashPaid { get; set; }
 
@@ -65,6 +68,7 @@ public class GameServer {
 			string body = new StreamReader(context.Request.InputStream).ReadToEnd();
 			JObject reply;
 			lock (this) {
+				Requests.Add(context.Request.Url.AbsolutePath.Trim('/'));
 				reply = Answer(context.Request.Url.AbsolutePath.Trim('/'), string.IsNullOrEmpty(body) ? new JObject() : JObject.Parse(body));
 			}
 			byte[] bytes = Encoding.UTF8.GetBytes(reply.ToString(Formatting.None));
@@ -83,6 +87,8 @@ public class GameServer {
 			return Reply(JObject.FromObject(Player));
 		case PacketType.REQ_TICK:
 			return Reply(new JObject { ["NextHeartSec"] = Player.NextHeartSec });
+		case PacketType.REQ_STORE_LIST:
+			return Reply(new JObject { ["StoreList"] = JArray.FromObject(DBC_Store_List.Select(row => row.Enable).ConvertAll(row => row.ID)) });
 		case PacketType.REQ_BUY_HEART:
 			return BuyStoreGoods((int)request["StoreID"]);
 		case PacketType.REQ_CASH_BUY:

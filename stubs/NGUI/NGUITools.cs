@@ -5,7 +5,6 @@ public static class NGUITools {
 	/// <summary>Instantiates prefab under parent, on the parent's layer.</summary>
 	public static GameObject AddChild(GameObject parent, GameObject prefab) {
 		GameObject go = (GameObject)Object.Instantiate(prefab);
-		go.name = prefab.name;
 		if (parent != null) {
 			go.transform.parent = parent.transform;
 			go.layer = parent.layer;

@@ -1,0 +1,326 @@
+// The lobby scene as the engine would load it: the UI root with the lobby's panels, each with its
+// script, the common top bar, the message box, the tutorials, the sound manager and the lobby
+// (SceneLobby) itself, plus the placeholder prefabs the lobby loads. Art is blank placeholders.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using PathologicalGames;
+using UnityEngine;
+
+public static class LobbyScene {
+	// SceneLobby's panel fields and the script each carries (SceneLobby.InitClass reads them).
+	static readonly Dictionary<string, Type> Panels = new Dictionary<string, Type> {
+		{ "CharacterStatePanel", typeof(UCharacterState) }, { "RuneHoldPanel", typeof(URuneHold) },
+		{ "FriendInfoPanel", typeof(UFriendInfo) }, { "StoreListPanel", typeof(UStoreList) },
+		{ "CharacterListPanel", typeof(UCharacterList) }, { "MailListPanel", typeof(UMailListNew) },
+		{ "SetupPanel", typeof(USetup) }, { "UserInfoPanel", typeof(UUserInfo) },
+		{ "RuneSummonPanel", typeof(URuneSummon) }, { "CharacterUpgradeDlgPanel", typeof(UCharacterUpgradeDlg) },
+		{ "PetUpgradeDlgPanel", typeof(UPetUpgradeDlg) }, { "FriendInviteListPanel", typeof(UFriendInviteList) },
+		{ "HeartGiftFriendListPanel", typeof(UHeartGiftFriendList) }, { "ReadyStorePanel", typeof(UReadyStore) },
+		{ "DayofWeekStagePanel", typeof(UDayofWeekStage) }, { "WeaponEnchantDlg", typeof(UWeaponEnchantDlg) },
+		{ "WeaponEnchantResultDlg", typeof(UWeaponEnchantResultDlg) }, { "WeaponRecallResultDlg", typeof(UWeaponRecallResultDlg) },
+		{ "WeaponInfoDlg", typeof(UWeaponInfoDlg) }, { "SymbolChangeSlotDlg", typeof(USymbolChangeSlotDlg) },
+		{ "SymbolSlotOpenDlg", typeof(USymbolSlotOpen) }, { "SymbolChangeDlg", typeof(USymbolChangeDlg) },
+		{ "SymbolMolderDlg", typeof(USymbolMolderDlg) }, { "SymbolMolderResultDlg", typeof(USymbolMolderResultDlg) },
+		{ "SymbolRecallResultDlg", typeof(USymbolRecallResultDlg) }, { "NoticeAttendanceCardEventResult", typeof(UNoticeAttendanceCardEventResult) },
+		{ "RuneSummonResultDlg", typeof(URuneSummonResultDlg) }, { "SymbolMolderSelectListPanel", typeof(USymbolMolderSelectList) },
+		{ "EventStorePanel", typeof(UEventStore) }, { "CharacterBuyResult", typeof(UCharacterBuyResult) },
+		{ "CharacterLevelUpResult", typeof(UCharacterLevelUpResult) }, { "HelpFriendListPanel", typeof(UHelpFriendList) },
+		{ "CharBuyDlg", typeof(UCharBuyDlg) }, { "ConditionUpgradePanel", typeof(UConditionUpgrade) },
+		{ "WeaponRecallTypeSelectDlg", typeof(UWeaponRecallTypeSelect) }, { "BroadcastMessageListPanel", typeof(UBroadcastMessageList) },
+		{ "RubyGiftFriendListPanel", typeof(URubyGiftFriendList) }, { "RankDungeonPanel", typeof(URankDungeonList) },
+		{ "RankDungeonItemInfoPanel", typeof(URankDungeonItemInfo) }, { "RankDungeonRewardPanel", typeof(URankDungeonReward) },
+		{ "CharChangePopupPanel", typeof(UCharChangePopup) }, { "ThanksgivingDayPanel", typeof(UThanksgivingDay) },
+		{ "StoryActStageListPanel", typeof(UStoryActStageList) }, { "WeaponEnchantSelectListPanel", typeof(UWeaponEnchantSelectList) },
+		{ "BeginnerSetStorePanel", typeof(UBeginerSetStore) }, { "TaskStagePanel", typeof(UTaskViewManager) },
+		{ "RewardPanel", typeof(URewardLobby) }, { "DailyRewardPanel", typeof(UDailyReward) },
+		{ "EveryDayLogin", typeof(UEveryDayLogin) },
+	};
+
+	// Children that the lobby's start path and its panels look up by name.
+	static readonly string[] Children = {
+		"CharacterStatePanel/CharacterButton", "CharacterStatePanel/WeaponButton",
+		"RuneHoldPanel/ButtonOption/StoryDungeonButton/nhSprite",
+		"ReadyStorePanel/GameStartButton/nhSprite",
+		"CharacterListPanel/CloseButton", "CharacterListPanel/WeaponPanel/WeaponEquipPanel/EquipSlot",
+		"CharacterUpgradeDlgPanel/CloseButton", "CharacterUpgradeDlgPanel/Upgrade",
+		"CharacterLevelUpResult/OKButton", "RankDungeonItemInfoPanel/RankGrid",
+		"RewardPanel/ItemNameLabel", "CharacterUpgradeDlgPanel/Upgrade/RightRune",
+	};
+
+	// The widgets each script finds among its children by name; the kind follows the name.
+	static readonly Dictionary<Type, string> Widgets = new Dictionary<Type, string> {
+		{ typeof(UBuySlotItem), "ItemSprite BuyPriceItemSprite ItemCountLabel ItemNameLabel ItemDesLabel BuyPriceLabel" },
+		{ typeof(UCharBuyDlg), "BuyDescLabel PriceLabel BuyButtonLabel CancelButtonLabel CharBuyDescLabel LevelLabel CharBuyDlgTitleLabel CharSprite PriceItemSprite" },
+		{ typeof(UCharChangePopup), "CharChangePopupDescLabel CharChangePopupTitleLabel CharSprite" },
+		{ typeof(UCharacterBuyResult), "CharNameLabel OkLabel CharHPLabel CharAttackLabel01 CharAttackLabel02 PetAttack PetOption CharSprite OptionSprite02 OptionSprite03" },
+		{ typeof(UCharacterLevelUpResult), "NameLabel LevelLabel AttackLabel RewardNameLabel IconSprite RewardSprite" },
+		{ typeof(UCharacterListSelect), "CharDescLabel CharStarCountLabel" },
+		{ typeof(UCharacterState), "CharNameLabel CharLevelLabel CharHPLabel CharAttackLabel PetNameLabel PetLevelLabel PetAttackLabel WeaponNameLabel CharSprite PetSprite WeaponSprite" },
+		{ typeof(UCharacterUpgradeDlg), "CharNameLabel CurrentLevelLabel CurrentHPLabel CurrentAttackLabel NextLevelLabel NextHPLabel NextAttackLabel CharSprite" },
+		{ typeof(UCommonMessageBoxTypeA), "EmptyMessageBoxTitle MBCancelButtonLabel MBOKButtonLabel MessageBoxTitle OKButtonLabel" },
+		{ typeof(UConditionUpgrade), "CloseLabel OKLabel DescLabel RuneSummonTitleLabel" },
+		{ typeof(UCountAward), "lingqu items" },
+		{ typeof(UDayofWeekStage), "CharChangeLabel DayofWeekStageTitelLabel CharSprite" },
+		{ typeof(UDayofWeekStageItem), "StageNumLabel" },
+		{ typeof(UEveryDayAwardItem), "DayLabel NumberLabel" },
+		{ typeof(UFriendInfo), "GiftLabel TeaseLabel FriendInfoLabel HelpLabel HeartLabel NameLabel HighScoreLabel RetentionCharLabel" },
+		{ typeof(UHeartStoreItem), "EventDescLabel NameLabel PriceLabel ItemSprite PriceItemSprite" },
+		{ typeof(UNoticeAttendanceCardEventResult), "CloseLabel AttendanceCardResultTitleLabel DescLabel ItemCount01 ItemCount02 ItemCount03 ItemDescLabel01 ItemDescLabel02 DayLabel ItemSprite01 ItemSprite02 ItemSprite03" },
+		{ typeof(UPetListSelectItem), "BuyButtonLable ReinforcementButtonLable UseRuneEquipLabel SelectButtonLabel InvateButtonLabel EventLabel UpgradeButtonLabel BuyPriceLabel UnLockCharacterDescLabel NameLabel AttackLabel ShotLabel LevelLabel StarCountLabel PetSprite BuyItemSprite BackGround TopLeftBorder TopRightBorder BottomBorder bottomLeft bottomright QualitySprite ReinforcementProgressBar" },
+		{ typeof(UPetUpgradeDlg), "PetSelectDescLabel BuyButtonLabel InvateButtonLabel PetUpgradeDlgLabel EnhanceProgressLabel LeftCurrentRuneLabel RightCurrentRuneLabel PriceLabel CurrentOptionLabel CurrentAttackDescLabel CurrentLevelLabel NextLevelLabel LastUpgradeLabel NextOptionLabel NextAttackDescLabel PetDescLabel SpecialAttackLabel RightRuneLabel Label_name Label_level Label_skillname Label_getAttack EnhanceProgressBar PetSprite LeftRuneSprite RightRuneSprite PriceItemSprite RuneSprite RightRuneIconSprite Sprite_level Sprite_people" },
+		{ typeof(URankDungeonList), "MyRankLabel MyRewardLabel" },
+		{ typeof(URankDungeonReward), "OKLabel RankDungeonRewardTitleLabel OtherItemLabel ItemCountLabel ItemNameLabel RankLabel ItemSprite" },
+		{ typeof(URubyStore), "BonusStoreButtonLabel CouponButtonLabel EventLabel" },
+		{ typeof(URuneHold), "RuneHoldTitelLabel RuneExplainLabel GameReadyButtonLabel RuneSummonButtonLabel GameDungeonButtonLabel GameNextButtonLabel StoryDungeonButtonLabel Label_FreeTicketCount RuneBlackCountLabel RuneBlueCountLabel RuneGoldCountLabel RuneGreenCountLabel RunePurpleCountLabel RuneRedCountLabel AddBlackRuneCountLabel AddBlueRuneCountLabel AddGoldRuneCountLabel AddGreenRuneCountLabel AddPurpleRuneCountLabel AddRedRuneCountLabel CharChangeLabel DayofweekDungeonButtonLabel SpecialDungeonButtonLabel RuneBlackProgressBar RuneBlueProgressBar RuneGreenProgressBar RunePurpleProgressBar RuneRedProgressBar RuneGoldProgressBar GameDungeonButtonA GameDungeonButtonB GameNextButton RuneSummonButton" },
+		{ typeof(URuneSummon), "RuneSummonTitleLabel RuneBoxOpenLabel RuneBoxOpenDescLabel PriceCountLabel KeyCountLabel PriceItemSprite CloseButton RuneBoxOpenButton" },
+		{ typeof(UStageMapItem), "StageNumLabel" },
+		{ typeof(UStoreList), "GoldUncheckTitleLabel GoldCheckTitleLabel HeartUncheckTitleLabel HeartCheckTitleLabel RubyUncheckTitleLabel RubyCheckTitelLabel RubyGiftUncheckTitleLabel RubyGiftCheckTitelLabel" },
+		{ typeof(UStoryActStageList), "CharChangeLabel StoryActTitleLabel CharSprite" },
+		{ typeof(USymbolInven), "SymbolCountLabel" },
+		{ typeof(USymbolMolderResultDlg), "SymbolNameLabel OopsPointLabel SymbolSprite" },
+		{ typeof(USymbolRecallResultDlg), "SymbolNameLabel SymbolSprite" },
+		{ typeof(UThanksgivingDay), "ThanksgivingDayTitleLabel CurrentItemDescLabel OkLabel PeriodDescLabel ItemCountLabel RewardItemDescLabel_01 RewardItemCountLabel_01 RewardItemDescLabel_02 RewardItemCountLabel_02 RewardItemDescLabel_03 RewardItemCountLabel_03 RewardItemSprite_01 RewardItemSprite_02 RewardItemSprite_03" },
+		{ typeof(UWeaponEnchantDlg), "WeaponNameLabel WeaponGradeLabel WeaponSprite" },
+		{ typeof(UWeaponEnchantResultDlg), "WeaponNameLabel WeaponGradeLabel WeaponSprite" },
+		{ typeof(UWeaponEquip), "WeaponNameLabel WeaponGradeLabel CharNameLabel WeaponSprite CharSprite" },
+		{ typeof(UWeaponInven), "WeaponCountLabel" },
+	};
+
+	/// <summary>The lobby's sounds, loaded into the sound pool with the scene.</summary>
+	static readonly string[] Sounds = { "BGM_Lobby_UI", "UI_CharBuy" };
+
+	// The sub-panels the panels hold (path under the UI root, script).
+	static readonly Dictionary<string, Type> SubPanels = new Dictionary<string, Type> {
+		{ "StoreListPanel/RubyListPanel", typeof(URubyStore) }, { "StoreListPanel/GoldListPanel", typeof(UGoldStore) },
+		{ "StoreListPanel/HeartListPanel", typeof(UHeartStore) }, { "StoreListPanel/RubyGiftListPanel", typeof(URubyGiftStoreList) },
+		{ "CharacterListPanel/CharacterListSelect", typeof(UCharacterListSelect) }, { "CharacterListPanel/PetListSelect", typeof(UPetListSelect) },
+		{ "CharacterListPanel/SymbolPanel", typeof(UCharacterListSymbol) }, { "CharacterListPanel/SymbolPanel/SymbolEquip", typeof(USymbolEquip) },
+		{ "CharacterListPanel/SymbolPanel/SymbolInven", typeof(USymbolInven) }, { "CharacterListPanel/WeaponPanel", typeof(UCharacterListWeapon) },
+		{ "CharacterListPanel/WeaponPanel/WeaponEquipPanel", typeof(UWeaponEquip) }, { "CharacterListPanel/WeaponPanel/WeaponInven", typeof(UWeaponInven) },
+	};
+
+	// The cell script of each list box, by the list box's field name.
+	static readonly Dictionary<string, Type> ListItems = new Dictionary<string, Type> {
+		{ "FriendInviteListBox", typeof(UFriendInviteListPageItem) }, { "RubyStoreListBoxBoxInfo", typeof(URubyStoreItem) },
+		{ "GoldStoreListBoxBoxInfo", typeof(UHeartStoreItem) }, { "HeartStoreListBoxBoxInfo", typeof(UHeartStoreItem) },
+		{ "RubyGiftStoreListBoxBoxInfo", typeof(URubyStoreItem) }, { "CharacterListSelectListBoxInfo", typeof(UCharacterListSelectItem) },
+		{ "PetListSelectListBoxInfo", typeof(UPetListSelectItem) },
+	};
+
+	/// <summary>Creates the lobby scene and wakes it, as loading it would; returns the lobby.</summary>
+	public static SceneLobby Build() {
+		RegisterPrefabs();
+
+		GameObject root = new GameObject("UILobbyRoot");
+		root.SetActive(false);
+		Dictionary<string, GameObject> panels = new Dictionary<string, GameObject>();
+		foreach (KeyValuePair<string, Type> panel in Panels)
+			panels[panel.Key] = Child(root, panel.Key);
+		foreach (string name in new[] { "AboutPanel", "RankSelfPanel" })
+			panels[name] = Child(root, name);
+		foreach (string path in Children)
+			Path(root, path);
+		foreach (KeyValuePair<string, Type> panel in Panels)
+			panels[panel.Key].AddComponent(panel.Value);
+		foreach (KeyValuePair<string, Type> panel in SubPanels)
+			Path(root, panel.Key).AddComponent(panel.Value);
+		// The sliding panels' tweens, off until played; the end of one calls the panel's OnTween.
+		foreach (string name in new[] { "CharacterStatePanel", "RuneHoldPanel", "StoryActStageListPanel", "DayofWeekStagePanel", "RankDungeonPanel", "RankDungeonItemInfoPanel", "TaskStagePanel" }) {
+			TweenPosition tween = panels[name].AddComponent<TweenPosition>();
+			tween.enabled = false;
+			MonoBehaviour script = (MonoBehaviour)panels[name].GetComponent(Panels[name]);
+			if (script.GetType().GetMethod("OnTween") != null)
+				tween.onFinished.Add(new EventDelegate(script, "OnTween"));
+		}
+		panels["NoticeAttendanceCardEventResult"].AddComponent<UIPanel>();
+		UStoryActStageList stageList = panels["StoryActStageListPanel"].GetComponent<UStoryActStageList>();
+		for (int i = 0; i < 5; i++)
+			stageList.StageItemList.Add(StageItem(panels["StoryActStageListPanel"], i, typeof(UStageMapItem)));
+		UDayofWeekStage dayStages = panels["DayofWeekStagePanel"].GetComponent<UDayofWeekStage>();
+		for (int i = 0; i < 2; i++)
+			dayStages.StageList.Add(StageItem(panels["DayofWeekStagePanel"], i, typeof(UDayofWeekStageItem)).GetComponent<UDayofWeekStageItem>());
+		foreach (MonoBehaviour script in root.GetComponentsInChildren<MonoBehaviour>(true))
+			Wire(script);
+
+		GameObject common = new GameObject("SceneLobbyCommon");
+		common.AddComponent<SceneLobbyCommon>().TopInfoScript = Child(common, "TopInfo").AddComponent<UTopInfo>();
+		BuildMessageBox();
+		new GameObject("GameStartTutorial").AddComponent<GameStartTutorial>();
+		new GameObject("GameWeaponTutorial").AddComponent<GameWeaponTutorial>();
+		new GameObject("NewTask").AddComponent<NewTask>();
+		GameObject platform = new GameObject("MessageReceiver");
+		platform.AddComponent<MessageReceiver>();
+		platform.AddComponent<ReturnP>();
+
+		GameObject sound = new GameObject("GameSoundManager");
+		sound.SetActive(false);
+		sound.AddComponent<GameSoundManager>().EditorPoolName = "LobbySound";
+		sound.SetActive(true);
+		root.SetActive(true);
+
+		GameObject sceneObject = new GameObject("SceneLobby");
+		sceneObject.SetActive(false);
+		SceneLobby lobby = sceneObject.AddComponent<SceneLobby>();
+		foreach (FieldInfo field in typeof(SceneLobby).GetFields()) {
+			if (field.FieldType == typeof(GameObject) && panels.ContainsKey(field.Name))
+				field.SetValue(lobby, panels[field.Name]);
+		}
+		lobby.UILobbyRoot = root;
+		lobby.gameSystemOpen = FeatureButtons(root, "GameSystemOpen");
+		lobby.openicon = Child(lobby.gameSystemOpen, "Icon").AddComponent<UISprite>();
+		lobby.gamesytemNotOpen = FeatureButtons(root, "GameSystemNotOpen");
+		lobby.notopenicon = Child(lobby.gamesytemNotOpen, "Icon").AddComponent<UISprite>();
+		lobby.openLabel = Child(lobby.gamesytemNotOpen, "OpenLabel").AddComponent<UILabel>();
+		lobby.weaponlock = Child(root, "WeaponLock");
+		lobby.petlock = Child(root, "PetLock");
+		lobby.symbollock = Child(root, "SymbolLock");
+		lobby.daylock = Child(root, "DayLock");
+		lobby.wuxianlock = Child(root, "WuxianLock");
+		sceneObject.SetActive(true);
+		return lobby;
+	}
+
+	/// <summary>
+	/// What the scene sets on a script: its sub-panel fields (the child of that name, or the script
+	/// found under it), toggles, and its list boxes (scroll panel, grid and cell prefab).
+	/// </summary>
+	static void Wire(MonoBehaviour script) {
+		AddWidgets(script);
+		foreach (FieldInfo field in script.GetType().GetFields()) {
+			object value = field.GetValue(script);
+			if (typeof(UListBoxInfoBase).IsAssignableFrom(field.FieldType)) {
+				if (value == null)
+					field.SetValue(script, value = Activator.CreateInstance(field.FieldType));
+				bool characters = field.Name == "CharacterListSelectListBoxInfo";
+				GameObject panel = Child(script.gameObject, characters ? "CharactorScrollRangePannel" : field.Name);
+				panel.AddComponent<UIPanel>().baseClipRegion = new Vector4(0, 0, 400, 400);
+				GameObject grid = Child(panel, characters ? "CharactorScrollGrid" : "Grid");
+				UIGrid uiGrid = grid.AddComponent<UIGrid>();
+				uiGrid.cellWidth = uiGrid.cellHeight = 100;
+				grid.AddComponent<UICenterOnChild>();
+				GameObject item = new GameObject(characters ? "CharacterListSelectItem" : field.Name + "Item");
+				EngineLoop.RegisterResource("UI/Lobby/" + item.name, item);
+				Type itemType;
+				if (ListItems.TryGetValue(field.Name, out itemType))
+					Wire((MonoBehaviour)item.AddComponent(itemType));
+				if (characters)
+					Child(item, "ReinforcementButton");
+				if (item.GetComponent<UFriendInviteListPageItem>() != null) {
+					List<GameObject> slots = new List<GameObject>();
+					for (int i = 0; i < 4; i++) {
+						slots.Add(Child(item, "Friend" + i));
+						slots[i].AddComponent<UFriendInviteItem>();
+					}
+					item.GetComponent<UFriendInviteListPageItem>().InviteFriendListObject = slots;
+				}
+				field.FieldType.GetField("ListBoxItem").SetValue(value, item);
+				field.FieldType.GetField("ScrollRangePanel").SetValue(value, panel);
+				field.FieldType.GetField("ScrollGrid").SetValue(value, grid);
+			} else if (value == null && field.FieldType == typeof(GameObject)) {
+				Transform child = script.transform.Find(field.Name);
+				if (child != null)
+					field.SetValue(script, child.gameObject);
+				else if (field.Name.EndsWith("Toggle")) {
+					GameObject toggle = Child(script.gameObject, field.Name);
+					Child(toggle, "bg");
+					Child(toggle, "check");
+					field.SetValue(script, toggle);
+				}
+			} else if (value == null && typeof(UIWidget).IsAssignableFrom(field.FieldType)) {
+				Transform child = script.transform.Find(field.Name);
+				GameObject widget = child != null ? child.gameObject : Child(script.gameObject, field.Name);
+				field.SetValue(script, widget.GetComponent(field.FieldType) ?? widget.AddComponent(field.FieldType));
+			} else if (value == null && typeof(MonoBehaviour).IsAssignableFrom(field.FieldType)) {
+				field.SetValue(script, Array.Find(script.GetComponentsInChildren<MonoBehaviour>(true), c => field.FieldType.IsInstanceOfType(c)));
+			}
+		}
+	}
+
+	static void BuildMessageBox() {
+		GameObject msgBox = Path(new GameObject("UICommonAnchor"), "CommonMsgBoxTypeA");
+		msgBox.SetActive(false);
+		UCommonMessageBoxTypeA box = msgBox.AddComponent<UCommonMessageBoxTypeA>();
+		box.MBMessageBox = Child(msgBox, "MBMessageBox");
+		box.EmptyMessageBox = Child(msgBox, "EmptyMessageBox");
+		box.MBOkButton = Child(box.MBMessageBox, "MBOkButton");
+		box.MBCancelButton = Child(box.MBMessageBox, "MBCancelButton");
+		box.OkButton = Child(box.MBMessageBox, "OkButton");
+		box.OKLabel = Child(box.OkButton, "OKButtonLabel").AddComponent<UILabel>();
+		box.MBOKLabel = Child(box.MBOkButton, "MBOKButtonLabel").AddComponent<UILabel>();
+		Child(box.MBMessageBox, "Message").AddComponent<UILabel>();
+		Child(box.EmptyMessageBox, "Message").AddComponent<UILabel>();
+		foreach (GameObject button in new[] { box.MBOkButton, box.MBCancelButton, box.OkButton }) {
+			UCommonMessageBoxBtn script = button.AddComponent<UCommonMessageBoxBtn>();
+			script.IsOk = button != box.MBCancelButton;
+			script.parentControl = msgBox;
+		}
+		msgBox.SetActive(true);
+	}
+
+	static void RegisterPrefabs() {
+		GameObject pool = new GameObject("LobbySound");
+		SpawnPool spawnPool = pool.AddComponent<SpawnPool>();
+		foreach (string name in Sounds) {
+			GameObject clip = new GameObject(name);
+			clip.AddComponent<AudioSource>().clip = AudioClip.Create(name, 44100, 1, 44100, false, false);
+			EngineLoop.RegisterResource("Sounds/" + name, clip);
+			spawnPool._perPrefabPoolOptions.Add(new PrefabPool(clip.transform));
+		}
+		EngineLoop.RegisterResource("Pool/LobbySound", pool);
+	}
+
+	/// <summary>Adds the named widgets a script looks for under its object.</summary>
+	static void AddWidgets(MonoBehaviour script) {
+		string names;
+		if (!Widgets.TryGetValue(script.GetType(), out names))
+			return;
+		foreach (string name in names.Split(' ')) {
+			if (Global.GetChild(script.gameObject, name) != null)
+				continue;
+			GameObject widget = Child(script.gameObject, name);
+			if (name.EndsWith("ProgressBar"))
+				widget.AddComponent<UISlider>();
+			else if (name.EndsWith("Button") || name.StartsWith("GameDungeonButton"))
+				widget.AddComponent<UIButton>();
+			else if (name.Contains("Sprite") || name.Contains("Border") || name.StartsWith("bottom") || name == "BackGround")
+				widget.AddComponent<UISprite>();
+			else
+				widget.AddComponent<UILabel>();
+		}
+	}
+
+	/// <summary>A stage button of a map: its number and its cleared, open and locked marks.</summary>
+	static GameObject StageItem(GameObject map, int index, Type script) {
+		GameObject item = Child(map, "StageItem" + index);
+		foreach (string mark in new[] { "ClearObject", "OpenObject", "LockObject" })
+			Child(item, mark);
+		item.AddComponent(script);
+		return item;
+	}
+
+	/// <summary>The feature-lock pop-up: a button for each feature that opens with the story.</summary>
+	static GameObject FeatureButtons(GameObject root, string name) {
+		GameObject popup = Child(root, name);
+		foreach (string button in new[] { "WeaponButton", "PetButton", "SymbolButton", "DayofweekDungeonButton", "wujin" })
+			Child(popup, button);
+		popup.SetActive(false);
+		return popup;
+	}
+
+	static GameObject Child(GameObject parent, string name) {
+		GameObject child = new GameObject(name);
+		child.transform.parent = parent.transform;
+		return child;
+	}
+
+	/// <summary>The object at a path of names under root, made where missing.</summary>
+	static GameObject Path(GameObject root, string path) {
+		GameObject current = root;
+		foreach (string name in path.Split('/')) {
+			Transform found = current.transform.Find(name);
+			current = found != null ? found.gameObject : Child(current, name);
+		}
+		return current;
+	}
+}

@@ -1,0 +1,175 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class LobbyTests : LobbyTest {
+	static string Label(GameObject panel, string name) {
+		return Global.GetChild(panel, name).GetComponent<UILabel>().text;
+	}
+
+	[Fact]
+	public void EnteringTheLobbySendsItsRequestsPlaysMusicAndSetsThePanels() {
+		Assert.True(DBC_Attribute_Stage.RawCount() > 0);
+		foreach (string request in new[] { "REQ_TICK", "REQ_STAGE", "REQ_MESSAGE_COUNT", "REQ_OPTION" })
+			Assert.Contains(request, Server.Requests);
+		Assert.NotNull(Lobby.BGM);
+		Assert.True(Lobby.BGM.activeSelf);
+		Assert.True(Lobby.CharacterStatePanel.activeSelf);
+		Assert.True(Lobby.RuneHoldPanel.activeSelf);
+		Assert.False(Lobby.StoreListPanel.activeSelf);
+		Assert.False(Lobby.ReadyStorePanel.activeSelf);
+		Assert.False(Lobby.WeaponEnchantDlg.activeSelf);
+	}
+
+	[Fact]
+	public void StoryButtonOpensTheActsStageMap() {
+		Lobby.RuneHoldPanel.SendMessage("OnStoryDungeonButton");
+		Assert.Equal(2, Global.openMode);
+		Lobby.OpenStoryActStageList();
+		EngineLoop.Run(30, 0.1f);
+
+		Assert.True(Lobby.StoryActStageListPanel.activeSelf);
+		Assert.Contains("REQ_TREASURE_BOX", Server.Requests);
+		Assert.Contains("REQ_WORLD_INFO", Server.Requests);
+		GameObject first = Lobby.StoryActStageListScript.StageItemList[0];
+		Assert.Equal("1", Label(first, "StageNumLabel"));
+		Assert.True(Global.GetChild(first, "OpenObject").activeSelf);
+		Assert.True(Global.GetChild(Lobby.StoryActStageListScript.StageItemList[1], "LockObject").activeSelf);
+	}
+
+	[Fact]
+	public void ReadyPanelShowsTheConsumablesAndAsksForTheStageRank() {
+		Global.PlayerInfo.CurrentStageID = 1001;
+		Lobby.OnReadyOpen();
+		EngineLoop.Run(2, 0.03f);
+
+		Assert.True(Lobby.ReadyStorePanel.activeSelf);
+		Assert.Contains("REQ_STAGE_RANK", Server.Requests);
+	}
+
+	[Fact]
+	public void FeatureButtonsStayLockedUntilEnoughStoryStagesAreCleared() {
+		int act = Global.PlayerInfo.CurrentAct;
+		ClearStoryStages(7);
+		Lobby.RuneHoldPanel.SendMessage("OnDayofWeekDungeonButton");
+		Assert.True(Lobby.gamesytemNotOpen.activeSelf);
+		Assert.Equal(act, Global.PlayerInfo.CurrentAct);
+
+		ClearStoryStages(8);
+		Lobby.gamesytemNotOpen.SetActive(false);
+		Lobby.RuneHoldPanel.SendMessage("OnDayofWeekDungeonButton");
+		EngineLoop.Run(30, 0.1f);
+		Assert.False(Lobby.gamesytemNotOpen.activeSelf);
+		Assert.True(Lobby.DayofWeekStagePanel.activeSelf);
+		DBC_Attribute_World today = DBC_Attribute_World.GetById(Global.PlayerInfo.CurrentAct);
+		Assert.Equal(Global.GetWeekDay(), today.SpawnTableType);
+		Assert.Equal("2", Label(Lobby.DayofWeekStageScript.StageList[1].gameObject, "StageNumLabel"));
+	}
+
+	[Fact]
+	public void CharacterListShowsTheCharactersOfTheDesignTable() {
+		Lobby.OnCharacterListOpen();
+		EngineLoop.Run(2, 0.03f);
+
+		Assert.True(Lobby.CharacterListPanel.activeSelf);
+		List<string> names = new List<string>();
+		foreach (UCharacterListSelectItem item in Lobby.CharacterListPanel.GetComponentsInChildren<UCharacterListSelectItem>())
+			names.Add(item.NameLabel.text);
+		Assert.Equal(DBC_Attribute_Char.Select().ConvertAll(c => c.Name), names);
+	}
+
+	[Fact]
+	public void PetListIsLockedBeforeTwoStagesAndOpensAfter() {
+		ClearStoryStages(1);
+		Lobby.OnPetListOpen();
+		Assert.False(Lobby.CharacterListPanel.activeSelf);
+		ClearStoryStages(2);
+		Lobby.OnPetListOpen();
+		Assert.True(Lobby.CharacterListPanel.activeSelf);
+		Assert.True(Lobby.CharacterListPanelScript.PetListSelectScript.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void UpgradeDialogShowsTheEquippedCharacter() {
+		Lobby.OnCharacterUpgradeDlgOpen();
+		Assert.True(Lobby.CharacterUpgradeDlgPanel.activeSelf);
+		Assert.Contains(Global.PlayerInfo.GetCurrentCharacter().AttributeChar.Name, LabelsOf(Lobby.CharacterUpgradeDlgPanel));
+	}
+
+	[Fact]
+	public void GemStoreListsTheStoresGemRows() {
+		Lobby.OnRubyShopOpen();
+		EngineLoop.Run(3, 0.03f);
+
+		Assert.True(Lobby.StoreListPanel.activeSelf);
+		Assert.Contains("REQ_STORE_LIST", Server.Requests);
+		List<string> rows = DBC_Store_List.Select(s => s.Tab == 1).ConvertAll(s => s.Name);
+		List<string> shown = new List<string>();
+		foreach (URubyStoreItem item in Lobby.StoreListPanel.GetComponentsInChildren<URubyStoreItem>())
+			shown.Add(item.NameLabel.text);
+		Assert.Equal(rows, shown);
+	}
+
+	[Fact]
+	public void RuneBoxShowsItsPrice() {
+		Lobby.OnRuneSummonOpen();
+		Assert.True(Lobby.RuneSummonPanel.activeSelf);
+		Assert.Equal(Global.PlayerInfo.UserInfoData.RuneTicket.ToString(), Label(Lobby.RuneSummonPanel, "KeyCountLabel"));
+	}
+
+	[Fact]
+	public void FriendMailSignInAndTaskPanelsAskTheServer() {
+		Lobby.OnFriendInviteOpen();
+		Lobby.OnMailListOpen();
+		Lobby.OnEveryDayLoginOpen();
+		Lobby.OpenTaskStage();
+		EngineLoop.Run(2, 0.03f);
+
+		Assert.True(Lobby.FriendInviteListPanel.activeSelf);
+		Assert.True(Lobby.MailListPanel.activeSelf);
+		foreach (string request in new[] { "REQ_SENT_LIST", "REQ_MESSAGE_LIST", "REQ_DAILY_SIGN", "REQ_TASK" })
+			Assert.Contains(request, Server.Requests);
+	}
+
+	[Fact]
+	public void SimpleOpenersShowTheirPanels() {
+		Lobby.OnSetupOpen();
+		Lobby.OnConditionUpgradeOpen();
+		Lobby.OnThanksgivingDayOpen();
+		Assert.True(Lobby.UserInfoPanel.activeSelf);
+		Assert.True(Lobby.ThanksgivingDayPanel.activeSelf);
+	}
+
+	[Fact]
+	public void MessageBoxCallsBackAndHidesOnOk() {
+		bool? answer = null;
+		UCommonMessageBoxTypeA.Get.SendMsg("Sure?", UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, ok => answer = ok);
+		GameObject box = UCommonMessageBoxTypeA.Get.gameObject;
+		Assert.True(box.activeSelf);
+		Assert.Equal("Sure?", Label(box, "Message"));
+
+		EngineLoop.Frame(0.03f);
+		UCommonMessageBoxTypeA.Get.MBOkButton.SendMessage("OnClick");
+		Assert.True(answer);
+		Assert.False(box.activeSelf);
+	}
+
+	[Fact]
+	public void PlatformSoundSettingStopsAndStartsTheMusic() {
+		GameObject platform = GameObject.Find("MessageReceiver");
+		platform.SendMessage("OnMyMessage1", "false");
+		Assert.Null(Lobby.BGM);
+		Assert.False(GameDataSerializeManager.GetBoolUserID("BGM", true));
+
+		platform.SendMessage("OnMyMessage1", "true");
+		Assert.NotNull(Lobby.BGM);
+		Assert.True(GameDataSerializeManager.GetBoolUserID("BGM", false));
+	}
+
+	static List<string> LabelsOf(GameObject panel) {
+		List<string> texts = new List<string>();
+		foreach (UILabel label in panel.GetComponentsInChildren<UILabel>(true))
+			texts.Add(label.text);
+		return texts;
+	}
+}
