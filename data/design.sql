@@ -119,6 +119,9 @@ INSERT INTO Daily_Present (ID, Daily_Count, CardType, ItemID01, Count01, ItemID0
 INSERT INTO Daily_Present (ID, Daily_Count, CardType, ItemID01, Count01, ItemID02, Count02, Script) VALUES (12, 5, 2, 3002, 25, 3001, 5000, 'Day 5: 25 crystals and 5000 gold');
 INSERT INTO Daily_Present (ID, Daily_Count, CardType, ItemID01, Count01, ItemID02, Count02, Script) VALUES (13, 6, 2, 3002, 30, 3001, 6000, 'Day 6: 30 crystals and 6000 gold');
 INSERT INTO Daily_Present (ID, Daily_Count, CardType, ItemID01, Count01, ItemID02, Count02, Script) VALUES (14, 7, 2, 3002, 35, 3001, 7000, 'Day 7: 35 crystals and 7000 gold');
+INSERT INTO Daily_Present (ID, Daily_Count, CardType, ItemID01, Count01, ItemID02, Count02, Script) VALUES (21, 3, 3, 3002, 5, 0, 0, 'Signed in 3 days in a row: 5 crystals');
+INSERT INTO Daily_Present (ID, Daily_Count, CardType, ItemID01, Count01, ItemID02, Count02, Script) VALUES (22, 7, 3, 3002, 15, 3003, 5, 'Signed in 7 days in a row: 15 crystals and 5 hearts');
+INSERT INTO Daily_Present (ID, Daily_Count, CardType, ItemID01, Count01, ItemID02, Count02, Script) VALUES (23, 99, 3, 3002, 50, 0, 0, 'Signed in every day of the month: 50 crystals');
 
 -- Forbidden_List
 INSERT INTO Forbidden_List (ID, FoName) VALUES (1, 'admin');

@@ -48,6 +48,11 @@ public static class LobbyScene {
 		"RewardPanel/ItemNameLabel", "CharacterUpgradeDlgPanel/Upgrade/RightRune",
 	};
 
+	// The prefabs a script holds in a field, by the field's name, with the script each carries.
+	static readonly Dictionary<string, Type> Prefabs = new Dictionary<string, Type> {
+		{ "AwardItemPrefab", typeof(UEveryDayAwardItem) },
+	};
+
 	// The widgets each script finds among its children by name; the kind follows the name.
 	static readonly Dictionary<Type, string> Widgets = new Dictionary<Type, string> {
 		{ typeof(UBuySlotItem), "ItemSprite BuyPriceItemSprite ItemCountLabel ItemNameLabel ItemDesLabel BuyPriceLabel" },
@@ -134,6 +139,11 @@ public static class LobbyScene {
 				tween.onFinished.Add(new EventDelegate(script, "OnTween"));
 		}
 		panels["NoticeAttendanceCardEventResult"].AddComponent<UIPanel>();
+		for (int i = 1; i <= 6; i++) {
+			GameObject slot = Child(panels["ReadyStorePanel"], "Slot" + i);
+			slot.AddComponent<UIToggle>();
+			slot.AddComponent<UBuySlotItem>().SlotIndex = i;
+		}
 		UStoryActStageList stageList = panels["StoryActStageListPanel"].GetComponent<UStoryActStageList>();
 		for (int i = 0; i < 5; i++)
 			stageList.StageItemList.Add(StageItem(panels["StoryActStageListPanel"], i, typeof(UStageMapItem)));
@@ -142,6 +152,17 @@ public static class LobbyScene {
 			dayStages.StageList.Add(StageItem(panels["DayofWeekStagePanel"], i, typeof(UDayofWeekStageItem)).GetComponent<UDayofWeekStageItem>());
 		foreach (MonoBehaviour script in root.GetComponentsInChildren<MonoBehaviour>(true))
 			Wire(script);
+		panels["EveryDayLogin"].SetActive(false);
+		// A streak reward row: its state sprite, a sprite and a count label a reward, after its title.
+		foreach (UCountAward award in root.GetComponentsInChildren<UCountAward>(true)) {
+			foreach (GameObject row in new[] { award.item1, award.item2, award.item3 }) {
+				Child(row, "lingqu").AddComponent<UISprite>();
+				for (int i = 0; i < 3; i++)
+					Child(row, "Label" + i).AddComponent<UILabel>();
+				for (int i = 0; i < 2; i++)
+					Child(row, "items").AddComponent<UISprite>();
+			}
+		}
 
 		GameObject common = new GameObject("SceneLobbyCommon");
 		common.AddComponent<SceneLobbyCommon>().TopInfoScript = Child(common, "TopInfo").AddComponent<UTopInfo>();
@@ -217,22 +238,31 @@ public static class LobbyScene {
 				field.FieldType.GetField("ListBoxItem").SetValue(value, item);
 				field.FieldType.GetField("ScrollRangePanel").SetValue(value, panel);
 				field.FieldType.GetField("ScrollGrid").SetValue(value, grid);
+			} else if (value == null && field.FieldType == typeof(GameObject) && Prefabs.ContainsKey(field.Name)) {
+				GameObject prefab = new GameObject(field.Name);
+				EngineLoop.RegisterResource("UI/Lobby/" + field.Name, prefab);
+				prefab.AddComponent<UIPanel>();
+				Wire((MonoBehaviour)prefab.AddComponent(Prefabs[field.Name]));
+				field.SetValue(script, prefab);
 			} else if (value == null && field.FieldType == typeof(GameObject)) {
 				Transform child = script.transform.Find(field.Name);
-				if (child != null)
-					field.SetValue(script, child.gameObject);
-				else if (field.Name.EndsWith("Toggle")) {
-					GameObject toggle = Child(script.gameObject, field.Name);
-					Child(toggle, "bg");
-					Child(toggle, "check");
-					field.SetValue(script, toggle);
+				GameObject go = child != null ? child.gameObject : Child(script.gameObject, field.Name);
+				if (field.Name.EndsWith("Toggle")) {
+					Path(go, "bg");
+					Path(go, "check");
 				}
-			} else if (value == null && typeof(UIWidget).IsAssignableFrom(field.FieldType)) {
-				Transform child = script.transform.Find(field.Name);
-				GameObject widget = child != null ? child.gameObject : Child(script.gameObject, field.Name);
-				field.SetValue(script, widget.GetComponent(field.FieldType) ?? widget.AddComponent(field.FieldType));
+				field.SetValue(script, go);
 			} else if (value == null && typeof(MonoBehaviour).IsAssignableFrom(field.FieldType)) {
-				field.SetValue(script, Array.Find(script.GetComponentsInChildren<MonoBehaviour>(true), c => field.FieldType.IsInstanceOfType(c)));
+				// A widget is the child of the field's name; a panel's script is found under it.
+				bool widget = typeof(UIWidget).IsAssignableFrom(field.FieldType) || field.FieldType == typeof(UIButton) || field.FieldType == typeof(UISlider);
+				MonoBehaviour found = widget ? null : (MonoBehaviour)Array.Find(script.GetComponentsInChildren<MonoBehaviour>(true), c => field.FieldType.IsInstanceOfType(c) && c != script);
+				if (found == null) {
+					Transform child = script.transform.Find(field.Name);
+					GameObject go = child != null ? child.gameObject : Child(script.gameObject, field.Name);
+					found = (MonoBehaviour)(go.GetComponent(field.FieldType) ?? go.AddComponent(field.FieldType));
+					Wire(found);
+				}
+				field.SetValue(script, found);
 			}
 		}
 	}

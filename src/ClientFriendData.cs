@@ -10,6 +10,8 @@ public class ClientFriendData
     public int Rank { get; set; }
     /// <summary>The highest stage of the act the lobby shows (world info reply).</summary>
     public int HighStage { get; set; }
+    /// <summary>The character the friend plays with.</summary>
+    public int CurrentChar { get; set; }
     /// <summary>When the player last teased this friend.</summary>
     public System.DateTime TeaseTime { get; set; }
     public bool bKakaoMessageBlocked { get; set; }

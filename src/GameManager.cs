@@ -26,13 +26,14 @@ public class GameManager : MonoBehaviour
     {
         _instance = this;
         Global.InitLocalDesignTable();
-        GameNetSendWrapperManager.Get.Send(PacketType.REQ_INIT, new { ClientVersion = ClientVersion }, OnLogin);
+        GameNetSendWrapperManager.Get.Send(PacketType.REQ_INIT, new { ClientVersion = ClientVersion });
     }
 
-    void OnLogin(Newtonsoft.Json.Linq.JObject reply)
+    /// <summary>The log-in reply: Global.PlayerInfo holds its parts already.</summary>
+    public void OnLogin(RES_Init reply)
     {
         IsLogin = true;
-        Global.SetInit(reply.ToObject<RES_Init>());
+        Global.SetInit(reply);
         UserInfo user = Global.PlayerInfo.UserInfoData;
         Debug.Log(string.Format("Logged in as {0} ({1}): gold {2}, crystals {3}, hearts {4}, {5} characters, {6} pets",
             user.NickName, user.ID, user.Gold, user.Crystal, user.Heart,

@@ -11,8 +11,8 @@ using Protocol;
 /// <summary>
 /// Sends the client's requests to the game server: each posts its request as JSON to the server
 /// address followed by "/" and the packet's name. The reply is read in the next frame: the player
-/// parts it carries (under the start-up reply's names) go to Global.PlayerInfo, then the reply is
-/// handed to the sender's handler.
+/// parts it carries (under the start-up reply's names) go to Global.PlayerInfo, then the reply,
+/// by its type ("Packet"), is handed to the code that shows its result.
 /// </summary>
 public class GameNetSendWrapperManager : MonoBehaviour
 {
@@ -26,7 +26,6 @@ public class GameNetSendWrapperManager : MonoBehaviour
         public PacketType Type;
         public Task<string> Reply;
         public int Frame;
-        public Action<JObject> OnReply;
     }
 
     List<Pending> PendingList = new List<Pending>();
@@ -54,14 +53,13 @@ public class GameNetSendWrapperManager : MonoBehaviour
         }
     }
 
-    /// <summary>Posts the request; onReply gets the reply, when it succeeded, in a later frame.</summary>
-    public void Send(PacketType type, object request, Action<JObject> onReply = null)
+    /// <summary>Posts the request; its reply is handed on in a later frame.</summary>
+    public void Send(PacketType type, object request)
     {
         string body = JsonConvert.SerializeObject(request ?? new object());
         Pending pending = new Pending();
         pending.Type = type;
         pending.Frame = Time.frameCount;
-        pending.OnReply = onReply;
         pending.Reply = PostAsync(ServerUrl + "/" + type, body);
         PendingList.Add(pending);
         WaitNetworkManager.Get.Show();
@@ -105,9 +103,107 @@ public class GameNetSendWrapperManager : MonoBehaviour
             Debug.Log(pending.Type + " refused: " + reply["Message"]);
             return;
         }
-        Global.PlayerInfo.Apply(reply.ToObject<RES_Init>());
-        if (pending.OnReply != null)
-            pending.OnReply(reply);
+        RES_Init parts = reply.ToObject<RES_Init>();
+        Global.PlayerInfo.Apply(parts);
+        HandOn((string)reply["Packet"], reply, parts);
+    }
+
+    /// <summary>Hands a reply to the code that shows its result, then refreshes what its player parts changed.</summary>
+    void HandOn(string packet, JObject reply, RES_Init parts)
+    {
+        PlayerInfo player = Global.PlayerInfo;
+        SceneLobby lobby = Global.GetLobbyScene();
+        switch (packet)
+        {
+            case "RES_Init":
+                GameManager.Get.OnLogin(parts);
+                break;
+            case "RES_Rank":
+                player.SetRankList(reply["RankList"].ToObject<List<JObject>>());
+                GameRankDungeonPlayerListManager.Get.RefreshRankData();
+                break;
+            case "RES_StoreList":
+                player.SetStoreList(reply["StoreList"].ToObject<List<int>>());
+                break;
+            case "RES_SentList":
+                player.SetFriends(reply["Friends"].ToObject<List<JObject>>(), reply["InviteFriends"].ToObject<List<JObject>>());
+                break;
+            case "RES_MessageList":
+                player.MailIDList = reply["MailList"].ToObject<List<string>>();
+                player.InitMailPageList();
+                break;
+            case "RES_DailySign":
+                Global.dayRewards = reply["DayRewards"].ToObject<List<DayRewards>>();
+                Global.conRewards = reply["ConRewards"].ToObject<List<ConRewards>>();
+                Global.signCount = (int)reply["SignCount"];
+                Global.day = (int)reply["Day"];
+                break;
+            case "RES_FriendHelp":
+                player.ReqFriends.Add((string)reply["FriendID"]);
+                break;
+        }
+        if (lobby == null)
+            return;
+
+        switch (packet)
+        {
+            case "RES_Tick": lobby.ServerHeartTick((int)reply["NextHeartSec"]); break;
+            case "RES_Stage": lobby.updateGameSystemLock(); break;
+            case "RES_WorldInfo": lobby.ServerWorldInfo(reply.ToObject<RES_WorldInfo>()); break;
+            case "RES_StageRank":
+                lobby.ServerStageRank(reply.ToObject<RES_StageRank>());
+                GamePlayerListManager.Get.RefreshRankData();
+                break;
+            case "RES_Rank": lobby.RankDungeonScript.RefreshReward(); break;
+            case "RES_StoreList": lobby.StoreListPanelScript.DefaultChangePostion(); break;
+            case "RES_SentList": lobby.ServerSentList(); break;
+            case "RES_MessageList": lobby.OnRefreshMessageList(); break;
+            case "RES_DailySign": lobby.OnUpdateDailySign(); break;
+            case "RES_TreasureBox": lobby.OpenStoryActStageList(); break;
+            case "RES_BuyStoreItem": lobby.ServerBuyStoreItem(); break;
+            case "RES_CashBuy": lobby.ServerUpdateBuyCrystal(); break;
+            case "RES_BuyChar": lobby.ServerBuyChar((int)reply["CharID"]); break;
+            case "RES_BuyPet": lobby.ServerBuyPet((int)reply["PetID"], reply["RewardItems"].ToObject<List<RewardItem>>()); break;
+            case "RES_UpgradePet": lobby.ServerUpgradePet((int)reply["PetID"]); break;
+            case "RES_SelectCharacter": lobby.ServerChangeCharacter(); break;
+            case "RES_SelectPet": lobby.ServerChangePet(); break;
+            case "RES_LotteryRune":
+                lobby.ServerLotteryRune((int)reply["BlueRune"], (int)reply["RedRune"], (int)reply["GreenRune"],
+                    (int)reply["PurpleRune"], (int)reply["GreyRune"], (int)reply["GoldRune"]);
+                break;
+            case "RES_UserDetail": lobby.ServerUserDetail(reply.ToObject<RES_UserDetail>()); break;
+            case "RES_RankDungeonReward":
+                lobby.OpenRankDungeonReward((int)reply["Rank"], (int)reply["Grade"], reply["Rewards"].ToObject<List<SignRewardItem>>());
+                break;
+            case "RES_WeaponEnchant": lobby.OnServerResultNewWeaponinchant(reply["Weapon"].ToObject<WeaponDetail>()); break;
+            case "RES_WeaponRecall": lobby.OnServerResultWeaponRecall(reply["WeaponList"].ToObject<List<int>>()); break;
+            case "RES_NewWeaponRecall": lobby.OnServerResultNewWeaponRecall(reply["WeaponList"].ToObject<List<WeaponDetail>>()); break;
+            case "RES_SymbolEnchant":
+                lobby.OnServerResultSymboInchant((bool)reply["IsSuccess"], (bool)reply["IsSendTicket"], (int)reply["ArtifactID"], (int)reply["OopsPoint"]);
+                break;
+            case "RES_SymbolRecall": lobby.OnServerResultSymbolRecall((int)reply["ArtifactID"]); break;
+            case "RES_NewSymbolRecall": lobby.OnServerResultNewSymbolRecall(reply["Artifact"].ToObject<ArtifactData>()); break;
+        }
+
+        if (parts.UserInfoData != null)
+        {
+            lobby.ServerUpdateRune();
+            GameManager.Get.UpdateTopInfo();
+        }
+        if (parts.CharInfoData != null)
+            lobby.ServerUpdateCharacter();
+        if (parts.PetInfoData != null)
+            lobby.ServerUpdatePet();
+        if (parts.ArtifactInfoData != null)
+        {
+            lobby.ServerArtifactEquipUpdate();
+            lobby.ServerArtifactInvenUpdate();
+        }
+        if (parts.WeaponInfoData != null)
+        {
+            lobby.ServerWeaponEquipUpdate();
+            lobby.ServerWeaponInvenUpdate();
+        }
     }
 
     public void SendTick() { Send(PacketType.REQ_TICK, null); }
@@ -117,7 +213,7 @@ public class GameNetSendWrapperManager : MonoBehaviour
     public void SendCheck() { Send(PacketType.REQ_CHECK, null); }
     public void SendWorldInfo(int act) { Send(PacketType.REQ_WORLD_INFO, new { Act = act }); }
     public void SendRank() { Send(PacketType.REQ_RANK, null); }
-    public void SendStoreList() { Send(PacketType.REQ_STORE_LIST, null, reply => Global.PlayerInfo.SetStoreList(reply["StoreList"].ToObject<List<int>>())); }
+    public void SendStoreList() { Send(PacketType.REQ_STORE_LIST, null); }
     public void SendStageRank(int stageId) { Send(PacketType.REQ_STAGE_RANK, new { StageID = stageId }); }
     public void SendSentList() { Send(PacketType.REQ_SENT_LIST, null); }
     public void SendMessageList() { Send(PacketType.REQ_MESSAGE_LIST, null); }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Newtonsoft.Json.Linq;
 using UnityEngine;
 using Protocol;
 
@@ -78,6 +79,8 @@ public class PlayerInfo
             WeaponInfoData = reply.WeaponInfoData;
         if (reply.OptionInfoData != null)
             OptionInfoData = reply.OptionInfoData;
+        if (reply.StageList != null)
+            StageList = reply.StageList;
         RefreshChar();
         RefreshPet();
         RefreshWeapon();
@@ -300,6 +303,40 @@ public class PlayerInfo
     {
         ClientFriendData data;
         return userId != null && FriendInfo.FriendDataList.TryGetValue(userId, out data) ? data : null;
+    }
+
+    /// <summary>The friends (sent-list reply): the ones who play, and the ones to invite.</summary>
+    public void SetFriends(List<JObject> friends, List<JObject> inviteFriends)
+    {
+        FriendInfo.FriendDataList.Clear();
+        foreach (JObject friend in friends)
+            FriendInfo.FriendDataList[(string)friend["ID"]] = Friend(friend);
+        InviteFriendDataList.Clear();
+        foreach (JObject friend in inviteFriends)
+            InviteFriendDataList[(string)friend["ID"]] = Friend(friend);
+    }
+
+    /// <summary>The ranked dungeon's scores (rank reply), the player's among them.</summary>
+    public void SetRankList(List<JObject> entries)
+    {
+        RankDungeonScoreDataList.Clear();
+        RankDungeonFriendDataList.Clear();
+        foreach (JObject entry in entries)
+        {
+            RankDungeonFriendDataList[(string)entry["ID"]] = Friend(entry);
+            RankDungeonScoreDataList.Add(new ClientScoreData { KakaoID = (string)entry["ID"], HighScore = (int)entry["RankScore"] });
+        }
+    }
+
+    static ClientFriendData Friend(JObject friend)
+    {
+        ClientFriendData data = new ClientFriendData();
+        data.FriendID = (string)friend["ID"];
+        data.szName = (string)friend["Name"];
+        data.bSupportedDevice = (bool?)friend["SupportedDevice"] ?? false;
+        data.bKakaoMessageBlocked = (bool?)friend["MessageBlocked"] ?? false;
+        data.CurrentChar = (int?)friend["CurrentChar"] ?? 0;
+        return data;
     }
 
     public ClientFriendData GetInviteFriendData(string userId)

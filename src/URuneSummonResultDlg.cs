@@ -1,5 +1,4 @@
 using UnityEngine;
-using Newtonsoft.Json.Linq;
 
 /// <summary>
 /// Rune box result: SetInfo asks the server to open a box at the given price, and
@@ -28,20 +27,7 @@ public class URuneSummonResultDlg : MonoBehaviour
 			return;
 		}
 
-		GameNetSendWrapperManager.Get.Send(PacketType.REQ_LOTTERY_RUNE, new { LotteryID = CurrentPrice.ID }, OnLotteryRune);
-	}
-
-	// The reply carries the runes drawn, one count a colour.
-	void OnLotteryRune(JObject reply)
-	{
-		SceneLobby sceneLobby = Global.GetLobbyScene();
-		if (sceneLobby == null)
-		{
-			return;
-		}
-
-		sceneLobby.ServerLotteryRune((int?)reply["BlueRune"] ?? 0, (int?)reply["RedRune"] ?? 0, (int?)reply["GreenRune"] ?? 0,
-			(int?)reply["PurpleRune"] ?? 0, (int?)reply["GreyRune"] ?? 0, (int?)reply["GoldRune"] ?? 0);
+		GameNetSendWrapperManager.Get.Send(PacketType.REQ_LOTTERY_RUNE, new { LotteryID = CurrentPrice.ID });
 	}
 
 	public void ResultRenuBoxOpen(int blueRune, int redRune, int greenRune, int purpleRune, int greyRune, int goldRune)

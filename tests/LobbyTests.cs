@@ -31,10 +31,11 @@ public class LobbyTests : LobbyTest {
 		Assert.True(Lobby.StoryActStageListPanel.activeSelf);
 		Assert.Contains("REQ_TREASURE_BOX", Server.Requests);
 		Assert.Contains("REQ_WORLD_INFO", Server.Requests);
-		GameObject first = Lobby.StoryActStageListScript.StageItemList[0];
-		Assert.Equal("1", Label(first, "StageNumLabel"));
-		Assert.True(Global.GetChild(first, "OpenObject").activeSelf);
-		Assert.True(Global.GetChild(Lobby.StoryActStageListScript.StageItemList[1], "LockObject").activeSelf);
+		List<GameObject> items = Lobby.StoryActStageListScript.StageItemList;
+		Assert.Equal("1", Label(items[0], "StageNumLabel"));
+		Assert.True(Global.GetChild(items[1], "ClearObject").activeSelf);
+		Assert.True(Global.GetChild(items[2], "OpenObject").activeSelf);
+		Assert.True(Global.GetChild(items[3], "LockObject").activeSelf);
 	}
 
 	[Fact]
@@ -97,7 +98,7 @@ public class LobbyTests : LobbyTest {
 	}
 
 	[Fact]
-	public void GemStoreListsTheStoresGemRows() {
+	public void StoreListsTheStoresRows() {
 		Lobby.OnRubyShopOpen();
 		EngineLoop.Run(3, 0.03f);
 
@@ -108,6 +109,8 @@ public class LobbyTests : LobbyTest {
 		foreach (URubyStoreItem item in Lobby.StoreListPanel.GetComponentsInChildren<URubyStoreItem>())
 			shown.Add(item.NameLabel.text);
 		Assert.Equal(rows, shown);
+		Assert.Equal(DBC_Store_List.RawCount(s => s.Tab == 2), Global.PlayerInfo.GetGoldStoreCount());
+		Assert.Equal(DBC_Store_List.RawCount(s => s.Tab == 3), Global.PlayerInfo.GetHeartStoreCount());
 	}
 
 	[Fact]

@@ -21,7 +21,8 @@ public class GameServer {
 	readonly HttpListener listener = new HttpListener();
 
 	public string Url { get; private set; }
-	public RES_Init Player { get; private set; }
+	public StandInPlayer Player { get; private set; }
+	readonly Random random = new Random();
 	/// <summary>The requests received, by packet name, in order.</summary>
 	public readonly List<string> Requests = new List<string>();
 	/// <summary>Whether real-money purchases are paid; only a test sets it.</summary>
@@ -43,7 +44,7 @@ public class GameServer {
 		}
 		Global.InitLocalDesignTable();
 		GameServer server = new GameServer();
-		server.Player = JsonConvert.DeserializeObject<RES_Init>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "player.json")));
+		server.Player = JsonConvert.DeserializeObject<StandInPlayer>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "player.json")));
 		server.Url = "http://127.0.0.1:" + port;
 		server.listener.Prefixes.Add(server.Url + "/");
 		server.listener.Start();
@@ -82,25 +83,150 @@ public class GameServer {
 		PacketType type;
 		if (!Enum.TryParse(packet, out type))
 			return Fail(Unknown, "unknown request " + packet);
+		UserInfo user = Player.UserInfoData;
 		switch (type) {
 		case PacketType.REQ_INIT:
-			return Reply(JObject.FromObject(Player));
+			JObject init = JObject.FromObject(Player);
+			foreach (string own in new[] { "Friends", "InviteFriends", "StageScores", "RankScore", "Mails", "SignCount", "TakenStreaks" })
+				init.Remove(own);
+			return Reply("RES_Init", init);
 		case PacketType.REQ_TICK:
-			return Reply(new JObject { ["NextHeartSec"] = Player.NextHeartSec });
+			return Reply("RES_Tick", new JObject { ["NextHeartSec"] = Player.NextHeartSec });
+		case PacketType.REQ_STAGE:
+			return Reply("RES_Stage", new JObject { ["StageList"] = JArray.FromObject(Player.StageList) });
+		case PacketType.REQ_WORLD_INFO:
+			return WorldInfo((int)request["Act"]);
+		case PacketType.REQ_STAGE_RANK:
+			return StageRank((int)request["StageID"]);
+		case PacketType.REQ_RANK:
+			return Reply("RES_Rank", new JObject { ["RankList"] = JArray.FromObject(RankList()) });
 		case PacketType.REQ_STORE_LIST:
-			return Reply(new JObject { ["StoreList"] = JArray.FromObject(DBC_Store_List.Select(row => row.Enable).ConvertAll(row => row.ID)) });
+			return Reply("RES_StoreList", new JObject { ["StoreList"] = JArray.FromObject(DBC_Store_List.Select(row => row.Enable).ConvertAll(row => row.ID)) });
+		case PacketType.REQ_SENT_LIST:
+			return Reply("RES_SentList", new JObject { ["Friends"] = JArray.FromObject(Player.Friends), ["InviteFriends"] = JArray.FromObject(Player.InviteFriends) });
+		case PacketType.REQ_MESSAGE_LIST:
+			return Reply("RES_MessageList", new JObject { ["MailList"] = JArray.FromObject(Player.Mails) });
+		case PacketType.REQ_DAILY_SIGN:
+			return DailySign((int)request["Kind"], (int)request["Day"]);
 		case PacketType.REQ_BUY_HEART:
-			return BuyStoreGoods((int)request["StoreID"]);
+			return BuyStoreGoods("RES_BuyHeart", (int)request["StoreID"]);
 		case PacketType.REQ_CASH_BUY:
 		case PacketType.REQ_BUY_GIFT:
-			return BuyStoreGoods((int)request["goods"]);
+			return BuyStoreGoods("RES_CashBuy", (int)request["goods"]);
+		case PacketType.REQ_BUY_STORE_ITEM:
+			return BuyStoreItem((int)request["ItemID"]);
+		case PacketType.REQ_BUY_CHARACTER:
+			return BuyCharacter((int)request["ItemID"]);
+		case PacketType.REQ_BUY_PET:
+			return BuyPet((int)request["ItemID"], (bool)request["ChangePrice"]);
+		case PacketType.REQ_UPGRADE_PET:
+			return UpgradePet((int)request["PetID"], (int)request["Side"]);
+		case PacketType.REQ_SELECT_CHARACTER:
+			if (!Player.CharInfoData.CharDataList.ContainsKey((int)request["CharID"]))
+				return Fail(Unknown, "character not owned");
+			Player.CharInfoData.EquipCharacterID = (int)request["CharID"];
+			return Reply("RES_SelectCharacter", new JObject { ["CharInfoData"] = JObject.FromObject(Player.CharInfoData) });
+		case PacketType.REQ_SELECT_PET:
+			if (!Player.PetInfoData.PetDataList.Exists(p => p.ID == (int)request["PetID"]))
+				return Fail(Unknown, "pet not owned");
+			Player.PetInfoData.EquipPetID = (int)request["PetID"];
+			return Reply("RES_SelectPet", new JObject { ["PetInfoData"] = JObject.FromObject(Player.PetInfoData) });
+		case PacketType.REQ_LOTTERY_RUNE:
+			return LotteryRune((int)request["LotteryID"]);
+		case PacketType.REQ_SAVE_FRIEND_HELP:
+			return Reply("RES_FriendHelp", new JObject { ["FriendID"] = request["FriendID"] });
+		case PacketType.REQ_TREASURE_BOX:
+			return Reply("RES_TreasureBox", new JObject { ["TreasureData"] = JArray.FromObject(Player.TreasureData ?? new List<TreasureData>()) });
 		default:
-			return Reply(new JObject());
+			return Reply(type.ToString().Replace("REQ_", "RES_"), new JObject());
 		}
 	}
 
+	/// <summary>The highest level the player and each friend reached in an act.</summary>
+	JObject WorldInfo(int act) {
+		List<KeyValuePair<string, int>> info = new List<KeyValuePair<string, int>>();
+		info.Add(new KeyValuePair<string, int>(Player.UserInfoData.ID, HighestLevel(Player.StageScores, act)));
+		foreach (Friend friend in Player.Friends)
+			info.Add(new KeyValuePair<string, int>(friend.ID, HighestLevel(friend.StageScores, act)));
+		return Reply("RES_WorldInfo", new JObject { ["WorldInfo"] = JArray.FromObject(info) });
+	}
+
+	static int HighestLevel(Dictionary<int, int> scores, int act) {
+		int level = 0;
+		foreach (int stageId in scores.Keys) {
+			DBC_Attribute_Stage stage = DBC_Attribute_Stage.GetById(stageId);
+			if (stage != null && stage.WorldID == act)
+				level = Math.Max(level, stage.Map_Level);
+		}
+		return level;
+	}
+
+	/// <summary>The best scores on a stage of the player and of the friends who played it.</summary>
+	JObject StageRank(int stageId) {
+		List<StageScore> scores = new List<StageScore>();
+		int score;
+		if (Player.StageScores.TryGetValue(stageId, out score))
+			scores.Add(new StageScore { HelloGhostID = Player.UserInfoData.ID, Score = score });
+		foreach (Friend friend in Player.Friends) {
+			if (friend.StageScores.TryGetValue(stageId, out score))
+				scores.Add(new StageScore { HelloGhostID = friend.ID, Score = score });
+		}
+		return Reply("RES_StageRank", new JObject { ["Scores"] = JArray.FromObject(scores) });
+	}
+
+	/// <summary>The ranked dungeon's scores: the player's and the friends'.</summary>
+	List<Friend> RankList() {
+		List<Friend> list = new List<Friend>(Player.Friends);
+		list.Add(new Friend { ID = Player.UserInfoData.ID, Name = Player.UserInfoData.NickName, RankScore = Player.RankScore, CurrentChar = Player.CharInfoData.EquipCharacterID });
+		return list;
+	}
+
+	/// <summary>
+	/// Kind 0 signs today in (once a day: its reward is added) and answers the calendar; kind 2
+	/// takes the streak bonus of that many days, when the streak has reached it.
+	/// </summary>
+	JObject DailySign(int kind, int day) {
+		List<DBC_Daily_Present> days = DBC_Daily_Present.Select(d => d.CardType == 1);
+		if (kind == 0 && !Player.IsTodaySign) {
+			Player.IsTodaySign = true;
+			Player.SignCount++;
+			DBC_Daily_Present today = days.Find(d => d.Daily_Count == (Player.SignCount - 1) % days.Count + 1);
+			if (today != null) {
+				AddGoods(today.ItemID01, today.Count01);
+				AddGoods(today.ItemID02, today.Count02);
+			}
+		} else if (kind == 2) {
+			DBC_Daily_Present bonus = DBC_Daily_Present.First(d => d.CardType == 3 && d.Daily_Count == day);
+			if (bonus == null || Player.SignCount < Math.Min(day, days.Count) || Player.TakenStreaks.Contains(day))
+				return Fail(Unknown, "streak bonus not due");
+			Player.TakenStreaks.Add(day);
+			AddGoods(bonus.ItemID01, bonus.Count01);
+			AddGoods(bonus.ItemID02, bonus.Count02);
+		}
+		int todayIndex = (Math.Max(Player.SignCount, 1) - 1) % Math.Max(days.Count, 1) + 1;
+		JArray dayRewards = new JArray();
+		foreach (DBC_Daily_Present d in days)
+			dayRewards.Add(new JObject { ["day"] = d.Daily_Count, ["isDraw"] = d.Daily_Count <= todayIndex && Player.IsTodaySign, ["rewards"] = Rewards(d) });
+		JArray conRewards = new JArray();
+		foreach (DBC_Daily_Present d in DBC_Daily_Present.Select(d => d.CardType == 3))
+			conRewards.Add(new JObject { ["dayCount"] = d.Daily_Count, ["isDraw"] = Player.TakenStreaks.Contains(d.Daily_Count), ["rewards"] = Rewards(d) });
+		return Reply("RES_DailySign", new JObject {
+			["DayRewards"] = dayRewards, ["ConRewards"] = conRewards, ["SignCount"] = Player.SignCount, ["Day"] = todayIndex,
+			["UserInfoData"] = JObject.FromObject(Player.UserInfoData) });
+	}
+
+	static JArray Rewards(DBC_Daily_Present row) {
+		JArray rewards = new JArray();
+		foreach (int[] item in new[] { new[] { row.ItemID01, row.Count01 }, new[] { row.ItemID02, row.Count02 } }) {
+			DBC_Item dbItem = DBC_Item.GetById(item[0]);
+			if (dbItem != null)
+				rewards.Add(new JObject { ["RewardType"] = dbItem.Item_Type, ["RewardItemId"] = item[0], ["RewardItemCount"] = item[1] });
+		}
+		return rewards;
+	}
+
 	/// <summary>A Store_List row: its price is taken (or, for real money, billed) and its goods added.</summary>
-	JObject BuyStoreGoods(int storeId) {
+	JObject BuyStoreGoods(string reply, int storeId) {
 		DBC_Store_List row = DBC_Store_List.GetById(storeId);
 		if (row == null)
 			return Fail(Unknown, "no store item " + storeId);
@@ -113,44 +239,152 @@ public class GameServer {
 		AddGoods(row.ItemID01, row.Count01);
 		AddGoods(row.ItemID02, row.Count02);
 		AddGoods(row.ItemID03, row.Count03);
-		return Reply(new JObject { ["UserInfoData"] = JObject.FromObject(Player.UserInfoData) });
+		return Reply(reply, new JObject { ["UserInfoData"] = JObject.FromObject(Player.UserInfoData) });
+	}
+
+	/// <summary>A consumable of the ready store: its price taken, one more owned.</summary>
+	JObject BuyStoreItem(int itemId) {
+		DBC_Attribute_StoreItem row = DBC_Attribute_StoreItem.First(s => s.ItemID == itemId);
+		if (row == null)
+			return Fail(Unknown, "no store item " + itemId);
+		if (!Pay(row.Price_Type, row.Price))
+			return Fail(NotEnough, "not enough");
+		UserInfo user = Player.UserInfoData;
+		switch (row.ID) {
+		case 1: user.ItemCount_CallFriend++; break;
+		case 2: user.ItemCount_HP++; break;
+		case 3: user.ItemCount_FenceUp++; break;
+		case 4: user.ItemCount_Special++; break;
+		case 5: user.ItemCount_Magnetic++; break;
+		case 6: user.ItemCount_Atk++; break;
+		}
+		return Reply("RES_BuyStoreItem", new JObject { ["UserInfoData"] = JObject.FromObject(user) });
+	}
+
+	/// <summary>A character by its purchase item: its price taken, the character owned with its basic weapon.</summary>
+	JObject BuyCharacter(int itemId) {
+		DBC_Item item = DBC_Item.GetById(itemId);
+		DBC_Attribute_Char character = item != null ? DBC_Attribute_Char.GetById(item.RefID) : null;
+		if (character == null || Player.CharInfoData.CharDataList.ContainsKey(character.ID))
+			return Fail(Unknown, "cannot buy character " + itemId);
+		if (!Pay(character.PriceType, character.Price))
+			return Fail(NotEnough, "not enough");
+		WeaponDetail weapon = AddWeapon(character.Client_BasicWeapon);
+		Player.CharInfoData.CharDataList[character.ID] = new CharacterData { ID = character.ID, EquipWeaponDetail = weapon.UID };
+		return Reply("RES_BuyChar", new JObject {
+			["CharID"] = character.ID, ["UserInfoData"] = JObject.FromObject(Player.UserInfoData),
+			["CharInfoData"] = JObject.FromObject(Player.CharInfoData), ["WeaponInfoData"] = JObject.FromObject(Player.WeaponInfoData) });
+	}
+
+	WeaponDetail AddWeapon(int weaponId) {
+		ulong uid = 1;
+		foreach (WeaponDetail held in Player.WeaponInfoData.WeaponDetailList)
+			uid = Math.Max(uid, held.UID + 1);
+		WeaponDetail weapon = new WeaponDetail { UID = uid, WeaponID = weaponId };
+		Player.WeaponInfoData.WeaponDetailList.Add(weapon);
+		return weapon;
+	}
+
+	/// <summary>A pet by its purchase item, at its price or, when asked, its alternate price.</summary>
+	JObject BuyPet(int itemId, bool changePrice) {
+		DBC_Item item = DBC_Item.GetById(itemId);
+		DBC_Attribute_Pet pet = item != null && item.Item_Type == (int)Type_Item.Pet ? DBC_Attribute_Pet.GetById(item.RefID) : null;
+		if (pet == null || Player.PetInfoData.PetDataList.Exists(p => DBC_Attribute_Pet.GetById(p.ID).Class == pet.Class))
+			return Fail(Unknown, "cannot buy pet " + itemId);
+		if (!(changePrice ? Pay(pet.ChangePriceType, pet.ChangePrice) : Pay(pet.PriceType, pet.Price)))
+			return Fail(NotEnough, "not enough");
+		Player.PetInfoData.PetDataList.Add(new PetData { ID = pet.ID });
+		return Reply("RES_BuyPet", new JObject {
+			["PetID"] = pet.ID, ["RewardItems"] = new JArray(), ["UserInfoData"] = JObject.FromObject(Player.UserInfoData),
+			["PetInfoData"] = JObject.FromObject(Player.PetInfoData) });
+	}
+
+	/// <summary>An owned pet to its next level, for gold (side 1) or crystals (side 0).</summary>
+	JObject UpgradePet(int petId, int side) {
+		PetData owned = Player.PetInfoData.PetDataList.Find(p => p.ID == petId);
+		DBC_Attribute_Pet pet = DBC_Attribute_Pet.GetById(petId);
+		DBC_Attribute_Pet next = pet != null ? DBC_Attribute_Pet.First(p => p.Class == pet.Class && p.Level == pet.Level + 1) : null;
+		if (owned == null || next == null)
+			return Fail(Unknown, "cannot upgrade pet " + petId);
+		if (!(side == 1 ? PayCurrency(Type_Item.Gold, pet.Upgrade_Gold) : PayCurrency(Type_Item.Crystal, pet.Upgrade_Diamond)))
+			return Fail(NotEnough, "not enough");
+		owned.ID = next.ID;
+		if (Player.PetInfoData.EquipPetID == petId)
+			Player.PetInfoData.EquipPetID = next.ID;
+		return Reply("RES_UpgradePet", new JObject {
+			["PetID"] = next.ID, ["UserInfoData"] = JObject.FromObject(Player.UserInfoData),
+			["PetInfoData"] = JObject.FromObject(Player.PetInfoData) });
+	}
+
+	/// <summary>A rune box: its price taken, runes drawn from the lottery rows by their chances.</summary>
+	JObject LotteryRune(int lotteryId) {
+		DBC_Lottery_Price price = DBC_Lottery_Price.GetById(lotteryId);
+		if (price == null)
+			return Fail(Unknown, "no lottery " + lotteryId);
+		if (!Pay(price.PriceType, price.Price))
+			return Fail(NotEnough, "not enough");
+		List<DBC_RuneBox_Lottery> rows = DBC_RuneBox_Lottery.Select();
+		int total = 0;
+		rows.ForEach(r => total += r.Item_Chance);
+		int pick = random.Next(total);
+		DBC_RuneBox_Lottery drawn = rows.Find(r => (pick -= r.Item_Chance) < 0);
+		int count = random.Next(drawn.ItemCount_Min, drawn.ItemCount_Max + 1);
+		AddGoods(drawn.RuneType, count, true);
+		JObject reply = new JObject { ["UserInfoData"] = JObject.FromObject(Player.UserInfoData) };
+		foreach (Type_Item rune in new[] { Type_Item.Rune_Blue, Type_Item.Rune_Red, Type_Item.Rune_Green, Type_Item.Rune_Purple, Type_Item.Rune_Grey, Type_Item.Rune_Gold })
+			reply[rune.ToString().Substring(5) + "Rune"] = (int)rune == drawn.RuneType ? count : 0;
+		return Reply("RES_LotteryRune", reply);
 	}
 
 	/// <summary>Takes price of the currency item, if the player holds that much.</summary>
 	bool Pay(int currencyItem, int price) {
 		DBC_Item item = DBC_Item.GetById(currencyItem);
-		if (item == null || Currency(item.Item_Type) < price)
+		return item != null && PayCurrency((Type_Item)item.Item_Type, price);
+	}
+
+	bool PayCurrency(Type_Item currency, int price) {
+		if (Amount(currency) < price)
 			return false;
-		AddCurrency(item.Item_Type, -price);
+		Add(currency, -price);
 		return true;
 	}
 
-	void AddGoods(int itemId, int count) {
-		DBC_Item item = DBC_Item.GetById(itemId);
-		if (item != null)
-			AddCurrency(item.Item_Type, count);
+	/// <summary>Adds count of an item (or, with isType, of an item kind) to the player.</summary>
+	void AddGoods(int itemId, int count, bool isType = false) {
+		DBC_Item item = isType ? null : DBC_Item.GetById(itemId);
+		if (isType || item != null)
+			Add(isType ? (Type_Item)itemId : (Type_Item)item.Item_Type, count);
 	}
 
-	int Currency(int itemType) {
+	int Amount(Type_Item currency) {
 		UserInfo user = Player.UserInfoData;
-		switch ((Type_Item)itemType) {
+		switch (currency) {
 		case Type_Item.Gold: return user.Gold;
 		case Type_Item.Crystal: return user.Crystal;
 		case Type_Item.Heart: return user.Heart;
+		case Type_Item.SummonKey: return user.RuneTicket;
 		default: return 0;
 		}
 	}
 
-	void AddCurrency(int itemType, int amount) {
+	void Add(Type_Item kind, int amount) {
 		UserInfo user = Player.UserInfoData;
-		switch ((Type_Item)itemType) {
+		switch (kind) {
 		case Type_Item.Gold: user.Gold += amount; break;
 		case Type_Item.Crystal: user.Crystal += amount; break;
 		case Type_Item.Heart: user.Heart += amount; break;
+		case Type_Item.SummonKey: user.RuneTicket += amount; break;
+		case Type_Item.Rune_Blue: user.BlueRune += amount; break;
+		case Type_Item.Rune_Red: user.RedRune += amount; break;
+		case Type_Item.Rune_Green: user.GreenRune += amount; break;
+		case Type_Item.Rune_Purple: user.PurpleRune += amount; break;
+		case Type_Item.Rune_Grey: user.GreyRune += amount; break;
+		case Type_Item.Rune_Gold: user.GoldRune += amount; break;
 		}
 	}
 
-	static JObject Reply(JObject reply) {
+	static JObject Reply(string packet, JObject reply) {
+		reply["Packet"] = packet;
 		reply["Result"] = Ok;
 		return reply;
 	}

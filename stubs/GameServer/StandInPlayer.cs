@@ -1,0 +1,27 @@
+// Part of the game server's stand-in: the one player it keeps, the start-up reply's parts and what
+// the server keeps besides (friends, scores, mails, sign-in).
+using System.Collections.Generic;
+using Protocol;
+
+public class StandInPlayer : RES_Init {
+	public List<Friend> Friends = new List<Friend>();
+	/// <summary>Platform friends who do not play yet.</summary>
+	public List<Friend> InviteFriends = new List<Friend>();
+	/// <summary>The player's best score on each stage played.</summary>
+	public Dictionary<int, int> StageScores = new Dictionary<int, int>();
+	public int RankScore;
+	public List<string> Mails = new List<string>();
+	/// <summary>Days signed in; the streak bonuses taken.</summary>
+	public int SignCount;
+	public List<int> TakenStreaks = new List<int>();
+}
+
+public class Friend {
+	public string ID;
+	public string Name;
+	public bool SupportedDevice;
+	public bool MessageBlocked;
+	public Dictionary<int, int> StageScores = new Dictionary<int, int>();
+	public int RankScore;
+	public int CurrentChar;
+}
