@@ -69,7 +69,7 @@ public static class LobbyScene {
 		{ typeof(UDayofWeekStage), "CharChangeLabel DayofWeekStageTitelLabel CharSprite" },
 		{ typeof(UDayofWeekStageItem), "StageNumLabel" },
 		{ typeof(UEveryDayAwardItem), "DayLabel NumberLabel" },
-		{ typeof(UFriendInfo), "GiftLabel TeaseLabel FriendInfoLabel HelpLabel HeartLabel NameLabel HighScoreLabel RetentionCharLabel" },
+		{ typeof(UFriendInfo), "KakaoImage GiftLabel TeaseLabel FriendInfoLabel HelpLabel HeartLabel NameLabel HighScoreLabel RetentionCharLabel" },
 		{ typeof(UHeartStoreItem), "EventDescLabel NameLabel PriceLabel ItemSprite PriceItemSprite" },
 		{ typeof(UNoticeAttendanceCardEventResult), "CloseLabel AttendanceCardResultTitleLabel DescLabel ItemCount01 ItemCount02 ItemCount03 ItemDescLabel01 ItemDescLabel02 DayLabel ItemSprite01 ItemSprite02 ItemSprite03" },
 		{ typeof(UPetListSelectItem), "BuyButtonLable ReinforcementButtonLable UseRuneEquipLabel SelectButtonLabel InvateButtonLabel EventLabel UpgradeButtonLabel BuyPriceLabel UnLockCharacterDescLabel NameLabel AttackLabel ShotLabel LevelLabel StarCountLabel PetSprite BuyItemSprite BackGround TopLeftBorder TopRightBorder BottomBorder bottomLeft bottomright QualitySprite ReinforcementProgressBar" },
@@ -117,8 +117,10 @@ public static class LobbyScene {
 	public static SceneLobby Build() {
 		RegisterPrefabs();
 
-		GameObject root = new GameObject("UILobbyRoot");
-		root.SetActive(false);
+		// The scene's objects wake together when it is loaded: the UI first, then the lobby.
+		GameObject scene = new GameObject("LobbyScene");
+		scene.SetActive(false);
+		GameObject root = Child(scene, "UILobbyRoot");
 		Dictionary<string, GameObject> panels = new Dictionary<string, GameObject>();
 		foreach (KeyValuePair<string, Type> panel in Panels)
 			panels[panel.Key] = Child(root, panel.Key);
@@ -178,11 +180,8 @@ public static class LobbyScene {
 		sound.SetActive(false);
 		sound.AddComponent<GameSoundManager>().EditorPoolName = "LobbySound";
 		sound.SetActive(true);
-		root.SetActive(true);
 
-		GameObject sceneObject = new GameObject("SceneLobby");
-		sceneObject.SetActive(false);
-		SceneLobby lobby = sceneObject.AddComponent<SceneLobby>();
+		SceneLobby lobby = Child(scene, "SceneLobby").AddComponent<SceneLobby>();
 		foreach (FieldInfo field in typeof(SceneLobby).GetFields()) {
 			if (field.FieldType == typeof(GameObject) && panels.ContainsKey(field.Name))
 				field.SetValue(lobby, panels[field.Name]);
@@ -198,7 +197,7 @@ public static class LobbyScene {
 		lobby.symbollock = Child(root, "SymbolLock");
 		lobby.daylock = Child(root, "DayLock");
 		lobby.wuxianlock = Child(root, "WuxianLock");
-		sceneObject.SetActive(true);
+		scene.SetActive(true);
 		return lobby;
 	}
 
@@ -313,6 +312,8 @@ public static class LobbyScene {
 				widget.AddComponent<UISlider>();
 			else if (name.EndsWith("Button") || name.StartsWith("GameDungeonButton"))
 				widget.AddComponent<UIButton>();
+			else if (name.Contains("Image") || name.Contains("Texture"))
+				widget.AddComponent<UITexture>();
 			else if (name.Contains("Sprite") || name.Contains("Border") || name.StartsWith("bottom") || name == "BackGround")
 				widget.AddComponent<UISprite>();
 			else

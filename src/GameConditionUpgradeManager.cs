@@ -20,7 +20,8 @@ public class GameConditionUpgradeManager
         ClientCharacterData current = Global.PlayerInfo.GetCurrentCharacter();
         if (count < ChecksBeforeSuggestion || lobby == null || lobby.ConditionUpgradeScript == null || current == null)
             return false;
-        DBC_Attribute_Char next = DBC_Attribute_Char.First(c => c.Class == current.AttributeChar.Class && c.Level == current.AttributeChar.Level + 1);
+        int charClass = current.AttributeChar.Class, nextLevel = current.AttributeChar.Level + 1;
+        DBC_Attribute_Char next = DBC_Attribute_Char.First(c => c.Class == charClass && c.Level == nextLevel);
         if (next == null)
             return false;
         NGUITools.SetActive(lobby.ConditionUpgradePanel, true);

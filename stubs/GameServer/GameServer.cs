@@ -70,7 +70,11 @@ public class GameServer {
 			JObject reply;
 			lock (this) {
 				Requests.Add(context.Request.Url.AbsolutePath.Trim('/'));
-				reply = Answer(context.Request.Url.AbsolutePath.Trim('/'), string.IsNullOrEmpty(body) ? new JObject() : JObject.Parse(body));
+				try {
+					reply = Answer(context.Request.Url.AbsolutePath.Trim('/'), string.IsNullOrEmpty(body) ? new JObject() : JObject.Parse(body));
+				} catch (Exception e) {
+					reply = Fail(Unknown, e.Message);
+				}
 			}
 			byte[] bytes = Encoding.UTF8.GetBytes(reply.ToString(Formatting.None));
 			context.Response.ContentType = "application/json";
@@ -303,7 +307,8 @@ public class GameServer {
 	JObject UpgradePet(int petId, int side) {
 		PetData owned = Player.PetInfoData.PetDataList.Find(p => p.ID == petId);
 		DBC_Attribute_Pet pet = DBC_Attribute_Pet.GetById(petId);
-		DBC_Attribute_Pet next = pet != null ? DBC_Attribute_Pet.First(p => p.Class == pet.Class && p.Level == pet.Level + 1) : null;
+		int petClass = pet != null ? pet.Class : 0, nextLevel = pet != null ? pet.Level + 1 : 0;
+		DBC_Attribute_Pet next = DBC_Attribute_Pet.First(p => p.Class == petClass && p.Level == nextLevel);
 		if (owned == null || next == null)
 			return Fail(Unknown, "cannot upgrade pet " + petId);
 		if (!(side == 1 ? PayCurrency(Type_Item.Gold, pet.Upgrade_Gold) : PayCurrency(Type_Item.Crystal, pet.Upgrade_Diamond)))

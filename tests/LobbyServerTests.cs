@@ -1,0 +1,226 @@
+using System.Collections.Generic;
+using Protocol;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The lobby's jobs through the server stand-in, from the button to the result.</summary>
+public class LobbyServerTests : LobbyTest {
+	static string Label(GameObject panel, string name) {
+		return Global.GetChild(panel, name).GetComponent<UILabel>().text;
+	}
+
+	int Count(string request) {
+		return Server.Requests.FindAll(r => r == request).Count;
+	}
+
+	[Fact]
+	public void HeartTickIsSentAgainOnlyWhenTheTimerRunsOut() {
+		int ticks = Count("REQ_TICK");
+		EngineLoop.Run(5, 0.1f);
+		Assert.Equal(ticks, Count("REQ_TICK"));
+
+		Server.Player.NextHeartSec = 0;
+		GameNetSendWrapperManager.Get.SendTick();
+		EngineLoop.Run(3, 0.1f);
+		Assert.True(Count("REQ_TICK") > ticks + 1);
+
+		Server.Player.NextHeartSec = 300;
+		EngineLoop.Run(2, 0.1f);
+		ticks = Count("REQ_TICK");
+		EngineLoop.Run(5, 0.1f);
+		Assert.Equal(ticks, Count("REQ_TICK"));
+	}
+
+	[Fact]
+	public void StageReplyFillsTheClearedStagesAndOpensTheFeatures() {
+		Assert.Equal(Server.Player.StageList.ConvertAll(s => s.StageID), Global.PlayerInfo.StageList.ConvertAll(s => s.StageID));
+		Assert.False(Lobby.petlock.activeSelf);
+		Assert.True(Lobby.weaponlock.activeSelf);
+
+		for (int level = 3; level <= 15; level++)
+			Server.Player.StageList.Add(new StageData { StageID = 1000 + level });
+		GameNetSendWrapperManager.Get.SendStage();
+		EngineLoop.Frame(0.03f);
+		Assert.Equal(15, Lobby.getStageCount());
+		foreach (GameObject featureLock in new[] { Lobby.weaponlock, Lobby.petlock, Lobby.symbollock, Lobby.daylock, Lobby.wuxianlock })
+			Assert.False(featureLock.activeSelf);
+	}
+
+	[Fact]
+	public void WorldInfoGivesThePlayersAndFriendsHighestStages() {
+		Lobby.OnFriendInviteOpen();
+		EngineLoop.Frame(0.03f);
+		Lobby.RuneHoldPanel.SendMessage("OnStoryDungeonButton");
+		EngineLoop.Run(3, 0.03f);
+
+		Assert.True(Lobby.StoryActStageListPanel.activeSelf);
+		Assert.Equal(2, Global.PlayerInfo.HighStage);
+		Assert.Equal(3, Global.PlayerInfo.GetClientFriendData("friend-1").HighStage);
+	}
+
+	[Fact]
+	public void StageRankFillsTheFriendsScoresAndRanksThem() {
+		Lobby.OnFriendInviteOpen();
+		EngineLoop.Frame(0.03f);
+		Global.PlayerInfo.CurrentStageID = 1001;
+		Lobby.OnReadyOpen();
+		EngineLoop.Frame(0.03f);
+
+		Assert.Equal(1200, Global.PlayerInfo.HightStageScore);
+		GamePlayerListManager ranking = GamePlayerListManager.Get;
+		Assert.Equal(1, ranking.GetRank("friend-1"));
+		Assert.Equal(2, ranking.GetRank("user-1"));
+		Assert.Equal(3, ranking.GetRank("friend-2"));
+	}
+
+	[Fact]
+	public void BuyingAConsumableRaisesItsCountAndTakesThePrice() {
+		Lobby.OnReadyOpen();
+		EngineLoop.Frame(0.03f);
+		UBuySlotItem slot = Lobby.ReadyStorePanel.transform.Find("Slot2").GetComponent<UBuySlotItem>();
+		int gold = Global.PlayerInfo.UserInfoData.Gold;
+		slot.OnBuyItem();
+		EngineLoop.Frame(0.03f);
+
+		Assert.Equal(2, Global.PlayerInfo.UserInfoData.ItemCount_HP);
+		Assert.Equal(gold - slot.CurrentStoreItem.Price, Global.PlayerInfo.UserInfoData.Gold);
+		Assert.Equal("2", Label(slot.gameObject, "ItemCountLabel").TrimStart('x'));
+	}
+
+	[Fact]
+	public void BuyingACharacterShowsItAndOwnsItOrTellsWhatIsLacking() {
+		ClientCharacterData gunner = Global.PlayerInfo.GetClientCharacterDataID(2);
+		Lobby.OnCharBuyDlgOpen(gunner);
+		Lobby.CharBuyDlgScript.OnBuy();
+		EngineLoop.Frame(0.03f);
+
+		Assert.True(Global.PlayerInfo.IsOwnedCharacter(2));
+		Assert.True(Lobby.CharacterBuyResult.activeSelf);
+		Assert.Equal("Gunner", Label(Lobby.CharacterBuyResult, "CharNameLabel"));
+		Assert.Equal(5000 - gunner.AttributeChar.Price, Global.PlayerInfo.UserInfoData.Gold);
+
+		Global.PlayerInfo.UserInfoData.Crystal = 0;
+		ClientCharacterData priest = Global.PlayerInfo.GetClientCharacterDataID(3);
+		Lobby.OnCharBuyDlgOpen(priest);
+		Lobby.CharBuyDlgScript.OnBuy();
+		EngineLoop.Frame(0.03f);
+		Assert.False(Global.PlayerInfo.IsOwnedCharacter(3));
+		Assert.True(UCommonMessageBoxTypeA.Get.gameObject.activeSelf);
+		Assert.Contains("Crystal", Label(UCommonMessageBoxTypeA.Get.gameObject, "Message"));
+	}
+
+	[Fact]
+	public void BuyingAndUpgradingAPetShowsTheResult() {
+		Lobby.OnPetListOpen();
+		EngineLoop.Frame(0.03f);
+		UPetListSelectItem cell = System.Array.Find(Lobby.CharacterListPanel.GetComponentsInChildren<UPetListSelectItem>(), c => Label(c.gameObject, "NameLabel") == "Fox");
+		cell.selectOrReinforcementButton();
+		Assert.True(Lobby.PetUpgradeDlgPanel.activeSelf);
+		Lobby.PetUpgradeDlgPanelScript.OnBuyButton();
+		UCommonMessageBoxTypeA.Get.MBOkButton.SendMessage("OnClick");
+		EngineLoop.Frame(0.03f);
+		Assert.True(Global.PlayerInfo.IsOwnedPet(2));
+		Assert.True(Lobby.CharacterBuyResult.activeSelf);
+
+		ClientPetData owl = Global.PlayerInfo.GetPetStoreDataID(1);
+		Lobby.OpenPetUpgrade(owl);
+		Lobby.PetUpgradeDlgPanelScript.OnUpgradeLeftButtonClick();
+		EngineLoop.Frame(0.03f);
+		Assert.True(Global.PlayerInfo.IsOwnedPet(4));
+		Assert.False(Global.PlayerInfo.IsOwnedPet(1));
+		Assert.True(Lobby.CharacterLevelUpResult.activeSelf);
+		Assert.Equal("Lv.2", Label(Lobby.CharacterLevelUpResult, "LevelLabel"));
+	}
+
+	[Fact]
+	public void ClosingACharactersPurchaseShowsItsLevelUpResult() {
+		Lobby.ServerBuyChar(1);
+		Lobby.CharacterBuyResultScript.OnCloseFrame();
+		Assert.True(Lobby.CharacterLevelUpResult.activeSelf);
+		Assert.Equal("Hunter", Label(Lobby.CharacterLevelUpResult, "NameLabel"));
+	}
+
+	[Fact]
+	public void RuneBoxDrawsRunesAndAddsThem() {
+		Lobby.OnRuneSummonOpen();
+		Lobby.RuneSummonResultDlgScript.SetInfo(DBC_Lottery_Price.GetById(6));
+		EngineLoop.Frame(0.03f);
+
+		UserInfo user = Global.PlayerInfo.UserInfoData;
+		Assert.Equal(0, user.RuneTicket);
+		int runes = user.BlueRune + user.RedRune + user.GreenRune + user.PurpleRune + user.GreyRune + user.GoldRune;
+		Assert.True(runes > 0);
+		Assert.Contains("x" + runes, LabelsOf(Lobby.RuneSummonResultDlg));
+	}
+
+	[Fact]
+	public void FriendInfoSendsAHeartATeaseOnceAMinuteAndAHelpRequest() {
+		Lobby.OnFriendInviteOpen();
+		EngineLoop.Frame(0.03f);
+		UFriendInfo info = Lobby.FriendInfoPanelScript;
+		UCommonMessageBoxTypeA box = UCommonMessageBoxTypeA.Get;
+		System.Action open = () => { Lobby.ServerUserDetail(new RES_UserDetail { HelloGhostID = "friend-1" }); };
+
+		open();
+		info.OnHeart();
+		box.MBOkButton.SendMessage("OnClick");
+		open();
+		info.OnTease();
+		box.MBOkButton.SendMessage("OnClick");
+		open();
+		info.OnTease();
+		box.MBOkButton.SendMessage("OnClick");
+		open();
+		info.OnHelp();
+		box.MBOkButton.SendMessage("OnClick");
+		EngineLoop.Frame(0.03f);
+
+		Assert.Equal(1, Count("REQ_HEART"));
+		Assert.Equal(1, Count("REQ_REQUEST"));
+		Assert.Equal(1, Count("REQ_SAVE_FRIEND_HELP"));
+		Assert.Contains("friend-1", Global.PlayerInfo.ReqFriends);
+		Assert.Equal(2, Global.PlayerInfo.GetInviteFriendPageData(0).InviteFriendDataList.Count);
+	}
+
+	[Fact]
+	public void MailAndDailySignIn() {
+		Lobby.OnMailListOpen();
+		EngineLoop.Frame(0.03f);
+		Assert.Equal(Server.Player.Mails, Global.PlayerInfo.MailIDList);
+		Lobby.DeleteMessage("mail-2");
+		Assert.DoesNotContain("mail-2", Global.PlayerInfo.MailIDList);
+
+		int gold = Global.PlayerInfo.UserInfoData.Gold;
+		Lobby.OnEveryDayLoginOpen();
+		EngineLoop.Frame(0.03f);
+		Assert.True(Lobby.EveryDayLogin.activeSelf);
+		Assert.Equal(1, Global.day);
+		UEveryDayAwardItem today = Lobby.EveryDayLogin.GetComponentsInChildren<UEveryDayAwardItem>()[0];
+		Assert.True(today.isToday);
+		Assert.True(today.AlreadyTake.activeSelf);
+		Assert.False(today.CanTake.activeSelf);
+		Assert.Equal(gold + DBC_Daily_Present.GetById(1).Count01, Global.PlayerInfo.UserInfoData.Gold);
+	}
+
+	[Fact]
+	public void RealMoneyPurchasesAreNotTakenAsPaid() {
+		Lobby.buytype = 2;
+		Lobby.buyID = 1;
+		GameObject.Find("MessageReceiver").SendMessage("OnPurchaseSuccessful", "ok");
+		Lobby.buytype = 5;
+		Lobby.toPay("1#2900#pack#1#pack");
+		EngineLoop.Frame(0.03f);
+
+		Assert.Contains("REQ_CASH_BUY", Server.Requests);
+		Assert.Contains("REQ_BUY_GIFT", Server.Requests);
+		Assert.Equal(30, Global.PlayerInfo.UserInfoData.Crystal);
+		Assert.Equal(30, Server.Player.UserInfoData.Crystal);
+	}
+
+	static List<string> LabelsOf(GameObject panel) {
+		List<string> texts = new List<string>();
+		foreach (UILabel label in panel.GetComponentsInChildren<UILabel>(true))
+			texts.Add(label.text);
+		return texts;
+	}
+}
