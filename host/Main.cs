@@ -27,6 +27,7 @@ public static class Host {
 			string[] words = line.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length < 2)
 				continue;
+			Debug.Log("> " + line);
 			GameObject target = GameObject.Find(words[0]);
 			if (target == null)
 				Debug.LogError("No active object " + words[0]);

@@ -111,6 +111,7 @@ public class GameNetSendWrapperManager : MonoBehaviour
     /// <summary>Hands a reply to the code that shows its result, then refreshes what its player parts changed.</summary>
     void HandOn(string packet, JObject reply, RES_Init parts)
     {
+        Debug.Log("Reply " + packet);
         PlayerInfo player = Global.PlayerInfo;
         SceneLobby lobby = Global.GetLobbyScene();
         switch (packet)
