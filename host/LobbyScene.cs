@@ -141,6 +141,7 @@ public static class LobbyScene {
 				tween.onFinished.Add(new EventDelegate(script, "OnTween"));
 		}
 		panels["NoticeAttendanceCardEventResult"].AddComponent<UIPanel>();
+		TaskViews(panels["TaskStagePanel"]);
 		for (int i = 1; i <= 6; i++) {
 			GameObject slot = Child(panels["ReadyStorePanel"], "Slot" + i);
 			slot.AddComponent<UIToggle>();
@@ -319,6 +320,49 @@ public static class LobbyScene {
 			else
 				widget.AddComponent<UILabel>();
 		}
+	}
+
+	/// <summary>
+	/// The task panel's activity view (three milestones with three reward slots each, and their
+	/// state marks) and its reward pop-up (three reward slots).
+	/// </summary>
+	static void TaskViews(GameObject taskPanel) {
+		UTaskHuoyueLingqu view = Child(taskPanel, "ActivityView").AddComponent<UTaskHuoyueLingqu>();
+		view.huoyuedu = Slots<UILabel>(view.gameObject, "Need", 3);
+		view.lingquok = Objects(view.gameObject, "CanTake", 3);
+		view.lingqunotok = Objects(view.gameObject, "NotYet", 3);
+		view.lingquguole = Objects(view.gameObject, "Taken", 3);
+		view.numlabel = new UILabel[9];
+		view.spriteicon = new UISprite[9];
+		for (int i = 0; i < 9; i++) {
+			GameObject slot = Child(view.gameObject, "Reward" + i);
+			view.numlabel[i] = Child(slot, "Count").AddComponent<UILabel>();
+			view.spriteicon[i] = Child(slot, "Icon").AddComponent<UISprite>();
+		}
+
+		GameObject popup = Child(taskPanel, "RewardPopup");
+		popup.SetActive(false);
+		UTaskLingquOK rewards = popup.AddComponent<UTaskLingquOK>();
+		rewards.titilebg = Child(popup, "Title");
+		rewards.itemobj = new GameObject[3];
+		rewards.icon = new UISprite[3];
+		rewards.num = new UILabel[3];
+		for (int i = 0; i < 3; i++) {
+			rewards.itemobj[i] = Child(popup, "Reward" + i);
+			rewards.icon[i] = Child(rewards.itemobj[i], "Icon").AddComponent<UISprite>();
+			rewards.num[i] = Child(rewards.itemobj[i], "Count").AddComponent<UILabel>();
+		}
+	}
+
+	static GameObject[] Objects(GameObject parent, string name, int count) {
+		GameObject[] objects = new GameObject[count];
+		for (int i = 0; i < count; i++)
+			objects[i] = Child(parent, name + i);
+		return objects;
+	}
+
+	static T[] Slots<T>(GameObject parent, string name, int count) where T : Component {
+		return Array.ConvertAll(Objects(parent, name, count), o => o.AddComponent<T>());
 	}
 
 	/// <summary>A stage button of a map: its number and its cleared, open and locked marks.</summary>

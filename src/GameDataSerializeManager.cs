@@ -40,4 +40,9 @@ public static class GameDataSerializeManager
     {
         PlayerPrefs.SetInt(UserKey(key), value);
     }
+
+    public static void SetStringUserID(string key, string value)
+    {
+        PlayerPrefs.SetString(UserKey(key), value);
+    }
 }

@@ -161,6 +161,18 @@ public class GameNetSendWrapperManager : MonoBehaviour
             case "RES_MessageList": lobby.OnRefreshMessageList(); break;
             case "RES_DailySign": lobby.OnUpdateDailySign(); break;
             case "RES_TreasureBox": lobby.OpenStoryActStageList(); break;
+            case "RES_ActivityPage":
+                UTaskViewManager.huoyuedu = (int)reply["Activity"];
+                foreach (UTaskHuoyueLingqu view in lobby.TaskStagePanel.GetComponentsInChildren<UTaskHuoyueLingqu>(true))
+                    view.InitData(reply.ToObject<RES_ActivityPage>());
+                break;
+            case "RES_TaskGet":
+                foreach (UTaskLingquOK popup in lobby.TaskStagePanel.GetComponentsInChildren<UTaskLingquOK>(true))
+                {
+                    NGUITools.SetActive(popup.gameObject, true);
+                    popup.Init(lobby.taskViewManagerscript.lingquType, (string)reply["Award"]);
+                }
+                break;
             case "RES_BuyStoreItem": lobby.ServerBuyStoreItem(); break;
             case "RES_CashBuy": lobby.ServerUpdateBuyCrystal(); break;
             case "RES_BuyChar": lobby.ServerBuyChar((int)reply["CharID"]); break;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Protocol;
-using DataTable;
 
 //***********活跃度奖励领取界面************//
 public class UTaskHuoyueLingqu : MonoBehaviour {

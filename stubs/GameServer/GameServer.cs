@@ -91,7 +91,7 @@ public class GameServer {
 		switch (type) {
 		case PacketType.REQ_INIT:
 			JObject init = JObject.FromObject(Player);
-			foreach (string own in new[] { "Friends", "InviteFriends", "StageScores", "RankScore", "Mails", "SignCount", "TakenStreaks" })
+			foreach (string own in new[] { "Friends", "InviteFriends", "StageScores", "RankScore", "Mails", "SignCount", "TakenStreaks", "ActivityPoint", "ActivityTaken" })
 				init.Remove(own);
 			return Reply("RES_Init", init);
 		case PacketType.REQ_TICK:
@@ -139,6 +139,17 @@ public class GameServer {
 			return LotteryRune((int)request["LotteryID"]);
 		case PacketType.REQ_SAVE_FRIEND_HELP:
 			return Reply("RES_FriendHelp", new JObject { ["FriendID"] = request["FriendID"] });
+		case PacketType.REQ_TASK:
+			return Reply("RES_ActivityPage", new JObject {
+				["ActivitiesSum"] = JArray.FromObject(DBC_ActivitySum.Select().ConvertAll(a => new ActivitySumData { ActivityId = a.ID, HasGet = Player.ActivityTaken.Contains(a.ID) })),
+				["Activity"] = Player.ActivityPoint });
+		case PacketType.REQ_TASK_GET:
+			return TaskGet((int)request["ID"]);
+		case PacketType.REQ_NICK:
+			Player.UserInfoData.NickName = (string)request["NickName"];
+			return Reply("RES_Nick", new JObject { ["UserInfoData"] = JObject.FromObject(Player.UserInfoData) });
+		case PacketType.REQ_COUPON:
+			return Fail(Unknown, "no such coupon");
 		case PacketType.REQ_TREASURE_BOX:
 			return Reply("RES_TreasureBox", new JObject { ["TreasureData"] = JArray.FromObject(Player.TreasureData ?? new List<TreasureData>()) });
 		default:
@@ -227,6 +238,23 @@ public class GameServer {
 				rewards.Add(new JObject { ["RewardType"] = dbItem.Item_Type, ["RewardItemId"] = item[0], ["RewardItemCount"] = item[1] });
 		}
 		return rewards;
+	}
+
+	/// <summary>An activity milestone's award ("type,id,count;..."), once, when the player's activity points reach it.</summary>
+	JObject TaskGet(int activityId) {
+		DBC_ActivitySum activity = DBC_ActivitySum.GetById(activityId);
+		if (activity == null || Player.ActivityPoint < activity.Need_Activity || Player.ActivityTaken.Contains(activityId))
+			return Fail(Unknown, "milestone not due");
+		Player.ActivityTaken.Add(activityId);
+		foreach (string award in activity.award.Split(';')) {
+			string[] item = award.Split(',');
+			if (int.Parse(item[0]) == (int)Type_Item.Weapon)
+				AddWeapon(int.Parse(item[1]));
+			else
+				AddGoods(int.Parse(item[0]), int.Parse(item[2]), true);
+		}
+		return Reply("RES_TaskGet", new JObject {
+			["Award"] = activity.award, ["UserInfoData"] = JObject.FromObject(Player.UserInfoData), ["WeaponInfoData"] = JObject.FromObject(Player.WeaponInfoData) });
 	}
 
 	/// <summary>A Store_List row: its price is taken (or, for real money, billed) and its goods added.</summary>

@@ -1,5 +1,5 @@
 // Part of the game server's stand-in: the one player it keeps, the start-up reply's parts and what
-// the server keeps besides (friends, scores, mails, sign-in).
+// the server keeps besides (friends, scores, mails, sign-in, activity).
 using System.Collections.Generic;
 using Protocol;
 
@@ -14,6 +14,9 @@ public class StandInPlayer : RES_Init {
 	/// <summary>Days signed in; the streak bonuses taken.</summary>
 	public int SignCount;
 	public List<int> TakenStreaks = new List<int>();
+	/// <summary>The day's activity points and the milestones taken.</summary>
+	public int ActivityPoint;
+	public List<int> ActivityTaken = new List<int>();
 }
 
 public class Friend {
