@@ -178,8 +178,27 @@ INSERT INTO Message_Tutorial (ID, TutorialType, MentOder, Image, Ment) VALUES (8
 INSERT INTO Message_Tutorial (ID, TutorialType, MentOder, Image, Ment) VALUES (9, 3, 4, 'Tuto_Weapon', 'Put another weapon in as material.');
 
 -- Message_UI
-INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (1, 1, 'Not enough gold.', 'OK', '', '', 'Shown when gold runs short.', 'Notice');
-INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (2, 2, 'Leave the game?', 'Yes', 'No', '', 'Asked before quitting.', 'Quit');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (8, 1, 'Today''s reward: {0}', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (13, 1, '{0} Lv.{1}', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (24, 1, 'Invite friends and get {0}.', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (25, 1, '{0} friends invited', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (28, 1, 'Best score {0}', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (29, 1, '{0} characters', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (30, 1, 'Tease {0}?', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (33, 1, 'Help {0}?', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (35, 1, 'Send a heart to {0}?', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (36, 1, 'Buy {0}?', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (53, 1, 'Open the rune box for {0}?', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (56, 1, 'Attack {0}', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (64, 1, 'Ask {0} for help?', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (69, 1, 'Attack +{0}', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (71, 1, '{0} runes left', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (74, 1, 'Upgrade {0} to Lv.{1}?', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (78, 1, 'Enchant {0} to grade {1}?', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (84, 1, '{0} can be bought now.', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (87, 1, '{0}: {1} only', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (90, 1, 'Keys: {0}', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (92, 1, '{0} for {1}', '', '', '', '', '');
 
 -- NewTask_Groups
 INSERT INTO NewTask_Groups (ID, Type, Context, Description) VALUES (1, 1, 'Upgrade a hero', 'Level up any hero once.');

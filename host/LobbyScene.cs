@@ -55,6 +55,7 @@ public static class LobbyScene {
 
 	// The widgets each script finds among its children by name; the kind follows the name.
 	static readonly Dictionary<Type, string> Widgets = new Dictionary<Type, string> {
+		{ typeof(GameNetSendWrapperManager), "RES_TaskGet RES_BuyStoreItem RES_CashBuy RES_BuyChar RES_BuyPet RES_UpgradePet RES_SelectCharacter RES_SelectPet RES_LotteryRune RES_UserDetail RES_RankDungeonReward RES_WeaponEnchant RES_WeaponRecall RES_NewWeaponRecall RES_SymbolEnchant RES_SymbolRecall RES_NewSymbolRecall" },
 		{ typeof(UBuySlotItem), "ItemSprite BuyPriceItemSprite ItemCountLabel ItemNameLabel ItemDesLabel BuyPriceLabel" },
 		{ typeof(UCharBuyDlg), "BuyDescLabel PriceLabel BuyButtonLabel CancelButtonLabel CharBuyDescLabel LevelLabel CharBuyDlgTitleLabel CharSprite PriceItemSprite" },
 		{ typeof(UCharChangePopup), "CharChangePopupDescLabel CharChangePopupTitleLabel CharSprite" },
@@ -66,14 +67,21 @@ public static class LobbyScene {
 		{ typeof(UCommonMessageBoxTypeA), "EmptyMessageBoxTitle MBCancelButtonLabel MBOKButtonLabel MessageBoxTitle OKButtonLabel" },
 		{ typeof(UConditionUpgrade), "CloseLabel OKLabel DescLabel RuneSummonTitleLabel" },
 		{ typeof(UCountAward), "lingqu items" },
+		{ typeof(UCouponEvent), "CloseButtonLabel OKButtonLabel TitleLabel CouponInputLabel" },
 		{ typeof(UDayofWeekStage), "CharChangeLabel DayofWeekStageTitelLabel CharSprite" },
 		{ typeof(UDayofWeekStageItem), "StageNumLabel" },
+		{ typeof(UDesignTablePatch), "NameLabel" },
 		{ typeof(UEveryDayAwardItem), "DayLabel NumberLabel" },
-		{ typeof(UFriendInfo), "KakaoImage GiftLabel TeaseLabel FriendInfoLabel HelpLabel HeartLabel NameLabel HighScoreLabel RetentionCharLabel" },
+		{ typeof(UFriendInfo), "GiftLabel TeaseLabel FriendInfoLabel HelpLabel HeartLabel NameLabel HighScoreLabel RetentionCharLabel KakaoImage" },
 		{ typeof(UHeartStoreItem), "EventDescLabel NameLabel PriceLabel ItemSprite PriceItemSprite" },
+		{ typeof(UNickName), "DescLabel OKButtonLabel NickTitleLabel InputLabel" },
+		{ typeof(UNoticeAttendanceCardEvent), "AttendanceCardTitleLabel ResultDescLabel DayLabel" },
 		{ typeof(UNoticeAttendanceCardEventResult), "CloseLabel AttendanceCardResultTitleLabel DescLabel ItemCount01 ItemCount02 ItemCount03 ItemDescLabel01 ItemDescLabel02 DayLabel ItemSprite01 ItemSprite02 ItemSprite03" },
+		{ typeof(UNoticeEvent), "NoticeLabel CloseButtonLabel OkButtonLabel TitleLabel" },
+		{ typeof(UNoticeEventInvite), "CloseButtonLabel TitleLabel InviteCountDescLabel" },
 		{ typeof(UPetListSelectItem), "BuyButtonLable ReinforcementButtonLable UseRuneEquipLabel SelectButtonLabel InvateButtonLabel EventLabel UpgradeButtonLabel BuyPriceLabel UnLockCharacterDescLabel NameLabel AttackLabel ShotLabel LevelLabel StarCountLabel PetSprite BuyItemSprite BackGround TopLeftBorder TopRightBorder BottomBorder bottomLeft bottomright QualitySprite ReinforcementProgressBar" },
 		{ typeof(UPetUpgradeDlg), "PetSelectDescLabel BuyButtonLabel InvateButtonLabel PetUpgradeDlgLabel EnhanceProgressLabel LeftCurrentRuneLabel RightCurrentRuneLabel PriceLabel CurrentOptionLabel CurrentAttackDescLabel CurrentLevelLabel NextLevelLabel LastUpgradeLabel NextOptionLabel NextAttackDescLabel PetDescLabel SpecialAttackLabel RightRuneLabel Label_name Label_level Label_skillname Label_getAttack EnhanceProgressBar PetSprite LeftRuneSprite RightRuneSprite PriceItemSprite RuneSprite RightRuneIconSprite Sprite_level Sprite_people" },
+		{ typeof(URankDungeonItem), "NameLabel RankLabel ScoreLabel CharSprite" },
 		{ typeof(URankDungeonList), "MyRankLabel MyRewardLabel" },
 		{ typeof(URankDungeonReward), "OKLabel RankDungeonRewardTitleLabel OtherItemLabel ItemCountLabel ItemNameLabel RankLabel ItemSprite" },
 		{ typeof(URubyStore), "BonusStoreButtonLabel CouponButtonLabel EventLabel" },
@@ -202,6 +210,16 @@ public static class LobbyScene {
 		return lobby;
 	}
 
+	/// <summary>A scene object with one script, its widgets and fields set as the scene sets them, awake.</summary>
+	public static T Panel<T>(string name) where T : MonoBehaviour {
+		GameObject panel = new GameObject(name);
+		panel.SetActive(false);
+		T script = panel.AddComponent<T>();
+		Wire(script);
+		panel.SetActive(true);
+		return script;
+	}
+
 	/// <summary>
 	/// What the scene sets on a script: its sub-panel fields (the child of that name, or the script
 	/// found under it), toggles, and its list boxes (scroll panel, grid and cell prefab).
@@ -231,7 +249,7 @@ public static class LobbyScene {
 					List<GameObject> slots = new List<GameObject>();
 					for (int i = 0; i < 4; i++) {
 						slots.Add(Child(item, "Friend" + i));
-						slots[i].AddComponent<UFriendInviteItem>();
+						Wire(slots[i].AddComponent<UFriendInviteItem>());
 					}
 					item.GetComponent<UFriendInviteListPageItem>().InviteFriendListObject = slots;
 				}

@@ -1,5 +1,5 @@
 /// <summary>
-/// Ids of the UI text rows, read with Global.GetUITableString.
+/// Ids of the UI text rows (table Message_UI), read with Global.GetUITableString.
 /// </summary>
 public enum Type_UIText {
 	ATTENDANCE_CARDTITLE_01 = 1,

@@ -78,6 +78,7 @@ public class LobbyServerTests : LobbyTest {
 		Lobby.OnReadyOpen();
 		EngineLoop.Frame(0.03f);
 		UBuySlotItem slot = Lobby.ReadyStorePanel.transform.Find("Slot2").GetComponent<UBuySlotItem>();
+		Assert.Equal(slot.CurrentStoreItem.Price.ToString(), Label(slot.gameObject, "BuyPriceLabel"));
 		int gold = Global.PlayerInfo.UserInfoData.Gold;
 		slot.OnBuyItem();
 		EngineLoop.Frame(0.03f);
