@@ -109,6 +109,7 @@ public class GameWaveManager : MonoBehaviour
             // Fury_Time is in milliseconds; for example 5000 ends fury mode after 5 seconds.
             if (elasped_fury_mode >= AttributeStageInfo.Fury_Time/1000.0f)
             {
+                elasped_fury_mode = 0.0f;
                 actorMng.OffFuryMode();
 
                 GameStageManager.Get.OffFuryMode();
@@ -204,18 +205,17 @@ public class GameWaveManager : MonoBehaviour
             int dropCount = Random.Range(table.MinLootingCount, table.MaxLootingCount + 1);
             List<NPCSpawnData> tempList = new List<NPCSpawnData>(Approach_List);
             
-            for (int i = 0; i < dropCount; ++i) {
-                // Starts at 1, so the first spawn entry never carries a key; dropping picks from
-                // the copy keeps the chosen IDs distinct.
-                int dropIndex = Random.Range(1, tempList.Count);
+            for (int i = 0; i < dropCount && tempList.Count > 0; ++i) {
+                // Picking from the copy and removing the pick keeps the chosen IDs distinct.
+                int dropIndex = Random.Range(0, tempList.Count);
                 Key_Drop_Index.Add(tempList[dropIndex].ID);
                 tempList.RemoveAt(dropIndex);
             }
         } else {
-            if (GameStageManager.Get.SpecialMng.IsDropKey(table.ID)) {
+            if (GameStageManager.Get.SpecialMng.IsDropKey(table.ID) && Approach_List.Count > 0) {
 
                 // Special stages drop at most one key, chosen the same way but without removal.
-                int dropIndex = Random.Range(1, Approach_List.Count);
+                int dropIndex = Random.Range(0, Approach_List.Count);
                 Key_Drop_Index.Add(Approach_List[dropIndex].ID);
             }    
         }
@@ -257,10 +257,9 @@ public class GameWaveManager : MonoBehaviour
 		List<NPCSpawnData> list = Approach_List.FindAll( delegate(NPCSpawnData d)
                                         {
                                             // Spawn_Time is in milliseconds, so the seconds window
-                                            // is scaled by 1000; both ends are inclusive, so an
-                                            // entry at exactly the boundary time falls in two
-                                            // checks.
-                                            return d.Spawn_Time >= pre_spawn_time * 1000.0f && d.Spawn_Time <= SpawnElasped_Time * 1000.0f;
+                                            // is scaled by 1000; the window leaves out its end,
+                                            // which the next check starts with.
+                                            return d.Spawn_Time >= pre_spawn_time * 1000.0f && d.Spawn_Time < SpawnElasped_Time * 1000.0f;
                                         });
 
         foreach( NPCSpawnData data in list )
@@ -476,7 +475,7 @@ public class GameWaveManager : MonoBehaviour
             par_pos.y = 0.0f;
             float pos_compare = Mathf.Abs(firewall_start.x - par_pos.x);
 
-            GameParticleManager.Get.Spawner(AttributeStageInfo.Firewall_Effect, pos);
+            GameParticleManager.Get.Spawner(AttributeStageInfo.Firewall_Effect, par_pos);
 
             // Only horizontal distance counts; a player with MoveSkip set takes no damage. Each
             // pillar within range deals damage again.

@@ -35,9 +35,8 @@ public class PlayerSkill : MonoBehaviour
         List<int> removelist = new List<int>();
         foreach (KeyValuePair<int, float> p in Dic_Cooldown)
         {
-            // This removes entries whose time is still in the future and keeps the ones already
-            // past.
-            if (p.Value > Time.time)
+            // Removes the cooldowns that have run out.
+            if (p.Value <= Time.time)
                 removelist.Add(p.Key);
         }
         foreach (int key in removelist)
@@ -312,13 +311,13 @@ public class PlayerSkill : MonoBehaviour
                 ret = factorValue * value;
                 break;
             case Type_Operator.Percent:
-                ret = (float)(factorValue * (int)(value / 100.0f));
+                ret = factorValue * (value / 100.0f);
                 break;
             case Type_Operator.PerPlus:
-                ret = (float)factorValue * (float)((int)(value / 100.0f));
+                ret = factorValue * (value / 100.0f);
                 break;
             case Type_Operator.PerMinus:
-                ret = -(float)factorValue * (float)((int)(value / 100.0f));
+                ret = -factorValue * (value / 100.0f);
                 break;
         }
 

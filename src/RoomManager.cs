@@ -338,16 +338,17 @@ public class RoomManager : MonoBehaviour {
 		return false;
 	}
 	
+	// GetNearDoor counts doors from 1; the list counts from 0.
 	public Vector3 GetNearDoorPosition()
 	{
-		int idx = GetNearDoor( Camera.main.transform.position);
+		int idx = GetNearDoor( Camera.main.transform.position) - 1;
 		
 		return CamObject_List[idx].transform.position;
 	}
 	
 	public Vector3 GetNearNextPosition() 
 	{
-		int idx = GetNearDoor( Camera.main.transform.position);
+		int idx = GetNearDoor( Camera.main.transform.position) - 1;
 		
 		if ( CamObject_List.Count > (idx+1) )
 			return CamObject_List[idx+1].transform.position;
@@ -357,9 +358,9 @@ public class RoomManager : MonoBehaviour {
 	
 	public Vector3 GetNearPrePosition() 
 	{
-		int idx = GetNearDoor( Camera.main.transform.position);
+		int idx = GetNearDoor( Camera.main.transform.position) - 1;
 		
-		if ( (idx-1) > 0 )
+		if ( (idx-1) >= 0 )
 			return CamObject_List[idx-1].transform.position;
 		
 		return CamObject_List[idx].transform.position;

@@ -137,7 +137,7 @@ public class UMiniMap : MonoBehaviour {
 			obj			= null;
 			// Door children are looked up by the names Door1 to DoorN; doors not found are left
 			// out of Door_List.
-			this.name	= "Door" + i.ToString();
+			string name	= "Door" + i.ToString();
 			obj			= Global.FindChild(MiniMap, name);
 		
 			if(null != obj)

@@ -252,6 +252,8 @@ public class UMiniMapActor : MonoBehaviour {
 					{
 						path_distance	+= Mathf.Abs((path_list[i-1] - path_list[i]).magnitude);
 					}
+
+					path_distance		+= Mathf.Abs((path_list[target_path] - this.gameObject.transform.position).magnitude);
 				}
 
 				move_speed		= path_distance /(remain_time/1000.0f);
