@@ -16,6 +16,9 @@ public class DBC_Attribute_Artifact {
 	public int ID { get; set; }
 	public string Name { get; set; }
 	public string Icon { get; set; }
+	public int Entity { get; set; }			// Type_Entity it applies to
+	public int Skill_Factor { get; set; }		// Type_Artifact_SkillFactor
+	public float Skill_Value { get; set; }		// percent of the base value
 	
 	/// <summary>
 	/// Returns the row with this id (cached), or null.

@@ -24,6 +24,8 @@ public class DBC_Attribute_Boss {
 	public string AttackSound04 { get; set; }
 	public string AttackSound05 { get; set; }
 	public string AttackSound06 { get; set; }
+	public int HP { get; set; }
+	public int Damage { get; set; }
 	
 	/// <summary>
 	/// Returns the row with this id (cached), or null.

@@ -18,6 +18,8 @@ public class DBC_Attribute_NPCAbility {
 	public int Skill01 { get; set; }
 	public string Death_Sound { get; set; }
 	public string Hit_Sound { get; set; }
+	public int HP { get; set; }
+	public int Damage { get; set; }
 	
 	/// <summary>
 	/// Returns the row with this id (cached), or null.

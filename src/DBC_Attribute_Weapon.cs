@@ -23,6 +23,7 @@ public class DBC_Attribute_Weapon {
 	public int WeaponSort { get; set; }
 	public int WeaponType { get; set; }
 	public int Fighting { get; set; }
+	public int Damage { get; set; }
 	
 	/// <summary>
 	/// Returns the row with this id (cached), or null.

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using DBG;
-using DBDATA;
 
 /// <summary>
 /// NPC 매니저

@@ -78,6 +78,15 @@ public static class Global {
 	public static GameResult Result = new GameResult();
 	public static GameReward Reward = new GameReward();
 
+	/// <summary>Characters a party (special) stage can use one after another.</summary>
+	public const int PARTY_PLAYER_MAX = 3;
+
+	/// <summary>The stage's player: the selected character, pet, weapon and store items, its HP and actor.</summary>
+	public static GameAttributeInfo AttributeInfo = new GameAttributeInfo();
+
+	/// <summary>The items of the last stage summon (keys spent after a clear).</summary>
+	public static List<GameStageSummonItem> SummonItems = new List<GameStageSummonItem>();
+
 	/// <summary>Takes the start-up settings of the log-in reply.</summary>
 	public static void SetInit(RES_Init init) {
 		HeartSendDelay = init.HeartSendDelay;
@@ -147,6 +156,36 @@ public static class Global {
 	public static SceneLobbyCommon GetLobbyCommonScene() {
 		GameObject go = GameObject.Find("SceneLobbyCommon");
 		return go != null ? go.GetComponent<SceneLobbyCommon>() : null;
+	}
+
+	/// <summary>The stage's player actor; null outside a stage.</summary>
+	public static PlayerActor PlayerActor() {
+		return AttributeInfo.player;
+	}
+
+	public static SceneGame GetSceneGame() {
+		GameObject go = GameObject.Find("SceneGame");
+		return go != null ? go.GetComponent<SceneGame>() : null;
+	}
+
+	/// <summary>Adds to list every descendant of parent with that name, inactive ones too.</summary>
+	public static void GetChilds(GameObject parent, string name, ref List<GameObject> list) {
+		if (parent == null)
+			return;
+		foreach (Transform child in parent.transform) {
+			if (child.name == name)
+				list.Add(child.gameObject);
+			GetChilds(child.gameObject, name, ref list);
+		}
+	}
+
+	/// <summary>
+	/// The height of the ground under pos, 0 when there is none. The stand-in has no colliders to
+	/// cast against: the ground is the scene's object "Ground", if it holds one.
+	/// </summary>
+	public static float GetGround(Vector3 pos) {
+		GameObject ground = GameObject.Find("Ground");
+		return ground != null ? ground.transform.position.y : 0.0f;
 	}
 
 	public static NewTask GetNewTask() {

@@ -29,7 +29,7 @@ public class PlayerInfo
     public int HighStage { get; set; }
 
     /// <summary>The stages the player has cleared (the stage reply).</summary>
-    public List<StageData> StageList = new List<StageData>();
+    public List<Protocol.StageData> StageList = new List<Protocol.StageData>();
     /// <summary>The stages of the story worlds, from the design tables.</summary>
     public List<DBC_Attribute_Stage> StoryStageList = new List<DBC_Attribute_Stage>();
 
@@ -245,7 +245,7 @@ public class PlayerInfo
     public int GetClearStage(int act)
     {
         int clear = 0;
-        foreach (StageData stage in StageList)
+        foreach (Protocol.StageData stage in StageList)
         {
             DBC_Attribute_Stage row = DBC_Attribute_Stage.GetById(stage.StageID);
             if (row != null && row.WorldID == act && row.Map_Level > clear)
@@ -258,7 +258,7 @@ public class PlayerInfo
     public int GetDayofweekClearStage(int spawnType)
     {
         int clear = 0;
-        foreach (StageData stage in StageList)
+        foreach (Protocol.StageData stage in StageList)
         {
             DBC_Attribute_Stage row = DBC_Attribute_Stage.GetById(stage.StageID);
             if (row != null && row.StageTableName == spawnType && row.Map_Level > clear)
@@ -271,7 +271,7 @@ public class PlayerInfo
     public int GetStageAllClearStarCount()
     {
         int stars = 0;
-        foreach (StageData stage in StageList)
+        foreach (Protocol.StageData stage in StageList)
             stars += stage.Star;
         return stars;
     }

@@ -38,7 +38,7 @@ public class LobbyServerTests : LobbyTest {
 		Assert.True(Lobby.weaponlock.activeSelf);
 
 		for (int level = 3; level <= 15; level++)
-			Server.Player.StageList.Add(new StageData { StageID = 1000 + level });
+			Server.Player.StageList.Add(new Protocol.StageData { StageID = 1000 + level });
 		GameNetSendWrapperManager.Get.SendStage();
 		EngineLoop.Frame(0.03f);
 		Assert.Equal(15, Lobby.getStageCount());

@@ -1,0 +1,330 @@
+using UnityEngine;
+using System.Collections.Generic;
+using PathologicalGames;
+
+/// <summary>
+/// The game stage's scene (the GameObject "SceneGame"): starts the stage of
+/// Global.PlayerInfo.CurrentStageID, shows its banners, and its result at the end.
+/// </summary>
+public class SceneGame : MonoBehaviour
+{
+	/// <summary>The map root (doors, roads, fences); the scene's object "Map" when unset.</summary>
+	public GameObject Map = null;
+
+	/// <summary>Shown while the fence (store item 3) stands.</summary>
+	public GameObject FenceEnable_Sprite = null;
+
+	// Banners: a boss breaking in, and the danger (rage or boss) alarm.
+	public GameObject Intrusion_Message = null;
+	public GameObject Danger_Message = null;
+
+	/// <summary>The result: children "Clear" and "Fail", UILabels "ResultScore" and "ResultGold".</summary>
+	public GameObject Result_Panel = null;
+
+	// After a clear: the card summon and the box game, and the player's rank.
+	public GameObject Summon_Panel = null;
+	public GameObject Gamble_Panel = null;
+	public GameObject RankSelf_Panel = null;
+
+	/// <summary>Seconds counted down (UCountUI) before play starts.</summary>
+	public float Count_Time = 3.0f;
+
+	/// <summary>The information labels on show (UInfoLabel takes itself off when its tween ends).</summary>
+	public List<GameObject> Infomation_Labels = new List<GameObject>();
+
+	DBC_Attribute_Stage Stage = null;
+	List<NPCSpawnData> Spawn_List = new List<NPCSpawnData>();
+
+	void Start()
+	{
+		StartStage();
+	}
+
+	/// <summary>
+	/// The stage's start, each part after what it needs: the pools and sounds, the player, the
+	/// rooms (camera range, needs the player), the waves (need the rooms), then the UI, BGM and
+	/// countdown.
+	/// </summary>
+	void StartStage()
+	{
+		int stage_id = Global.PlayerInfo.CurrentStageID;
+		Stage = DBC_Attribute_Stage.GetById(stage_id);
+		if (null == Stage)
+		{
+			Debug.LogError("Stage Not Exist: " + stage_id);
+			return;
+		}
+
+		GameObject map = (null != Map) ? Map : GameObject.Find("Map");
+		if (null == map)
+		{
+			Debug.LogError("Stage " + stage_id + ": the scene holds no map");
+			return;
+		}
+
+		GameStageManager stage_mng = GameStageManager.Get;
+		if (null == stage_mng)
+		{
+			stage_mng = gameObject.AddComponent<GameStageManager>();
+		}
+
+		SelectAttribute();
+		stage_mng.InitStage(Stage);
+		if (null != stage_mng.SpecialMng)
+		{
+			// The player's class counts among the party's used ones.
+			stage_mng.SpecialMng.AddUseCharacter((Type_Class)Global.AttributeInfo.Selected_Character_Attribute.Class);
+		}
+		GameClearManager.Get.Init(Stage, null != stage_mng.SpecialMng);
+		Global.Result.InitStage(Stage.ID);
+		Global.SummonItems.Clear();
+
+		Spawn_List = MakeSpawnList(Stage.ID);
+
+		// 1. Pools and sounds
+		GamePoolManager pool_mng = GamePoolManager.Get;
+		if (null == pool_mng.GameActorPool)
+		{
+			// The actor pool is the SpawnPool beside the pool manager.
+			pool_mng.GameActorPool = pool_mng.gameObject.AddComponent<SpawnPool>();
+		}
+		pool_mng.Init(Spawn_List, Stage);
+		GameSoundManager.Get.InitSoundPool(Spawn_List, Stage);
+		GameSoundManager.Get.InitPlayerSound(Global.AttributeInfo.Selected_Character_Attribute);
+
+		// 2. The player (its skills with it) and the pet
+		Global.AttributeInfo.InstanceCharacter(false);
+		SpawnPet(stage_mng);
+
+		// 3. Rooms and camera range
+		stage_mng.RoomMng.Init(map, Stage.Door_Count);
+
+		// 4. Waves; the clear counts their enemies
+		stage_mng.WaveMng.InitWave(Stage, Spawn_List);
+		stage_mng.WaveMng.UpdateSpawnUI();
+
+		// 5. UI, BGM and the countdown
+		Global.AttributeInfo.UpdateHP();
+		stage_mng.PlayBGM();
+		StartCount();
+		InitPoint();
+	}
+
+	/// <summary>The player's equipped character, pet and weapon; the first character when there is none.</summary>
+	void SelectAttribute()
+	{
+		GameAttributeInfo info = Global.AttributeInfo;
+
+		ClientCharacterData character = Global.PlayerInfo.GetCurrentCharacter();
+		if (null != character && null != character.AttributeChar)
+			info.Selected_Character_Attribute = character.AttributeChar;
+		if (null == info.Selected_Character_Attribute)
+		{
+			List<DBC_Attribute_Char> chars = DBC_Attribute_Char.Select();
+			if (chars.Count > 0)
+				info.Selected_Character_Attribute = chars[0];
+		}
+
+		ClientPetData pet = Global.PlayerInfo.GetCurrentPet();
+		info.Selected_Pet_Attribute = (null != pet) ? pet.AttributePet : null;
+
+		ClientWeaponData weapon = Global.PlayerInfo.GetCurrentClientWeaponData();
+		if (null != weapon)
+			info.Player_Weapon = weapon.AttributeWeapon;
+	}
+
+	/// <summary>The stage's enemies, from its NPC_Spawn rows.</summary>
+	List<NPCSpawnData> MakeSpawnList(int stage_id)
+	{
+		List<NPCSpawnData> list = new List<NPCSpawnData>();
+
+		foreach (DBC_NPC_Spawn row in DBC_NPC_Spawn.Select(d => d.StageID == stage_id))
+		{
+			NPCSpawnData data = new NPCSpawnData();
+			data.ID = row.ID;
+			data.NPCAbility_ID = row.NPCAbility_ID;
+			data.NPCAI_ID = row.NPCAI_ID;
+			data.Door_Num = row.Door_Num;
+			data.HalloweenChild = row.HalloweenChild;
+			data.BossID = row.BossID;
+			data.Tutorial_Type = row.Tutorial_Type;
+			data.Stand_Ani = row.Stand_Ani;
+			data.SpawnPause = row.SpawnPause;
+			data.Spawn_Time = row.Spawn_Time;
+			data.Approach_Time = row.Approach_Time;
+			data.Weithertips = row.Weithertips;
+			data.Tips = row.Tips;
+			list.Add(data);
+		}
+
+		return list;
+	}
+
+	/// <summary>The selected pet, from the actor pool (GamePoolManager.Init pooled it), beside the player.</summary>
+	void SpawnPet(GameStageManager stage_mng)
+	{
+		DBC_Attribute_Pet pet = Global.AttributeInfo.Selected_Pet_Attribute;
+		SpawnPool pool = GamePoolManager.Get.GameActorPool;
+		if (null == pet || null == pool || false == pool.prefabs.ContainsKey(pet.Prefab_Name))
+			return;
+
+		Transform obj = pool.Spawn(pet.Prefab_Name);
+		if (null == obj)
+			return;
+
+		PetActor actor = obj.GetComponent<PetActor>();
+		if (null == actor)
+			actor = obj.gameObject.AddComponent<PetActor>();
+		stage_mng.Pet_Actor = actor;
+	}
+
+	/// <summary>The countdown (UCountUI) holds the player until it ends.</summary>
+	void StartCount()
+	{
+		GameObject root = GameObject.Find("UIGameRoot");
+		if (null == root)
+			return;
+
+		UCountUI count = root.GetComponentInChildren<UCountUI>(true);
+		if (null == count)
+			return;
+
+		PlayerActor player = Global.PlayerActor();
+		if (null != player)
+			player.MoveSkip = true;
+
+		NGUITools.SetActive(count.gameObject, true);
+		count.Init(Count_Time);
+	}
+
+	/// <summary>The portraits, gold and score of the UI.</summary>
+	void InitPoint()
+	{
+		GameObject root = GameObject.Find("UIGameRoot");
+		if (null == root)
+			return;
+
+		foreach (UCharacterPoint point in root.GetComponentsInChildren<UCharacterPoint>())
+		{
+			point.InitPortrait();
+			point.UpdatePoint();
+		}
+	}
+
+	/// <summary>Hides the banners and the end panels (RoomManager.Init calls it when the map is ready).</summary>
+	public void InitVisible()
+	{
+		NGUITools.SetActive(Intrusion_Message, false);
+		NGUITools.SetActive(Danger_Message, false);
+		NGUITools.SetActive(Result_Panel, false);
+		NGUITools.SetActive(RankSelf_Panel, false);
+		OffSummon();
+	}
+
+	/// <summary>Shows the boss intrusion banner for that many seconds.</summary>
+	public void ViewIntrusionMessage(int time)
+	{
+		NGUITools.SetActive(Intrusion_Message, true);
+		CancelInvoke("HideIntrusionMessage");
+		Invoke("HideIntrusionMessage", time);
+	}
+
+	void HideIntrusionMessage()
+	{
+		NGUITools.SetActive(Intrusion_Message, false);
+	}
+
+	/// <summary>Shows the danger banner for that many seconds.</summary>
+	public void ViewDanagerMessage(float time)
+	{
+		NGUITools.SetActive(Danger_Message, true);
+		CancelInvoke("HideDangerMessage");
+		Invoke("HideDangerMessage", time);
+	}
+
+	void HideDangerMessage()
+	{
+		NGUITools.SetActive(Danger_Message, false);
+	}
+
+	public void OffSummon()
+	{
+		NGUITools.SetActive(Summon_Panel, false);
+		NGUITools.SetActive(Gamble_Panel, false);
+	}
+
+	public void HideRankSelf()
+	{
+		NGUITools.SetActive(RankSelf_Panel, false);
+	}
+
+	/// <summary>The stage has ended (GameClearManager): play stops, the result follows 2 s later.</summary>
+	public void OnStageEnd()
+	{
+		if (null != GameStageManager.Get)
+		{
+			GameStageManager.Get.StopBGM();
+			GameStageManager.Get.gameOver = true;
+		}
+
+		Invoke("ShowStageResult", 2.0f);
+	}
+
+	void ShowStageResult()
+	{
+		GameClearManager clear = GameClearManager.Get;
+		if (null == GameStageManager.Get || null == GameStageManager.Get.SpecialMng)
+			OnMissionResult(clear.bGameSuccess, clear.ScoreAdd, clear.GoldAdd);
+		else
+			OnSpecialResult(clear.ScoreAdd, clear.GoldAdd);
+	}
+
+	/// <summary>The result of a stage: kept for the lobby (Global.Result, "SaveResult") and shown.</summary>
+	public void OnMissionResult(bool success, int score, int gold)
+	{
+		SaveResult(score, gold);
+		ShowResult(success, score, gold);
+	}
+
+	/// <summary>The result of a party stage, which ends when its characters are used up: shown as a clear.</summary>
+	public void OnSpecialResult(int score, int gold)
+	{
+		SaveResult(score, gold);
+		ShowResult(true, score, gold);
+	}
+
+	void SaveResult(int score, int gold)
+	{
+		if (null != GameStageManager.Get)
+			GameStageManager.Get.gameOver = true;
+
+		int stage_id = (null != Stage) ? Stage.ID : Global.PlayerInfo.CurrentStageID;
+		Global.Result.SaveResult(stage_id, score, gold);
+	}
+
+	void ShowResult(bool success, int score, int gold)
+	{
+		Debug.Log("Stage " + Global.Result.StageID + (success ? " clear" : " failed") + ": score " + score + ", gold " + gold);
+
+		if (null == Result_Panel)
+			return;
+
+		NGUITools.SetActive(Result_Panel, true);
+		NGUITools.SetActive(Global.GetChild(Result_Panel, "Clear"), success);
+		NGUITools.SetActive(Global.GetChild(Result_Panel, "Fail"), !success);
+
+		GameObject score_label = Global.GetChild(Result_Panel, "ResultScore");
+		if (null != score_label)
+			Global.UISetLabelText(score_label.GetComponent<UILabel>(), Global.IntToComaString(score));
+
+		GameObject gold_label = Global.GetChild(Result_Panel, "ResultGold");
+		if (null != gold_label)
+			Global.UISetLabelText(gold_label.GetComponent<UILabel>(), Global.IntToComaString(gold));
+	}
+
+	/// <summary>The result's button: back to the lobby, which takes the saved result.</summary>
+	public void OnResultOk()
+	{
+		GameFrameManager.Get.ChangeFrame(eFrame.FRAME_LOBBY, eScene.SCENE_LOAD);
+	}
+}
