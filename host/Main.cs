@@ -1,8 +1,9 @@
 // The start: does the engine's part and no more. It starts the game server's stand-in unless the
 // setting GAME_SERVER_URL names a server, creates the game's first object (GameManager, which logs
-// in) and runs the engine stand-in's frames. Each line of standard input, "Object Method
-// [argument]", is delivered to that object with SendMessage, as a button press or the phone
-// platform's message would be. The log is the output.
+// in), loads the lobby scene (or, with "game STAGE", the stage scene, played until its result
+// shows) and runs the engine stand-in's frames; scene loads go to the scenes registered here. Each
+// line of standard input, "Object Method [argument]", is delivered to that object with
+// SendMessage, as a button press or the phone platform's message would be. The log is the output.
 using System;
 using UnityEngine;
 
@@ -16,10 +17,21 @@ public static class Host {
 			Debug.Log("Game server stand-in at " + server.Url);
 		}
 
+		EngineLoop.RegisterScene("Lobby", () => LobbyScene.Build());
+		EngineLoop.RegisterScene("Game", () => GameScene.Build());
 		new GameObject("GameManager").AddComponent<GameManager>();
 		for (int i = 0; i < 300 && !GameManager.Get.IsLogin; i++)
 			EngineLoop.Frame(FrameTime);
-		LobbyScene.Build();
+		if (args.Length > 1 && args[0] == "game") {
+			Global.PlayerInfo.CurrentStageID = int.Parse(args[1]);
+			GameFrameManager.Get.ChangeFrame(eFrame.FRAME_GAME, eScene.SCENE_LOAD);
+			EngineLoop.Frame(FrameTime);
+			SceneGame scene = Global.GetSceneGame();
+			for (int i = 0; i < 30 * 180 && !scene.Result_Panel.activeSelf; i++)
+				EngineLoop.Frame(FrameTime);
+		} else {
+			LobbyScene.Build();
+		}
 		EngineLoop.Run(30, FrameTime);
 
 		string line;

@@ -25,6 +25,7 @@ public class GameManager : MonoBehaviour
     void Awake()
     {
         _instance = this;
+        DontDestroyOnLoad(gameObject);
         Global.InitLocalDesignTable();
         GameNetSendWrapperManager.Get.Send(PacketType.REQ_INIT, new { ClientVersion = ClientVersion });
     }

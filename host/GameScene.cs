@@ -1,0 +1,135 @@
+// The game stage's scene as the engine would load it: the camera with its marks, the map of the
+// stage's doors and roads, the UI root with the minimap and the boss gauges, the pools, the sound
+// manager, the wave and room managers and SceneGame, which starts the stage; plus the placeholder
+// prefabs the stage loads (an enemy is a blank object carrying its actor script).
+using PathologicalGames;
+using UnityEngine;
+
+public static class GameScene {
+	/// <summary>Creates the stage scene of Global.PlayerInfo.CurrentStageID; SceneGame starts it on the next frame.</summary>
+	public static SceneGame Build() {
+		DBC_Attribute_Stage stage = DBC_Attribute_Stage.GetById(Global.PlayerInfo.CurrentStageID);
+		RegisterPrefabs();
+
+		GameObject camera = new GameObject("Main Camera");
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>();
+		camera.AddComponent<MoveCamera>();
+		Child(camera, "PlayerStartPosition").transform.position = new Vector3(-3, 0, 0);
+		Child(camera, "PlayerEndPostion").transform.position = new Vector3(3, 0, 0);
+		Child(camera, "Clock_Position");
+		Child(camera, "Effect_Position");
+
+		GameObject map = new GameObject("Map");
+		map.AddComponent<MapInfo>();
+		for (int i = 1; i <= stage.Door_Count; i++) {
+			GameObject door = Child(map, string.Format("Door{0:00}", i));
+			door.transform.position = new Vector3(5 * (i - 1), 0, 5);
+			GameObject room = Child(door, "Room");
+			room.AddComponent<Animator>();
+			room.AddComponent<RoomActor>();
+			Child(room, "SpawnPosition1");
+			Child(map, "Road" + i).transform.position = new Vector3(5 * (i - 1), 0, 0);
+		}
+
+		GameObject ui = new GameObject("UIGameRoot");
+		GameObject minimap = Child(ui, "MiniMap");
+		UMiniMap minimapScript = minimap.AddComponent<UMiniMap>();
+		foreach (string mark in new[] { "Indicate", "Start", "CrossRoad" })
+			Child(minimap, mark);
+		for (int rooms = 3; rooms <= stage.Door_Count; rooms++) {
+			GameObject variant = Child(minimap, "Map" + rooms);
+			for (int i = 1; i <= rooms; i++)
+				Child(variant, "Door" + i).transform.position = new Vector3(i, 0, 0);
+			minimapScript.MiniMaps.Add(variant);
+		}
+		foreach (string name in new[] { "BossUI", "FirstBossUI", "SecondBossUI" })
+			BossGauge(Child(ui, name));
+		GameObject clear = Child(ui, "Clear");
+		clear.AddComponent<UGameClear>();
+		Child(clear, "Count").AddComponent<UILabel>();
+		foreach (string name in new[] { "Gold", "Score", "Portrait", "Rune" })
+			Child(ui, name).AddComponent<UISprite>();
+		Child(ui, "SpecialGauge").AddComponent<USpecialGauge>();
+
+		GameObject pool = new GameObject("GamePool");
+		pool.AddComponent<SpawnPool>();
+		pool.AddComponent<GamePoolManager>();
+		GameObject sound = new GameObject("GameSoundManager");
+		sound.SetActive(false);
+		sound.AddComponent<GameSoundManager>().EditorPoolName = "GameSound";
+		sound.SetActive(true);
+		GameObject wave = new GameObject("Wave");
+		wave.AddComponent<GameWaveManager>();
+		wave.AddComponent<RoomManager>();
+
+		GameObject sceneObject = new GameObject("SceneGame");
+		sceneObject.AddComponent<GameStageManager>();
+		SceneGame scene = sceneObject.AddComponent<SceneGame>();
+		scene.Map = map;
+		scene.Result_Panel = Child(sceneObject, "Result");
+		Child(scene.Result_Panel, "Clear");
+		Child(scene.Result_Panel, "Fail");
+		Child(scene.Result_Panel, "ResultScore").AddComponent<UILabel>();
+		Child(scene.Result_Panel, "ResultGold").AddComponent<UILabel>();
+		scene.Result_Panel.SetActive(false);
+		return scene;
+	}
+
+	/// <summary>The enemies and bosses of the design rows, the player, pets, minimap marker, item pool and sounds.</summary>
+	static void RegisterPrefabs() {
+		foreach (DBC_Attribute_NPCAbility npc in DBC_Attribute_NPCAbility.Select())
+			Prefab("Prefabs/Ghost/" + npc.prefab_Name).AddComponent<GameActor>();
+		foreach (DBC_Attribute_Boss boss in DBC_Attribute_Boss.Select()) {
+			GameObject prefab = Prefab("Prefabs/Ghost/" + boss.prefab_Name);
+			Child(prefab, "GaugePos");
+			prefab.AddComponent<BossActor>();
+		}
+		GameObject marker = Asset("UI/MiniMap/MiniMapActor");
+		marker.AddComponent<UISprite>();
+		marker.AddComponent<UISpriteAnimation>();
+		marker.AddComponent<UMiniMapActor>();
+
+		SpawnPool items = Asset("Pool/GameItemPool").AddComponent<SpawnPool>();
+		GameObject gauge = Asset("BossGauge");
+		BossGauge(gauge);
+		items._perPrefabPoolOptions.Add(new PrefabPool(gauge.transform));
+
+		SpawnPool sounds = Asset("Pool/GameSound").AddComponent<SpawnPool>();
+		foreach (string name in new[] { "Rage_Alarm", "Player_Handicap_Firepillar", "BGM_Game", "BGM_Game_Fury" }) {
+			GameObject clip = Asset("Sounds/" + name);
+			clip.AddComponent<AudioSource>().clip = AudioClip.Create(name, 44100, 1, 44100, false, false);
+			sounds._perPrefabPoolOptions.Add(new PrefabPool(clip.transform));
+		}
+	}
+
+	/// <summary>A boss gauge: the boss's portrait and its three HP segments.</summary>
+	static void BossGauge(GameObject gauge) {
+		gauge.AddComponent<UBossUI>();
+		Child(gauge, "Portait").AddComponent<UISprite>();
+		for (int i = 1; i <= 3; i++) {
+			GameObject segment = Child(gauge, "HP_" + i);
+			segment.AddComponent<UISlider>();
+			segment.AddComponent<UGaugeDirect>();
+		}
+	}
+
+	/// <summary>An animated placeholder prefab registered under path.</summary>
+	static GameObject Prefab(string path) {
+		GameObject prefab = Asset(path);
+		prefab.AddComponent<Animator>();
+		return prefab;
+	}
+
+	static GameObject Asset(string path) {
+		GameObject asset = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
+		EngineLoop.RegisterResource(path, asset);
+		return asset;
+	}
+
+	static GameObject Child(GameObject parent, string name) {
+		GameObject child = new GameObject(name);
+		child.transform.parent = parent.transform;
+		return child;
+	}
+}
