@@ -70,7 +70,7 @@ public class UCallFriend : MonoBehaviour {
         {
             // Clicks during Special mode or while movement or shooting is skipped are ignored, and
             // the button stays available.
-            if (player.Attribute.Class == Type_Class.Special && player.IsSpecialMode())
+            if (player.Attribute.Class == (int)Type_Class.Special && player.IsSpecialMode())
             {
                 return;
             }

@@ -84,19 +84,23 @@ public class UCardSummonMng : MonoBehaviour {
 
     public void OnSummon(GameObject summon_card_obj)
     {
+        // The cards opened before this pick give the index of its item; they are counted again
+        // below.
+        int index = SummonCount;
+        SummonCount = 0;
         foreach( USummonCard card in Cards)
         {
             if (card.gameObject == summon_card_obj)
             {
                 // The opened card is given the next item in list order, not the face it showed
                 // during the reveal.
-                if (Summon_Item_List[SummonCount].WeaponID != 0)
+                if (Summon_Item_List[index].WeaponID != 0)
                 {
-                    card.SetItem(Summon_Item_List[SummonCount].WeaponID);
+                    card.SetItem(Summon_Item_List[index].WeaponID);
                 }
-                else if (Summon_Item_List[SummonCount].Gold != 0)
+                else if (Summon_Item_List[index].Gold != 0)
                 {
-                    card.SetGold(Summon_Item_List[SummonCount].Gold);
+                    card.SetGold(Summon_Item_List[index].Gold);
                 }
                 card.ToFront();
             }
@@ -106,7 +110,7 @@ public class UCardSummonMng : MonoBehaviour {
                 card.collider.enabled = false;
             }
 
-            // SummonCount counts every used card after this pick, so it is also the list index for
+            // SummonCount counts every used card with this pick, so it is also the list index for
             // the next pick.
             if (card.IsUse)
             {

@@ -48,7 +48,12 @@ public class UContinue : MonoBehaviour {
 
     void GameResultUI()
     {
-
+        // Giving up ends the stage as a failure, with what was gained so far.
+        SceneGame scene = Global.GetSceneGame();
+        if (null != scene)
+        {
+            scene.OnMissionResult(false, GameClearManager.Get.ScoreAdd, GameClearManager.Get.GoldAdd);
+        }
     }
     
 	// Update is called once per frame

@@ -37,9 +37,10 @@ public class UGoldGetEffect : MonoBehaviour {
         pos_stack.y += Vector3.up.y * Mathf.Sin(Mathf.Clamp01(Elasped_Time / Travel_Time) * Mathf.PI) / 2;
         transform.position = pos_stack;
 
-        // Credit happens only once: bInit is cleared below, so later Updates return early.
+        // Credit happens only once: bInit is cleared first, so later Updates return early.
         if (Elasped_Time >= Travel_Time)
         {
+            bInit = false;
             if (Item_Type == Type_Item.Gold)
             {
                 Global.Result.GoldItemPlus(Item_Data.ID);
@@ -59,8 +60,8 @@ public class UGoldGetEffect : MonoBehaviour {
                     Global.Result.RunePlue((int)Item_Type);
 
                     GameObject Root = GameObject.Find("UIGameRoot");
-                    // These early returns skip bInit=false and the despawn, so if the UI is
-                    // missing the pickup is not returned to the pool.
+                    // These early returns skip the despawn, so if the UI is missing the pickup
+                    // is not returned to the pool.
                     if (null == Root)
                         return;
 
@@ -120,7 +121,6 @@ public class UGoldGetEffect : MonoBehaviour {
                 }
             }
 
-            bInit = false;
             GameParticleManager.Get.Despawner(gameObject);
         }
         else
