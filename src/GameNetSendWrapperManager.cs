@@ -143,6 +143,9 @@ public class GameNetSendWrapperManager : MonoBehaviour
                 player.ReqFriends.Add((string)reply["FriendID"]);
                 break;
         }
+        SceneGame game = Global.GetSceneGame();
+        if (game != null && packet == "RES_StageSummon")
+            game.OnSummon(reply["SummonItems"].ToObject<List<GameStageSummonItem>>());
         if (lobby == null)
             return;
 

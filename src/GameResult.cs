@@ -85,6 +85,9 @@ public class GameResult
 
     public int GetKeyCount() { return Key_Count; }
 
+    /// <summary>A key opens a post-stage summon.</summary>
+    public void UseKey() { Key_Count--; }
+
     public void AddEventItem() { Event_Item_Count++; }
 
     /// <summary>The friend whose helper was called in this stage.</summary>

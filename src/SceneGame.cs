@@ -247,6 +247,22 @@ public class SceneGame : MonoBehaviour
 		NGUITools.SetActive(Danger_Message, false);
 	}
 
+	/// <summary>The server's summon items (a key used): the box game when the scene has it, else the card draw.</summary>
+	public void OnSummon(List<Protocol.GameStageSummonItem> items)
+	{
+		Global.SummonItems = items;
+		Global.Result.UseKey();
+		UGamebleMng boxes = null != Gamble_Panel ? Gamble_Panel.GetComponent<UGamebleMng>() : null;
+		if (null != boxes)
+		{
+			NGUITools.SetActive(Gamble_Panel, true);
+			boxes.Init(items);
+			return;
+		}
+		NGUITools.SetActive(Summon_Panel, true);
+		Summon_Panel.GetComponent<UCardSummonMng>().Init(items);
+	}
+
 	public void OffSummon()
 	{
 		NGUITools.SetActive(Summon_Panel, false);
@@ -273,6 +289,12 @@ public class SceneGame : MonoBehaviour
 	void ShowStageResult()
 	{
 		GameClearManager clear = GameClearManager.Get;
+		// Keys won open the post-stage summon first; its confirm leads on to the result.
+		if (clear.bGameSuccess && Global.Result.GetKeyCount() > 0)
+		{
+			NetSendManager.Get.Send_StageSummon(new Protocol.REQ_StageSummon { StageID = clear.Stage_Data.ID });
+			return;
+		}
 		if (null == GameStageManager.Get || null == GameStageManager.Get.SpecialMng)
 			OnMissionResult(clear.bGameSuccess, clear.ScoreAdd, clear.GoldAdd);
 		else

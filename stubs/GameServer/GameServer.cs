@@ -91,7 +91,7 @@ public class GameServer {
 		switch (type) {
 		case PacketType.REQ_INIT:
 			JObject init = JObject.FromObject(Player);
-			foreach (string own in new[] { "Friends", "InviteFriends", "StageScores", "RankScore", "Mails", "SignCount", "TakenStreaks", "ActivityPoint", "ActivityTaken" })
+			foreach (string own in new[] { "Friends", "InviteFriends", "StageScores", "RankScore", "Mails", "SignCount", "TakenStreaks", "ActivityPoint", "ActivityTaken", "SummonItems" })
 				init.Remove(own);
 			return Reply("RES_Init", init);
 		case PacketType.REQ_TICK:
@@ -150,6 +150,10 @@ public class GameServer {
 			return Reply("RES_Nick", new JObject { ["UserInfoData"] = JObject.FromObject(Player.UserInfoData) });
 		case PacketType.REQ_COUPON:
 			return Fail(Unknown, "no such coupon");
+		case PacketType.REQ_STAGE_SUMMON:
+			return StageSummon();
+		case PacketType.REQ_STAGE_SUMMON_ITEM:
+			return StageSummonItem();
 		case PacketType.REQ_TREASURE_BOX:
 			return Reply("RES_TreasureBox", new JObject { ["TreasureData"] = JArray.FromObject(Player.TreasureData ?? new List<TreasureData>()) });
 		default:
@@ -238,6 +242,32 @@ public class GameServer {
 				rewards.Add(new JObject { ["RewardType"] = dbItem.Item_Type, ["RewardItemId"] = item[0], ["RewardItemCount"] = item[1] });
 		}
 		return rewards;
+	}
+
+	/// <summary>A post-stage summon: three weapons drawn from the gold lottery rows by their chances.</summary>
+	JObject StageSummon() {
+		List<DBC_Weapon_lottery_Gold> rows = DBC_Weapon_lottery_Gold.Select();
+		int total = 0;
+		rows.ForEach(r => total += r.Chance);
+		Player.SummonItems = new List<GameStageSummonItem>();
+		for (int i = 0; i < 3; i++) {
+			int pick = random.Next(total);
+			Player.SummonItems.Add(new GameStageSummonItem { WeaponID = rows.Find(r => (pick -= r.Chance) < 0).Weapon_id });
+		}
+		return Reply("RES_StageSummon", new JObject { ["SummonItems"] = JArray.FromObject(Player.SummonItems) });
+	}
+
+	/// <summary>A summon card or box opened: the next item of the summon is the player's.</summary>
+	JObject StageSummonItem() {
+		if (Player.SummonItems.Count == 0)
+			return Fail(Unknown, "no summon");
+		GameStageSummonItem item = Player.SummonItems[0];
+		Player.SummonItems.RemoveAt(0);
+		if (item.WeaponID != 0)
+			AddWeapon(item.WeaponID);
+		Player.UserInfoData.Gold += item.Gold;
+		return Reply("RES_StageSummonItem", new JObject {
+			["UserInfoData"] = JObject.FromObject(Player.UserInfoData), ["WeaponInfoData"] = JObject.FromObject(Player.WeaponInfoData) });
 	}
 
 	/// <summary>An activity milestone's award ("type,id,count;..."), once, when the player's activity points reach it.</summary>

@@ -17,6 +17,8 @@ public class StandInPlayer : RES_Init {
 	/// <summary>The day's activity points and the milestones taken.</summary>
 	public int ActivityPoint;
 	public List<int> ActivityTaken = new List<int>();
+	/// <summary>The items of the post-stage summon not yet opened.</summary>
+	public List<GameStageSummonItem> SummonItems = new List<GameStageSummonItem>();
 }
 
 public class Friend {
