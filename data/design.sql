@@ -47,6 +47,7 @@ INSERT INTO Attribute_Pet (ID, Name, Class, Level, Quality, Icon, Prefab_Name, D
 INSERT INTO Attribute_Skill (ID, Skill_Type, Skill_Factor, SkillEffect_Oper, SkillEffect_Value, Skill_ContinueTime, MainTarget_Dmg, EffectName, Shot_Sound, SummonAbility_ID) VALUES (1, 1, 4, 3, 2.0, 0.0, 1.5, 'FX_ArrowRain', 'Skill_ArrowRain', 0);
 INSERT INTO Attribute_Skill (ID, Skill_Type, Skill_Factor, SkillEffect_Oper, SkillEffect_Value, Skill_ContinueTime, MainTarget_Dmg, EffectName, Shot_Sound, SummonAbility_ID) VALUES (2, 2, 11, 1, 5.0, 5000.0, 1.0, 'FX_Magnet', 'Skill_Magnet', 0);
 INSERT INTO Attribute_Skill (ID, Skill_Type, Skill_Factor, SkillEffect_Oper, SkillEffect_Value, Skill_ContinueTime, MainTarget_Dmg, EffectName, Shot_Sound, SummonAbility_ID) VALUES (3, 1, 1, 1, 0.0, 0.0, 1.0, 'FX_Summon', 'Skill_Summon', 1);
+INSERT INTO Attribute_Skill (ID, Skill_Type, Skill_Factor, SkillEffect_Oper, SkillEffect_Value, Skill_ContinueTime, MainTarget_Dmg, EffectName, Shot_Sound, SummonAbility_ID) VALUES (4, 3, 12, 6, 50.0, 5000.0, 1.0, 'FX_Curse', 'Skill_Curse', 0);
 
 -- Attribute_Stage
 INSERT INTO Attribute_Stage (ID, WorldID, StageTableName, Map_Level, UI_Tutorial, ClearCondition01, Door_Count, Fury_Time, MinLootingCount, MaxLootingCount, BossID, BossID02, WithBossID, WithBossID02, Firewall, Firewall_Count, Firewall_Damage, Firewall_Time, Firewall_Radius, Firewall_ReadyEffect, Firewall_Effect) VALUES (1001, 1, 0, 1, 0, 1, 3, 60000, 1, 3, 0, 0, 0, 0, 0, 0, 0, 0, 0.0, 'FX_Firewall_Ready', 'FX_Firewall');
