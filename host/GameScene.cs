@@ -51,6 +51,7 @@ public static class GameScene {
 		foreach (string name in new[] { "Gold", "Score", "Portrait", "Rune" })
 			Child(ui, name).AddComponent<UISprite>();
 		Child(ui, "SpecialGauge").AddComponent<USpecialGauge>();
+		Controls(ui);
 
 		GameObject pool = new GameObject("GamePool");
 		pool.AddComponent<SpawnPool>();
@@ -73,7 +74,51 @@ public static class GameScene {
 		Child(scene.Result_Panel, "ResultScore").AddComponent<UILabel>();
 		Child(scene.Result_Panel, "ResultGold").AddComponent<UILabel>();
 		scene.Result_Panel.SetActive(false);
+		scene.Summon_Panel = SummonPanel(Child(ui, "Summon"));
 		return scene;
+	}
+
+	/// <summary>
+	/// The stage's controls: the GUI camera, the two move buttons, the joystick, the reload gauge,
+	/// and the continue and pause dialogs (hidden until shown).
+	/// </summary>
+	static void Controls(GameObject ui) {
+		GameObject camera = Child(ui, "Camera");
+		camera.layer = LayerMask.NameToLayer("GUI");
+		camera.AddComponent<Camera>().cullingMask = 1 << camera.layer;
+		foreach (bool left in new[] { true, false }) {
+			GameObject button = Child(ui, left ? "MoveLeft" : "MoveRight");
+			button.AddComponent<UMoveButton>().bLeft = left;
+			Child(button, "Sprite").AddComponent<UISprite>().spriteName = left ? "Btn_Left" : "Btn_Right";
+		}
+		GameObject joystick = Child(ui, "Joystick");
+		joystick.AddComponent<EasyJoystick>();
+		joystick.AddComponent<UJoystick>();
+		GameObject reload = Child(ui, "Reload");
+		reload.AddComponent<UISprite>();
+		reload.AddComponent<UReload>();
+		Child(ui, "Continue").AddComponent<UContinue>().gameObject.SetActive(false);
+		Child(ui, "Pause").AddComponent<UPauseDlg>().gameObject.SetActive(false);
+	}
+
+	/// <summary>The post-stage card draw: three cards (face and back), the re-draw and confirm buttons.</summary>
+	static GameObject SummonPanel(GameObject panel) {
+		UCardSummonMng summon = panel.AddComponent<UCardSummonMng>();
+		summon.Cards = new System.Collections.Generic.List<USummonCard>();
+		for (int i = 1; i <= 3; i++) {
+			GameObject cardObject = Child(panel, "Card" + i);
+			cardObject.AddComponent<BoxCollider>();
+			USummonCard card = cardObject.AddComponent<USummonCard>();
+			card.FrontObject = Child(cardObject, "Front");
+			card.BackObject = Child(cardObject, "Back");
+			card.ItemSprite = Child(card.FrontObject, "Item").AddComponent<UISprite>();
+			card.ItemLabel = Child(card.FrontObject, "Name").AddComponent<UILabel>();
+			summon.Cards.Add(card);
+		}
+		summon.ReSummon_Btn = Child(panel, "ReSummon_Btn");
+		summon.Cofirm_Btn = Child(panel, "Cofirm_Btn");
+		panel.SetActive(false);
+		return panel;
 	}
 
 	/// <summary>The enemies and bosses of the design rows, the player, pets, minimap marker, item pool and sounds.</summary>

@@ -1,7 +1,7 @@
 // The start: does the engine's part and no more. It starts the game server's stand-in unless the
 // setting GAME_SERVER_URL names a server, creates the game's first object (GameManager, which logs
 // in), loads the lobby scene (or, with "game STAGE", the stage scene, played until its result
-// shows) and runs the engine stand-in's frames; scene loads go to the scenes registered here. Each
+// or its card draw shows) and runs the engine stand-in's frames; scene loads go to the scenes registered here. Each
 // line of standard input, "Object Method [argument]", is delivered to that object with
 // SendMessage, as a button press or the phone platform's message would be. The log is the output.
 using System;
@@ -10,6 +10,12 @@ using UnityEngine;
 public static class Host {
 	const float FrameTime = 1f / 30f;
 
+	/// <summary>What Application.LoadLevel builds for the lobby's and the stage's scene.</summary>
+	public static void RegisterScenes() {
+		EngineLoop.RegisterScene("Lobby", () => LobbyScene.Build());
+		EngineLoop.RegisterScene("Game", () => GameScene.Build());
+	}
+
 	public static void Main(string[] args) {
 		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable(GameNetSendWrapperManager.ServerUrlSetting))) {
 			GameServer server = GameServer.Start();
@@ -17,8 +23,7 @@ public static class Host {
 			Debug.Log("Game server stand-in at " + server.Url);
 		}
 
-		EngineLoop.RegisterScene("Lobby", () => LobbyScene.Build());
-		EngineLoop.RegisterScene("Game", () => GameScene.Build());
+		RegisterScenes();
 		new GameObject("GameManager").AddComponent<GameManager>();
 		for (int i = 0; i < 300 && !GameManager.Get.IsLogin; i++)
 			EngineLoop.Frame(FrameTime);
@@ -27,7 +32,7 @@ public static class Host {
 			GameFrameManager.Get.ChangeFrame(eFrame.FRAME_GAME, eScene.SCENE_LOAD);
 			EngineLoop.Frame(FrameTime);
 			SceneGame scene = Global.GetSceneGame();
-			for (int i = 0; i < 30 * 180 && !scene.Result_Panel.activeSelf; i++)
+			for (int i = 0; i < 30 * 180 && !scene.Result_Panel.activeSelf && !scene.Summon_Panel.activeSelf; i++)
 				EngineLoop.Frame(FrameTime);
 		} else {
 			LobbyScene.Build();

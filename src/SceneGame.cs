@@ -289,8 +289,8 @@ public class SceneGame : MonoBehaviour
 	void ShowStageResult()
 	{
 		GameClearManager clear = GameClearManager.Get;
-		// Keys won open the post-stage summon first (when the scene has one); its confirm leads on to the result.
-		if (clear.bGameSuccess && Global.Result.GetKeyCount() > 0 && (null != Summon_Panel || null != Gamble_Panel))
+		// Keys won open the post-stage summon first; its confirm leads on to the result.
+		if (clear.bGameSuccess && Global.Result.GetKeyCount() > 0)
 		{
 			NetSendManager.Get.Send_StageSummon(new Protocol.REQ_StageSummon { StageID = clear.Stage_Data.ID });
 			return;

@@ -48,6 +48,12 @@ public class UReadyStore : MonoBehaviour
 		}
 	}
 
+	// The GameStartButton: the stage picked (Global.PlayerInfo.CurrentStageID) loads.
+	public void OnGameStart()
+	{
+		GameFrameManager.Get.ChangeFrame(eFrame.FRAME_GAME, eScene.SCENE_LOAD);
+	}
+
 	// The owned count a slot shows, as UBuySlotItem picks it by SlotIndex.
 	int GetItemCount(int slotIndex)
 	{

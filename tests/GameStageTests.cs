@@ -66,18 +66,6 @@ public class GameStageTests : GameTest {
 	}
 
 	[Fact]
-	public void AClearWithAKeyShowsTheResultWhenTheSceneHoldsNoSummon() {
-		StartStage(1001);
-		Scene.Summon_Panel = null;
-		Scene.Gamble_Panel = null;
-
-		Global.Result.AddKeyCount();
-		GameClearManager.Get.StageEnd(true);
-		RunSeconds(2.1f);
-		Assert.True(Scene.Result_Panel.activeSelf);
-	}
-
-	[Fact]
 	public void TheBossComesWithItsGaugeAndDamageEmptiesItsSegments() {
 		StartStage(1005);
 		Wave.BossSpawn();

@@ -49,6 +49,19 @@ public class LobbyTests : LobbyTest {
 	}
 
 	[Fact]
+	public void TheReadyPanelsStartButtonLoadsThePickedStage() {
+		Host.RegisterScenes();
+		Global.PlayerInfo.CurrentStageID = 1002;
+		Lobby.OnReadyOpen();
+		Lobby.ReadyStorePanel.SendMessage("OnGameStart");
+		EngineLoop.Run(2, 0.03f);
+
+		Assert.Null(GameObject.Find("LobbyScene"));
+		Assert.Equal(1002, GameClearManager.Get.Stage_Data.ID);
+		Assert.NotNull(Global.PlayerActor());
+	}
+
+	[Fact]
 	public void FeatureButtonsStayLockedUntilEnoughStoryStagesAreCleared() {
 		int act = Global.PlayerInfo.CurrentAct;
 		ClearStoryStages(7);
