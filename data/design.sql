@@ -22,12 +22,14 @@ INSERT INTO Attribute_BossSkill (ID, SummonAbility_ID, Summon_Boss) VALUES (2, 0
 INSERT INTO Attribute_Char (ID, Name, Class, Level, Icon, Icon_Name, Icon_Name2, MaxHP, Damage, Fighting, Weapon_Script, Client_BasicWeapon, Special_Skill, Price, PriceType, Buy_Char, Buy_Benefit, Fire_Sound, Gethit_Sound, Reload_Sound) VALUES (1, 'Hunter', 1, 1, 'Portrait_Hunter', 'Char_Hunter', 'Char_Hunter_s', 100, 10, 100, 'Short Bow: fast single shots', 4001, 1, 1000, 3001, 1001, 'A steady shooter for every stage.', 'Hunter_Fire', 'Hunter_Hit', 'Hunter_Reload');
 INSERT INTO Attribute_Char (ID, Name, Class, Level, Icon, Icon_Name, Icon_Name2, MaxHP, Damage, Fighting, Weapon_Script, Client_BasicWeapon, Special_Skill, Price, PriceType, Buy_Char, Buy_Benefit, Fire_Sound, Gethit_Sound, Reload_Sound) VALUES (2, 'Gunner', 2, 1, 'Portrait_Gunner', 'Char_Gunner', 'Char_Gunner_s', 120, 12, 130, 'Crossbow: piercing bolts', 4002, 2, 3000, 3001, 1002, 'Bolts pierce a row of ghosts.', 'Gunner_Fire', 'Gunner_Hit', 'Gunner_Reload');
 INSERT INTO Attribute_Char (ID, Name, Class, Level, Icon, Icon_Name, Icon_Name2, MaxHP, Damage, Fighting, Weapon_Script, Client_BasicWeapon, Special_Skill, Price, PriceType, Buy_Char, Buy_Benefit, Fire_Sound, Gethit_Sound, Reload_Sound) VALUES (3, 'Priest', 3, 1, 'Portrait_Priest', 'Char_Priest', 'Char_Priest_s', 90, 15, 160, 'Holy Staff: light that stuns', 4003, 1, 30, 3002, 1003, 'Holy light stuns the ghosts.', 'Priest_Fire', 'Priest_Hit', 'Priest_Reload');
+INSERT INTO Attribute_Char (ID, Name, Class, Level, Icon, Icon_Name, Icon_Name2, MaxHP, Damage, Fighting, Weapon_Script, Client_BasicWeapon, Special_Skill, Price, PriceType, Buy_Char, Buy_Benefit, Fire_Sound, Gethit_Sound, Reload_Sound) VALUES (1101, 'Hunter', 1, 1, 'Portrait_Hunter', 'Char_Hunter', 'Char_Hunter_s', 100, 10, 100, 'Short Bow: fast single shots', 4001, 1, 1000, 3001, 1001, 'The hunter who comes back when a stage is continued.', 'Hunter_Fire', 'Hunter_Hit', 'Hunter_Reload');
 
 -- Attribute_IngameItem
 INSERT INTO Attribute_IngameItem (ID, Item_Type, Get_Value) VALUES (1, 7, 10);
 INSERT INTO Attribute_IngameItem (ID, Item_Type, Get_Value) VALUES (2, 4, 100);
 INSERT INTO Attribute_IngameItem (ID, Item_Type, Get_Value) VALUES (3, 5, 1);
 INSERT INTO Attribute_IngameItem (ID, Item_Type, Get_Value) VALUES (4, 15, 1);
+INSERT INTO Attribute_IngameItem (ID, Item_Type, Get_Value) VALUES (5, 6, 1);
 
 -- Attribute_NPCAbility
 INSERT INTO Attribute_NPCAbility (ID, prefab_Name, Skill01, Death_Sound, Hit_Sound) VALUES (1, 'Ghost_Bat', 0, 'Bat_Death', 'Bat_Hit');
@@ -421,6 +423,7 @@ INSERT INTO Weapon_lottery_Diamond (ID, Weapon_id, Chance) VALUES (2, 4003, 30);
 -- Weapon_lottery_Gold
 INSERT INTO Weapon_lottery_Gold (ID, Weapon_id, Chance) VALUES (1, 4001, 80);
 INSERT INTO Weapon_lottery_Gold (ID, Weapon_id, Chance) VALUES (2, 4002, 20);
+INSERT INTO Weapon_lottery_Gold (ID, Weapon_id, Chance) VALUES (3, 4003, 10);
 
 -- Weapon_Summon
 INSERT INTO Weapon_Summon (ID, Type, Count1_Chance, Count2_Chance, Count3_Chance, Count4_Chance, Legend_Chance, Unique_Chance, Extra_Chance, Normal_Chance) VALUES (1, 1, 70, 20, 8, 2, 1, 5, 24, 70);

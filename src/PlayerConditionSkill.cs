@@ -31,17 +31,4 @@ public class PlayerConditionSkill
 		condition.End_Time = (skill.Skill_ContinueTime > 0) ? Time.time + skill.Skill_ContinueTime / 1000.0f : -1.0f;
 		Condition_List.Add(condition);
 	}
-
-	/// <summary>Whether a condition skill of that factor holds now.</summary>
-	public bool HasCondition(Type_SkillFactor factor)
-	{
-		foreach (Condition condition in Condition_List)
-		{
-			if ((Type_SkillFactor)condition.Skill.Skill_Factor != factor)
-				continue;
-			if (condition.End_Time < 0 || Time.time < condition.End_Time)
-				return true;
-		}
-		return false;
-	}
 }

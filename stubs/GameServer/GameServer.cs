@@ -244,15 +244,17 @@ public class GameServer {
 		return rewards;
 	}
 
-	/// <summary>A post-stage summon: three weapons drawn from the gold lottery rows by their chances.</summary>
+	/// <summary>A post-stage summon: three different weapons drawn from the gold lottery rows by their chances.</summary>
 	JObject StageSummon() {
 		List<DBC_Weapon_lottery_Gold> rows = DBC_Weapon_lottery_Gold.Select();
-		int total = 0;
-		rows.ForEach(r => total += r.Chance);
 		Player.SummonItems = new List<GameStageSummonItem>();
-		for (int i = 0; i < 3; i++) {
+		for (int i = 0; i < 3 && rows.Count > 0; i++) {
+			int total = 0;
+			rows.ForEach(r => total += r.Chance);
 			int pick = random.Next(total);
-			Player.SummonItems.Add(new GameStageSummonItem { WeaponID = rows.Find(r => (pick -= r.Chance) < 0).Weapon_id });
+			DBC_Weapon_lottery_Gold row = rows.Find(r => (pick -= r.Chance) < 0);
+			rows.Remove(row);
+			Player.SummonItems.Add(new GameStageSummonItem { WeaponID = row.Weapon_id });
 		}
 		return Reply("RES_StageSummon", new JObject { ["SummonItems"] = JArray.FromObject(Player.SummonItems) });
 	}

@@ -40,7 +40,8 @@ namespace UnityEngine {
 				if (mb.started && Runs(mb))
 					Call(mb, "Update", null);
 			}
-			foreach (MonoBehaviour mb in live) {
+			// as in Unity, invokes go on when the object is deactivated (coroutines stop)
+			foreach (MonoBehaviour mb in Behaviours(true)) {
 				foreach (Invocation inv in mb.invocations.ToArray()) {
 					if (mb.destroyed || inv.at > Time.time || !mb.invocations.Contains(inv))
 						continue;
@@ -142,10 +143,10 @@ namespace UnityEngine {
 			return !mb.destroyed && mb.enabled && mb.gameObject.activeInHierarchy;
 		}
 
-		private static List<MonoBehaviour> Behaviours() {
+		private static List<MonoBehaviour> Behaviours(bool inactive = false) {
 			List<MonoBehaviour> list = new List<MonoBehaviour>();
 			foreach (GameObject go in objects.ToArray()) {
-				if (go.destroyed || !go.activeInHierarchy)
+				if (go.destroyed || !(inactive || go.activeInHierarchy))
 					continue;
 				foreach (Component c in go.components.ToArray()) {
 					if (c is MonoBehaviour mb && mb.awoken && !mb.destroyed)
