@@ -13,7 +13,7 @@ public class UHeartGiftFriendList : MonoBehaviour
 
 	void Awake()
 	{
-		HeartGiftFriendListListBox.Init(this.OnUpdateItem);
+		HeartGiftFriendListListBox.Init(OnUpdateItem);
 	}
 
 	void Update()
@@ -22,7 +22,7 @@ public class UHeartGiftFriendList : MonoBehaviour
 	}
 
 	// The friend shown at a list index, in the order of the friend list; null past the end.
-	ClientFriendData GetFriendData(int index)
+	static ClientFriendData GetFriendData(int index)
 	{
 		List<ClientFriendData> friends = new List<ClientFriendData>(Global.PlayerInfo.FriendInfo.FriendDataList.Values);
 		if (index < 0 || index >= friends.Count)
@@ -32,8 +32,8 @@ public class UHeartGiftFriendList : MonoBehaviour
 		return friends[index];
 	}
 
-	// False past the last friend; the helper frees the cell.
-	bool OnUpdateItem(int index, GameObject itemObject, bool forceUpdate)
+	// False past the last friend; the helper frees the cell. URubyGiftFriendList draws its cells so too.
+	public static bool OnUpdateItem(int index, GameObject itemObject, bool forceUpdate)
 	{
 		ClientFriendData friend = GetFriendData(index);
 		if (friend == null)

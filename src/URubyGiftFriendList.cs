@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -19,7 +18,7 @@ public class URubyGiftFriendList : MonoBehaviour
 
 	void Awake()
 	{
-		RubyGiftFriendListListBox.Init(this.OnUpdateItem);
+		RubyGiftFriendListListBox.Init(UHeartGiftFriendList.OnUpdateItem);
 	}
 
 	void Update()
@@ -43,40 +42,6 @@ public class URubyGiftFriendList : MonoBehaviour
 			Global.UISetLabelText(GiftPriceLabel, GiftData.AttributeStore.Price + "元");
 		else
 			Global.UISetLabelText(GiftPriceLabel, GiftData.AttributeStore.Price.ToString());
-	}
-
-	// The friend shown at a list index, in the order of the friend list; null past the end.
-	ClientFriendData GetFriendData(int index)
-	{
-		List<ClientFriendData> friends = new List<ClientFriendData>(Global.PlayerInfo.FriendInfo.FriendDataList.Values);
-		if (index < 0 || index >= friends.Count)
-		{
-			return null;
-		}
-		return friends[index];
-	}
-
-	// False past the last friend; the helper frees the cell.
-	bool OnUpdateItem(int index, GameObject itemObject, bool forceUpdate)
-	{
-		ClientFriendData friend = GetFriendData(index);
-		if (friend == null)
-		{
-			return false;
-		}
-
-		GameObject nameObject = Global.GetChild(itemObject, "NameLabel");
-		if (nameObject != null)
-			Global.UISetLabelText(nameObject.GetComponent<UILabel>(), friend.szName);
-
-		GameObject photoObject = Global.GetChild(itemObject, "PhotoTexture");
-		if (photoObject != null && friend.KakaoImage != null)
-		{
-			UITexture photo = photoObject.GetComponent<UITexture>();
-			if (photo != null)
-				photo.mainTexture = friend.KakaoImage;
-		}
-		return true;
 	}
 
 	public void OnClose()
