@@ -1,9 +1,10 @@
 // The start: does the engine's part and no more. It starts the game server's stand-in unless the
 // setting GAME_SERVER_URL names a server, creates the game's first object (GameManager, which logs
-// in), loads the lobby scene (or, with "game STAGE", the stage scene, played until its result
-// or its card draw shows) and runs the engine stand-in's frames; scene loads go to the scenes registered here. Each
-// line of standard input, "Object Method [argument]", is delivered to that object with
-// SendMessage, as a button press or the phone platform's message would be. The log is the output.
+// in), loads the lobby scene (or, with "game STAGE", the stage scene) and runs the engine
+// stand-in's frames; scene loads go to the scenes registered here. Each line of standard input is
+// carried out by InputLine (a button press, a key typed, the platform's message, or "?" to look at
+// the screen), then 30 frames run. When input ends, a stage plays on until its result or its card
+// draw shows. The log is the output.
 using System;
 using UnityEngine;
 
@@ -27,13 +28,10 @@ public static class Host {
 		new GameObject("GameManager").AddComponent<GameManager>();
 		for (int i = 0; i < 300 && !GameManager.Get.IsLogin; i++)
 			EngineLoop.Frame(FrameTime);
-		if (args.Length > 1 && args[0] == "game") {
+		bool game = args.Length > 1 && args[0] == "game";
+		if (game) {
 			Global.PlayerInfo.CurrentStageID = int.Parse(args[1]);
 			GameFrameManager.Get.ChangeFrame(eFrame.FRAME_GAME, eScene.SCENE_LOAD);
-			EngineLoop.Frame(FrameTime);
-			SceneGame scene = Global.GetSceneGame();
-			for (int i = 0; i < 30 * 180 && !scene.Result_Panel.activeSelf && !scene.Summon_Panel.activeSelf; i++)
-				EngineLoop.Frame(FrameTime);
 		} else {
 			LobbyScene.Build();
 		}
@@ -41,16 +39,12 @@ public static class Host {
 
 		string line;
 		while ((line = Console.ReadLine()) != null) {
-			string[] words = line.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
-			if (words.Length < 2)
-				continue;
-			Debug.Log("> " + line);
-			GameObject target = GameObject.Find(words[0]);
-			if (target == null)
-				Debug.LogError("No active object " + words[0]);
-			else
-				target.SendMessage(words[1], words.Length > 2 ? words[2] : null);
-			EngineLoop.Run(30, FrameTime);
+			if (InputLine.Run(line))
+				EngineLoop.Run(30, FrameTime);
 		}
+		// with no more input, a stage plays on until its result or its card draw shows
+		SceneGame scene = Global.GetSceneGame();
+		for (int i = 0; game && scene != null && i < 30 * 180 && !scene.Result_Panel.activeSelf && !scene.Summon_Panel.activeSelf; i++)
+			EngineLoop.Frame(FrameTime);
 	}
 }

@@ -109,6 +109,11 @@ namespace UnityEngine {
 				Frame(deltaTime);
 		}
 
+		/// <summary>The scene's root objects, in the order they were made.</summary>
+		public static GameObject[] Roots() {
+			return objects.FindAll(go => !go.destroyed && go.transform.parent == null).ToArray();
+		}
+
 		/// <summary>Registers what Resources.Load gives for path; a GameObject becomes an asset, outside the scene.</summary>
 		public static void RegisterResource(string path, Object asset) {
 			if (asset is GameObject go)
