@@ -35,6 +35,41 @@ public static class LobbyScene {
 		{ "BeginnerSetStorePanel", typeof(UBeginerSetStore) }, { "TaskStagePanel", typeof(UTaskViewManager) },
 		{ "RewardPanel", typeof(URewardLobby) }, { "DailyRewardPanel", typeof(UDailyReward) },
 		{ "EveryDayLogin", typeof(UEveryDayLogin) },
+		// the panels that no lobby field holds: they open on a reply, at entry or by a button
+		{ "CouponEventPanel", typeof(UCouponEvent) }, { "NickNamePanel", typeof(UNickName) },
+		{ "TermsWebViewPanel", typeof(UTermsWebView) }, { "NoticeEventPanel", typeof(UNoticeEvent) },
+		{ "NoticeEventInvitePanel", typeof(UNoticeEventInvite) }, { "NoticeAttendanceCardEventPanel", typeof(UNoticeAttendanceCardEvent) },
+		{ "DesignTablePatchPanel", typeof(UDesignTablePatch) }, { "RankSelfPanel", typeof(URankSelfPanel) },
+	};
+
+	// The panels the scene holds inactive, as it is saved, besides those SceneLobby.Init sets.
+	static readonly string[] Hidden = {
+		"EveryDayLogin", "NoticeAttendanceCardEventResult", "CharChangePopupPanel", "ConditionUpgradePanel",
+		"RankDungeonRewardPanel", "RubyGiftFriendListPanel", "EventStorePanel", "CouponEventPanel", "NickNamePanel",
+		"TermsWebViewPanel", "NoticeEventPanel", "NoticeEventInvitePanel", "NoticeAttendanceCardEventPanel",
+		"DesignTablePatchPanel", "RankSelfPanel", "StoryActStageListPanel", "DayofWeekStagePanel", "RankDungeonPanel",
+		"RankDungeonItemInfoPanel", "TaskStagePanel",
+	};
+
+	// The buttons a panel's scene places ("button path:panel opened"), which activate that panel.
+	static readonly string[] OpenButtons = {
+		"StoreListPanel/RubyListPanel/CouponButtonObject:CouponEventPanel", "UserInfoPanel/NickNameButton:NickNamePanel",
+		"SetupPanel/TermsButton:TermsWebViewPanel",
+	};
+
+	// The buttons of the list cells ("button:method"), as the cell prefabs wire their clicks; the
+	// method is the button's own script's, else the cell's.
+	static readonly Dictionary<Type, string> CellButtons = new Dictionary<Type, string> {
+		{ typeof(UCharacterListSelectItem), "BuyButton:OnBuyButton ReinforcementButton:OnReinforcementButton OwnedButton:OnSelectCharacter" },
+		{ typeof(UPetListSelectItem), "BuyButton:OnBuyButton ReinforcementButton:OnReinforcementButton InviteButton:OnInviteButton SelectButton:selectOrReinforcementButton" },
+		{ typeof(URubyStoreItem), "BuyButton:OnBuy GiftButtonObject:OnGift" },
+		{ typeof(UHeartStoreItem), "BuyButton:OnBuy" },
+	};
+
+	// The friend cells of the friend lists: their widgets, and the button that sends the list a message with it.
+	static readonly Dictionary<string, string> FriendCells = new Dictionary<string, string> {
+		{ "HeartGiftFriendListListBox", "NameLabel PhotoTexture HeartButton:OnHeartSend" },
+		{ "RubyGiftFriendListListBox", "NameLabel PhotoTexture" },
 	};
 
 	// Children that the lobby's start path and its panels look up by name.
@@ -55,7 +90,6 @@ public static class LobbyScene {
 
 	// The widgets each script finds among its children by name; the kind follows the name.
 	static readonly Dictionary<Type, string> Widgets = new Dictionary<Type, string> {
-		{ typeof(GameNetSendWrapperManager), "RES_TaskGet RES_BuyStoreItem RES_CashBuy RES_BuyChar RES_BuyPet RES_UpgradePet RES_SelectCharacter RES_SelectPet RES_LotteryRune RES_UserDetail RES_RankDungeonReward RES_WeaponEnchant RES_WeaponRecall RES_NewWeaponRecall RES_SymbolEnchant RES_SymbolRecall RES_NewSymbolRecall" },
 		{ typeof(UBuySlotItem), "ItemSprite BuyPriceItemSprite ItemCountLabel ItemNameLabel ItemDesLabel BuyPriceLabel" },
 		{ typeof(UCharBuyDlg), "BuyDescLabel PriceLabel BuyButtonLabel CancelButtonLabel CharBuyDescLabel LevelLabel CharBuyDlgTitleLabel CharSprite PriceItemSprite" },
 		{ typeof(UCharChangePopup), "CharChangePopupDescLabel CharChangePopupTitleLabel CharSprite" },
@@ -132,8 +166,7 @@ public static class LobbyScene {
 		Dictionary<string, GameObject> panels = new Dictionary<string, GameObject>();
 		foreach (KeyValuePair<string, Type> panel in Panels)
 			panels[panel.Key] = Child(root, panel.Key);
-		foreach (string name in new[] { "AboutPanel", "RankSelfPanel" })
-			panels[name] = Child(root, name);
+		panels["AboutPanel"] = Child(root, "AboutPanel");
 		foreach (string path in Children)
 			Path(root, path);
 		foreach (KeyValuePair<string, Type> panel in Panels)
@@ -161,9 +194,24 @@ public static class LobbyScene {
 		UDayofWeekStage dayStages = panels["DayofWeekStagePanel"].GetComponent<UDayofWeekStage>();
 		for (int i = 0; i < 2; i++)
 			dayStages.StageList.Add(StageItem(panels["DayofWeekStagePanel"], i, typeof(UDayofWeekStageItem)).GetComponent<UDayofWeekStageItem>());
+		UEventStore eventStore = panels["EventStorePanel"].GetComponent<UEventStore>();
+		eventStore.PackObjects = Objects(panels["EventStorePanel"], "Pack", 3);
+		foreach (GameObject pack in eventStore.PackObjects)
+			AddWidgets(pack, "NameLabel PriceLabel ItemLabel");
 		foreach (MonoBehaviour script in root.GetComponentsInChildren<MonoBehaviour>(true))
 			Wire(script);
-		panels["EveryDayLogin"].SetActive(false);
+		URankSelfPanel rankSelf = panels["RankSelfPanel"].GetComponent<URankSelfPanel>();
+		foreach (GameObject rank in new[] { rankSelf.obMy, rankSelf.obOther }) {
+			rank.AddComponent<TweenPosition>().enabled = false;
+			rank.AddComponent<TweenRotation>().enabled = false;
+		}
+		foreach (string opener in OpenButtons) {
+			string[] parts = opener.Split(':');
+			GameObject button = Path(root, parts[0]);
+			button.AddComponent<UIButton>();
+			button.AddComponent<UIButtonActivate>().target = panels[parts[1]];
+		}
+		Global.GetChild(panels["StoreListPanel"], "CouponButtonLabel").transform.parent = Path(root, "StoreListPanel/RubyListPanel/CouponButtonObject").transform;
 		// A streak reward row: its state sprite, a sprite and a count label a reward, after its title.
 		foreach (UCountAward award in root.GetComponentsInChildren<UCountAward>(true)) {
 			foreach (GameObject row in new[] { award.item1, award.item2, award.item3 }) {
@@ -175,12 +223,26 @@ public static class LobbyScene {
 			}
 		}
 
+		foreach (string name in Hidden)
+			panels[name].SetActive(false);
+
 		GameObject common = new GameObject("SceneLobbyCommon");
-		common.AddComponent<SceneLobbyCommon>().TopInfoScript = Child(common, "TopInfo").AddComponent<UTopInfo>();
+		UTopInfo topInfo = Child(common, "TopInfo").AddComponent<UTopInfo>();
+		Wire(topInfo);
+		common.AddComponent<SceneLobbyCommon>().TopInfoScript = topInfo;
 		BuildMessageBox();
-		new GameObject("GameStartTutorial").AddComponent<GameStartTutorial>();
-		new GameObject("GameWeaponTutorial").AddComponent<GameWeaponTutorial>();
-		new GameObject("NewTask").AddComponent<NewTask>();
+		// the tutorials' balloons (a tap goes on) and the new-task hand, hidden until shown
+		foreach (MonoBehaviour tutorial in new MonoBehaviour[] { Child(scene, "GameStartTutorial").AddComponent<GameStartTutorial>(), Child(scene, "GameWeaponTutorial").AddComponent<GameWeaponTutorial>() }) {
+			Wire(tutorial);
+			GameObject balloon = Global.GetChild(tutorial.gameObject, "BalloonPanel");
+			Child(balloon, "BalloonLabel").AddComponent<UILabel>();
+			balloon.AddComponent<UIButton>().onClick.Add(new EventDelegate(tutorial, "OnTouch"));
+			balloon.SetActive(false);
+		}
+		NewTask newTask = Child(scene, "NewTask").AddComponent<NewTask>();
+		Wire(newTask);
+		newTask.Hand.AddComponent<UISprite>().spriteName = "Hand";
+		newTask.Hand.SetActive(false);
 		GameObject platform = new GameObject("MessageReceiver");
 		platform.AddComponent<MessageReceiver>();
 		platform.AddComponent<ReturnP>();
@@ -210,21 +272,11 @@ public static class LobbyScene {
 		return lobby;
 	}
 
-	/// <summary>A scene object with one script, its widgets and fields set as the scene sets them, awake.</summary>
-	public static T Panel<T>(string name) where T : MonoBehaviour {
-		GameObject panel = new GameObject(name);
-		panel.SetActive(false);
-		T script = panel.AddComponent<T>();
-		Wire(script);
-		panel.SetActive(true);
-		return script;
-	}
-
 	/// <summary>
 	/// What the scene sets on a script: its sub-panel fields (the child of that name, or the script
 	/// found under it), toggles, and its list boxes (scroll panel, grid and cell prefab).
 	/// </summary>
-	static void Wire(MonoBehaviour script) {
+	public static void Wire(MonoBehaviour script) {
 		AddWidgets(script);
 		foreach (FieldInfo field in script.GetType().GetFields()) {
 			object value = field.GetValue(script);
@@ -242,7 +294,10 @@ public static class LobbyScene {
 				EngineLoop.RegisterResource("UI/Lobby/" + item.name, item);
 				Type itemType;
 				if (ListItems.TryGetValue(field.Name, out itemType))
-					Wire((MonoBehaviour)item.AddComponent(itemType));
+					Cell((MonoBehaviour)item.AddComponent(itemType));
+				string cell;
+				if (FriendCells.TryGetValue(field.Name, out cell))
+					FriendCell(item, cell, script.gameObject);
 				if (characters)
 					Child(item, "ReinforcementButton");
 				if (item.GetComponent<UFriendInviteListPageItem>() != null) {
@@ -321,12 +376,43 @@ public static class LobbyScene {
 	/// <summary>Adds the named widgets a script looks for under its object.</summary>
 	static void AddWidgets(MonoBehaviour script) {
 		string names;
-		if (!Widgets.TryGetValue(script.GetType(), out names))
+		if (Widgets.TryGetValue(script.GetType(), out names))
+			AddWidgets(script.gameObject, names);
+	}
+
+	/// <summary>A cell with its script wired, and its buttons wired to their methods.</summary>
+	static void Cell(MonoBehaviour cell) {
+		Wire(cell);
+		string buttons;
+		if (!CellButtons.TryGetValue(cell.GetType(), out buttons))
 			return;
+		foreach (string wiring in buttons.Split(' ')) {
+			string[] parts = wiring.Split(':');
+			GameObject button = Path(cell.gameObject, parts[0]);
+			MonoBehaviour target = Array.Find(button.GetComponents<MonoBehaviour>(), c => c.GetType().GetMethod(parts[1]) != null) ?? cell;
+			(button.GetComponent<UIButton>() ?? button.AddComponent<UIButton>()).onClick.Add(new EventDelegate(target, parts[1]));
+		}
+	}
+
+	/// <summary>A friend cell's widgets; its button ("name:method") sends the list that method with the button.</summary>
+	static void FriendCell(GameObject cell, string names, GameObject list) {
 		foreach (string name in names.Split(' ')) {
-			if (Global.GetChild(script.gameObject, name) != null)
+			string[] parts = name.Split(':');
+			AddWidgets(cell, parts[0]);
+			if (parts.Length > 1) {
+				UIButtonMessage message = Global.GetChild(cell, parts[0]).AddComponent<UIButtonMessage>();
+				message.target = list;
+				message.functionName = parts[1];
+			}
+		}
+	}
+
+	/// <summary>Adds the named widgets under an object, where missing; the kind follows the name.</summary>
+	static void AddWidgets(GameObject parent, string names) {
+		foreach (string name in names.Split(' ')) {
+			if (Global.GetChild(parent, name) != null)
 				continue;
-			GameObject widget = Child(script.gameObject, name);
+			GameObject widget = Child(parent, name);
 			if (name.EndsWith("ProgressBar"))
 				widget.AddComponent<UISlider>();
 			else if (name.EndsWith("Button") || name.StartsWith("GameDungeonButton"))

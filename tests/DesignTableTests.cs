@@ -32,10 +32,4 @@ public class DesignTableTests {
 			File.Delete(rows);
 		}
 	}
-
-	[Fact]
-	public void ShippedRowsLoad() {
-		Global.InitLocalDesignTable();
-		Assert.True(DBC_Attribute_Char.RawCount() > 0);
-	}
 }

@@ -36,9 +36,9 @@ public class LobbyPanelTests : LobbyTest {
 	public void OwnedCharacterButtonChangesOnlyToAnotherCharacter() {
 		GameNetSendWrapperManager.Get.SendBuyCharacter(DBC_Attribute_Char.GetById(2).Buy_Char);
 		EngineLoop.Frame(0.03f);
-		UOwnedCharacterButton current = LobbyScene.Panel<UOwnedCharacterButton>("Current");
+		UOwnedCharacterButton current = Panel<UOwnedCharacterButton>("Current");
 		current.SetInfo(Global.PlayerInfo.GetClientCharacterDataID(1));
-		UOwnedCharacterButton other = LobbyScene.Panel<UOwnedCharacterButton>("Other");
+		UOwnedCharacterButton other = Panel<UOwnedCharacterButton>("Other");
 		other.SetInfo(Global.PlayerInfo.GetClientCharacterDataID(2));
 		EngineLoop.Frame(0.03f);
 		Assert.True(current.SelectSpriteObject.activeSelf);
@@ -87,12 +87,12 @@ public class LobbyPanelTests : LobbyTest {
 
 	[Fact]
 	public void NoticesShowTheirMessageAndTheInviteRewards() {
-		UNoticeEvent notice = LobbyScene.Panel<UNoticeEvent>("Notice");
+		UNoticeEvent notice = Panel<UNoticeEvent>("Notice");
 		notice.ShowPopup(new NoticeInfo { ID = 7, Message = "Double gold today" }, true);
 		Assert.Equal("Double gold today", Label(notice.gameObject, "NoticeLabel"));
 		Assert.Equal(string.Format("{0:d}", System.DateTime.Now), PlayerPrefs.GetString("NoticeEventPopup7_user-1"));
 
-		UNoticeEventInvite invite = LobbyScene.Panel<UNoticeEventInvite>("Invite");
+		UNoticeEventInvite invite = Panel<UNoticeEventInvite>("Invite");
 		DBC_Invitation_Reward reward = DBC_Invitation_Reward.Select()[0];
 		invite.SetInfo(reward, 3);
 		Assert.Equal("3 friends invited", Label(invite.gameObject, "TitleLabel"));
@@ -101,7 +101,7 @@ public class LobbyPanelTests : LobbyTest {
 
 	[Fact]
 	public void AttendanceCardShowsTheRewardsOfTheDayAndCard() {
-		UNoticeAttendanceCardEvent card = LobbyScene.Panel<UNoticeAttendanceCardEvent>("AttendanceCard");
+		UNoticeAttendanceCardEvent card = Panel<UNoticeAttendanceCardEvent>("AttendanceCard");
 		card.SetInfo(1, 2);
 		Assert.Equal("2", Label(card.gameObject, "DayLabel"));
 		card.OnSecondCard();
@@ -115,7 +115,7 @@ public class LobbyPanelTests : LobbyTest {
 
 	[Fact]
 	public void CouponIsSentUpperCasedOnlyWithSeventeenCharacters() {
-		UCouponEvent coupon = LobbyScene.Panel<UCouponEvent>("Coupon");
+		UCouponEvent coupon = Panel<UCouponEvent>("Coupon");
 		UILabel input = Global.GetChild(coupon.gameObject, "CouponInputLabel").GetComponent<UILabel>();
 		input.text = "abc";
 		coupon.OnOK();
@@ -154,7 +154,7 @@ public class LobbyPanelTests : LobbyTest {
 
 	[Fact]
 	public void RankedDungeonRowShowsTheFriend() {
-		URankDungeonItem row = LobbyScene.Panel<URankDungeonItem>("RankRow");
+		URankDungeonItem row = Panel<URankDungeonItem>("RankRow");
 		ClientUserScoreInfo info = new ClientUserScoreInfo();
 		info.friend = new ClientFriendData { szName = "Ann", Rank = 1, CurrentChar = 2 };
 		info.score = new ClientScoreData { HighScore = 4000 };
@@ -186,7 +186,7 @@ public class LobbyPanelTests : LobbyTest {
 
 	[Fact]
 	public void NicknameIsSentOnlyWhenItIsAllowed() {
-		UNickName nick = LobbyScene.Panel<UNickName>("NickName");
+		UNickName nick = Panel<UNickName>("NickName");
 		UILabel input = Global.GetChild(nick.gameObject, "InputLabel").GetComponent<UILabel>();
 		string forbidden = DBC_Forbidden_List.Select()[0].FoName;
 		foreach (string bad in new[] { "", "abcdefghi", "ab-cd", "x" + forbidden }) {
@@ -210,7 +210,7 @@ public class LobbyPanelTests : LobbyTest {
 		GameObject camera = new GameObject("GUICamera");
 		camera.tag = "GUICamera";
 		camera.AddComponent<Camera>();
-		UTermsWebView terms = LobbyScene.Panel<UTermsWebView>("Terms");
+		UTermsWebView terms = Panel<UTermsWebView>("Terms");
 		terms.Url = "terms.html";
 		terms.ActivateWebView();
 
@@ -225,7 +225,7 @@ public class LobbyPanelTests : LobbyTest {
 
 	[Fact]
 	public void SmallPieces() {
-		URewardBtnMng buttons = LobbyScene.Panel<URewardBtnMng>("RewardButtons");
+		URewardBtnMng buttons = Panel<URewardBtnMng>("RewardButtons");
 		buttons.Confirm_Btn.transform.localPosition = new Vector3(-100, 20, 0);
 		buttons.OnOnlyConfirmBtn();
 		Assert.False(buttons.Equip_Btn.activeSelf);
@@ -233,7 +233,7 @@ public class LobbyPanelTests : LobbyTest {
 		buttons.OnTwoBtnEnable();
 		Assert.True(buttons.Equip_Btn.activeSelf);
 
-		UDesignTablePatch patch = LobbyScene.Panel<UDesignTablePatch>("Patch");
+		UDesignTablePatch patch = Panel<UDesignTablePatch>("Patch");
 		Assert.Equal(Global.GetUITableString(Type_UIText.UI_TEXT_19), Label(patch.gameObject, "NameLabel"));
 
 		GameObject panel = new GameObject("Broadcasts");

@@ -12,6 +12,16 @@ public abstract class LobbyTest : ServerTest {
 		EngineLoop.Run(2, 0.03f);
 	}
 
+	/// <summary>A scene object with one script, its widgets and fields set as the scene sets them, awake.</summary>
+	protected static T Panel<T>(string name) where T : MonoBehaviour {
+		GameObject panel = new GameObject(name);
+		panel.SetActive(false);
+		T script = panel.AddComponent<T>();
+		LobbyScene.Wire(script);
+		panel.SetActive(true);
+		return script;
+	}
+
 	/// <summary>Marks the first story stages as cleared, as the stage reply would.</summary>
 	protected void ClearStoryStages(int count) {
 		Global.PlayerInfo.StageList.Clear();

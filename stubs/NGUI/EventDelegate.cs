@@ -1,8 +1,11 @@
 // Stand-in for NGUI's EventDelegate: a call wired in the scene (a method by name on a script) or
-// in code (a delegate), as a tween's onFinished holds them.
+// in code (a delegate), as a tween's onFinished and a button's onClick hold them. Serializable, so
+// a copied prefab's calls go to the copy's scripts.
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
+[Serializable]
 public class EventDelegate {
 	public delegate void Callback();
 
@@ -25,7 +28,7 @@ public class EventDelegate {
 		if (callback != null) {
 			try {
 				callback();
-			} catch (System.Exception e) {
+			} catch (Exception e) {
 				Debug.LogException(e);
 			}
 		} else if (target != null && methodName != null) {

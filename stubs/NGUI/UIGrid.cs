@@ -1,17 +1,9 @@
-// Stand-in for NGUI's UIGrid: lays its active children out in cells, in child order, from its
-// origin: rightwards then down (Horizontal) or down then rightwards (Vertical), maxPerLine to a
-// line (0: one line).
+// Stand-in for NGUI's UIGrid: lays its active children out in cells, in child order, rightwards
+// from its origin on one line.
 using System.Collections.Generic;
 using UnityEngine;
 
 public class UIGrid : MonoBehaviour {
-	public enum Arrangement {
-		Horizontal,
-		Vertical
-	}
-
-	public Arrangement arrangement = Arrangement.Horizontal;
-	public int maxPerLine = 0;
 	public float cellWidth = 200f;
 	public float cellHeight = 200f;
 	/// <summary>Set to lay the children out on the grid's next Update.</summary>
@@ -35,16 +27,9 @@ public class UIGrid : MonoBehaviour {
 				list.Add(child);
 		}
 		for (int i = 0; i < list.Count; i++) {
-			int along = maxPerLine > 0 ? i % maxPerLine : i;
-			int across = maxPerLine > 0 ? i / maxPerLine : 0;
 			Vector3 pos = list[i].localPosition;
-			if (arrangement == Arrangement.Horizontal) {
-				pos.x = cellWidth * along;
-				pos.y = -cellHeight * across;
-			} else {
-				pos.x = cellWidth * across;
-				pos.y = -cellHeight * along;
-			}
+			pos.x = cellWidth * i;
+			pos.y = 0f;
 			list[i].localPosition = pos;
 		}
 	}

@@ -1,7 +1,7 @@
 // Stand-in for NGUI's UITweener: the base of the tweens. It really tweens: while enabled, each
 // Update moves the factor (0 = from, 1 = to) by the frame's time over duration, after delay, and
-// applies it. Once: at the end it disables itself, then runs onFinished. Loop starts over;
-// PingPong turns back at each end.
+// applies it; a play takes its first step at once. Once: at the end it disables itself, then runs
+// onFinished. PingPong turns back at each end.
 using System;
 using System.Collections.Generic;
 using AnimationOrTween;
@@ -10,18 +10,12 @@ using UnityEngine;
 public abstract class UITweener : MonoBehaviour {
 	public enum Style {
 		Once,
-		Loop,
 		PingPong
 	}
-
-	/// <summary>The tween whose onFinished is running, else null.</summary>
-	public static UITweener current;
 
 	public Style style = Style.Once;
 	public float delay = 0f;
 	public float duration = 1f;
-	/// <summary>Runs on RealTime (while paused too), as NGUI's tweens do unless told otherwise.</summary>
-	public bool ignoreTimeScale = true;
 	/// <summary>What runs when a Once play reaches its end (wired in the scene).</summary>
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
 
@@ -29,12 +23,6 @@ public abstract class UITweener : MonoBehaviour {
 	private bool mForward = true;
 	private bool mStarted;
 	private float mStartTime;
-
-	/// <summary>Where the tween is, 0 (from) to 1 (to).</summary>
-	public float tweenFactor {
-		get { return mFactor; }
-		set { mFactor = Mathf.Clamp01(value); }
-	}
 
 	/// <summary>Which way it plays (or last played).</summary>
 	public Direction direction {
@@ -44,22 +32,19 @@ public abstract class UITweener : MonoBehaviour {
 	/// <summary>Sets the target to the value at factor.</summary>
 	protected abstract void Apply(float factor);
 
+	// on RealTime (while paused too), as NGUI's tweens run unless told otherwise
 	void Update() {
-		float now = ignoreTimeScale ? RealTime.time : Time.time;
+		float now = RealTime.time;
 		if (!mStarted) {
 			mStarted = true;
 			mStartTime = now + delay;
 		}
 		if (now < mStartTime)
 			return;
-		float delta = ignoreTimeScale ? RealTime.deltaTime : Time.deltaTime;
-		float step = duration > 0f ? delta / duration : 2f;
+		float step = duration > 0f ? RealTime.deltaTime / duration : 2f;
 		mFactor += mForward ? step : -step;
 
-		if (style == Style.Loop) {
-			if (mFactor > 1f || mFactor < 0f)
-				mFactor -= (float)Math.Floor(mFactor);
-		} else if (style == Style.PingPong) {
+		if (style == Style.PingPong) {
 			if (mFactor > 1f) {
 				mFactor = 1f - (mFactor - (float)Math.Floor(mFactor));
 				mForward = false;
@@ -72,10 +57,7 @@ public abstract class UITweener : MonoBehaviour {
 			mFactor = mForward ? 1f : 0f;
 			Apply(mFactor);
 			enabled = false;
-			UITweener previous = current;
-			current = this;
 			EventDelegate.Execute(onFinished);
-			current = previous;
 			return;
 		}
 		Apply(mFactor);
@@ -88,10 +70,11 @@ public abstract class UITweener : MonoBehaviour {
 		Apply(mFactor);
 	}
 
-	/// <summary>Plays on from where it is, towards to (forward) or from (reverse).</summary>
+	/// <summary>Plays on from where it is, towards to (forward) or from (reverse), taking its first step now.</summary>
 	public void Play(bool forward) {
 		mForward = forward;
 		enabled = true;
+		Update();
 	}
 
 	public void PlayForward() {

@@ -100,12 +100,6 @@ namespace UnityEngine {
 			invocations = new List<EngineLoop.Invocation>();
 		}
 
-		public bool useGUILayout { get; set; }
-
-		public static void print(object message) {
-			Debug.Log(message);
-		}
-
 		public void Invoke(string methodName, float time) {
 			InvokeRepeating(methodName, time, -1f);
 		}
@@ -146,15 +140,6 @@ namespace UnityEngine {
 		public Coroutine StartCoroutine(string methodName, object value) {
 			IEnumerator routine = EngineLoop.Invoke(this, methodName, value) as IEnumerator;
 			return routine == null ? null : StartCoroutine(routine);
-		}
-
-		public void StopCoroutine(string methodName) {
-			foreach (Coroutine co in coroutines.ToArray()) {
-				if (co.stack.Count > 0 && co.stack.ToArray()[co.stack.Count - 1].GetType().Name.Contains("<" + methodName + ">")) {
-					co.done = true;
-					coroutines.Remove(co);
-				}
-			}
 		}
 
 		public void StopAllCoroutines() {

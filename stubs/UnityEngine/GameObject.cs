@@ -219,11 +219,23 @@ namespace UnityEngine {
 					} else if (v is IList list && f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) {
 						IList l = (IList)Activator.CreateInstance(f.FieldType);
 						foreach (object e in list)
-							l.Add(e is Object eo && map.TryGetValue(eo, out Object me) ? me : e);
+							l.Add(e is Object eo ? (map.TryGetValue(eo, out Object me) ? me : e) : CopySerializable(e, map));
 						f.SetValue(c, l);
 					}
 				}
 			}
+		}
+
+		/// <summary>A serializable class held in a list is copied with the prefab, its references to the prefab's parts remapped.</summary>
+		private static object CopySerializable(object e, Dictionary<Object, Object> map) {
+			if (e == null || e is string || !e.GetType().IsClass || !e.GetType().IsSerializable || e is Delegate)
+				return e;
+			object copy = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(e, null);
+			foreach (FieldInfo f in e.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)) {
+				if (f.GetValue(e) is Object o && map.TryGetValue(o, out Object mapped))
+					f.SetValue(copy, mapped);
+			}
+			return copy;
 		}
 	}
 }

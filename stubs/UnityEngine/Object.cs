@@ -91,11 +91,6 @@ namespace UnityEngine {
 				go.transform.root.gameObject.dontDestroyOnLoad = true;
 		}
 
-		public static void DestroyImmediate(Object obj) {
-			if (obj != null)
-				EngineLoop.DestroyNow(obj);
-		}
-
 		internal Object ShallowCopy() {
 			Object copy = (Object)MemberwiseClone();
 			return copy;

@@ -1,0 +1,13 @@
+// Stand-in for NGUI's UIButtonMessage: a click sends functionName to the target object, with the
+// clicked button as the argument.
+using UnityEngine;
+
+public class UIButtonMessage : MonoBehaviour {
+	public GameObject target;
+	public string functionName;
+
+	void OnClick() {
+		if (target != null)
+			target.SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
+	}
+}
