@@ -100,7 +100,10 @@ public class GameNetSendWrapperManager : MonoBehaviour
         int result = (int?)reply["Result"] ?? 0;
         if (result != 0)
         {
+            // shown as the game's own refusals are, in the common message box
             Debug.Log(pending.Type + " refused: " + reply["Message"]);
+            if (UCommonMessageBoxTypeA.Get != null)
+                UCommonMessageBoxTypeA.Get.SendMsg((string)reply["Message"], UCommonMessageBoxTypeA.eMessageType.Message_OK);
             return;
         }
         RES_Init parts = reply.ToObject<RES_Init>();

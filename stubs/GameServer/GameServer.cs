@@ -34,7 +34,10 @@ public class GameServer {
 		Thread.Sleep(Timeout.Infinite);
 	}
 
-	/// <summary>Starts on a loopback port (a free one for 0), with the player of player.json.</summary>
+	/// <summary>The setting that names another player file than player.json, so a run can try another player.</summary>
+	public const string PlayerFileSetting = "GAME_SERVER_PLAYER";
+
+	/// <summary>Starts on a loopback port (a free one for 0), with the player of player.json or of the setting's file.</summary>
 	public static GameServer Start(int port = 0) {
 		if (port == 0) {
 			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
@@ -44,7 +47,8 @@ public class GameServer {
 		}
 		Global.InitLocalDesignTable();
 		GameServer server = new GameServer();
-		server.Player = JsonConvert.DeserializeObject<StandInPlayer>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "player.json")));
+		string file = Environment.GetEnvironmentVariable(PlayerFileSetting);
+		server.Player = JsonConvert.DeserializeObject<StandInPlayer>(File.ReadAllText(string.IsNullOrEmpty(file) ? Path.Combine(AppContext.BaseDirectory, "player.json") : file));
 		server.Url = "http://127.0.0.1:" + port;
 		server.listener.Prefixes.Add(server.Url + "/");
 		server.listener.Start();
