@@ -11,8 +11,8 @@ INSERT INTO Attribute_Artifact (ID, Name, Icon) VALUES (1, 'Lucky Charm', 'Artif
 INSERT INTO Attribute_Artifact (ID, Name, Icon) VALUES (2, 'Old Compass', 'Artifact_Compass');
 
 -- Attribute_Boss
-INSERT INTO Attribute_Boss (ID, prefab_Name, Icon_Name, Death_Sound, Hit_Sound, AttackSound01, AttackSound02, AttackSound03, AttackSound04, AttackSound05, AttackSound06) VALUES (1, 'Boss_Werewolf', 'Boss_Werewolf_Icon', 'Werewolf_Death', 'Werewolf_Hit', 'Werewolf_Attack01', 'Werewolf_Attack02', 'Werewolf_Attack03', 'Werewolf_Attack04', 'Werewolf_Attack05', 'Werewolf_Attack06');
-INSERT INTO Attribute_Boss (ID, prefab_Name, Icon_Name, Death_Sound, Hit_Sound, AttackSound01, AttackSound02, AttackSound03, AttackSound04, AttackSound05, AttackSound06) VALUES (2, 'Boss_Vampire', 'Boss_Vampire_Icon', 'Vampire_Death', 'Vampire_Hit', 'Vampire_Attack01', 'Vampire_Attack02', 'Vampire_Attack03', 'Vampire_Attack04', 'Vampire_Attack05', 'Vampire_Attack06');
+INSERT INTO Attribute_Boss (ID, prefab_Name, Icon_Name, Death_Sound, Hit_Sound, AttackSound01, AttackSound02, AttackSound03, AttackSound04, AttackSound05, AttackSound06, HP, Damage) VALUES (1, 'Boss_Werewolf', 'Boss_Werewolf_Icon', 'Werewolf_Death', 'Werewolf_Hit', 'Werewolf_Attack01', 'Werewolf_Attack02', 'Werewolf_Attack03', 'Werewolf_Attack04', 'Werewolf_Attack05', 'Werewolf_Attack06', 300, 5);
+INSERT INTO Attribute_Boss (ID, prefab_Name, Icon_Name, Death_Sound, Hit_Sound, AttackSound01, AttackSound02, AttackSound03, AttackSound04, AttackSound05, AttackSound06, HP, Damage) VALUES (2, 'Boss_Vampire', 'Boss_Vampire_Icon', 'Vampire_Death', 'Vampire_Hit', 'Vampire_Attack01', 'Vampire_Attack02', 'Vampire_Attack03', 'Vampire_Attack04', 'Vampire_Attack05', 'Vampire_Attack06', 400, 8);
 
 -- Attribute_BossSkill
 INSERT INTO Attribute_BossSkill (ID, SummonAbility_ID, Summon_Boss) VALUES (1, 1, 0);
@@ -21,19 +21,20 @@ INSERT INTO Attribute_BossSkill (ID, SummonAbility_ID, Summon_Boss) VALUES (2, 0
 -- Attribute_Char
 INSERT INTO Attribute_Char (ID, Name, Class, Level, Icon, Icon_Name, Icon_Name2, MaxHP, Damage, Fighting, Weapon_Script, Client_BasicWeapon, Special_Skill, Price, PriceType, Buy_Char, Buy_Benefit, Fire_Sound, Gethit_Sound, Reload_Sound) VALUES (1, 'Hunter', 1, 1, 'Portrait_Hunter', 'Char_Hunter', 'Char_Hunter_s', 100, 10, 100, 'Short Bow: fast single shots', 4001, 1, 1000, 3001, 1001, 'A steady shooter for every stage.', 'Hunter_Fire', 'Hunter_Hit', 'Hunter_Reload');
 INSERT INTO Attribute_Char (ID, Name, Class, Level, Icon, Icon_Name, Icon_Name2, MaxHP, Damage, Fighting, Weapon_Script, Client_BasicWeapon, Special_Skill, Price, PriceType, Buy_Char, Buy_Benefit, Fire_Sound, Gethit_Sound, Reload_Sound) VALUES (2, 'Gunner', 2, 1, 'Portrait_Gunner', 'Char_Gunner', 'Char_Gunner_s', 120, 12, 130, 'Crossbow: piercing bolts', 4002, 2, 3000, 3001, 1002, 'Bolts pierce a row of ghosts.', 'Gunner_Fire', 'Gunner_Hit', 'Gunner_Reload');
-INSERT INTO Attribute_Char (ID, Name, Class, Level, Icon, Icon_Name, Icon_Name2, MaxHP, Damage, Fighting, Weapon_Script, Client_BasicWeapon, Special_Skill, Price, PriceType, Buy_Char, Buy_Benefit, Fire_Sound, Gethit_Sound, Reload_Sound) VALUES (3, 'Priest', 3, 1, 'Portrait_Priest', 'Char_Priest', 'Char_Priest_s', 90, 15, 160, 'Holy Staff: light that stuns', 4003, 1, 30, 3002, 1003, 'Holy light stuns the ghosts.', 'Priest_Fire', 'Priest_Hit', 'Priest_Reload');
+INSERT INTO Attribute_Char (ID, Name, Class, Level, Icon, Icon_Name, Icon_Name2, MaxHP, Damage, Fighting, Weapon_Script, Client_BasicWeapon, Special_Skill, Price, PriceType, Buy_Char, Buy_Benefit, Fire_Sound, Gethit_Sound, Reload_Sound) VALUES (3, 'Priest', 3, 1, 'Portrait_Priest', 'Char_Priest', 'Char_Priest_s', 90, 15, 160, 'Holy Staff: light that stuns', 4003, 5, 30, 3002, 1003, 'Holy light stuns the ghosts.', 'Priest_Fire', 'Priest_Hit', 'Priest_Reload');
 INSERT INTO Attribute_Char (ID, Name, Class, Level, Icon, Icon_Name, Icon_Name2, MaxHP, Damage, Fighting, Weapon_Script, Client_BasicWeapon, Special_Skill, Price, PriceType, Buy_Char, Buy_Benefit, Fire_Sound, Gethit_Sound, Reload_Sound) VALUES (1101, 'Hunter', 1, 1, 'Portrait_Hunter', 'Char_Hunter', 'Char_Hunter_s', 100, 10, 100, 'Short Bow: fast single shots', 4001, 1, 1000, 3001, 1001, 'The hunter who comes back when a stage is continued.', 'Hunter_Fire', 'Hunter_Hit', 'Hunter_Reload');
+INSERT INTO Attribute_Char (ID, Name, Class, Level, Icon, Icon_Name, Icon_Name2, MaxHP, Damage, Fighting, Weapon_Script, Client_BasicWeapon, Special_Skill, Price, PriceType, Buy_Char, Buy_Benefit, Fire_Sound, Gethit_Sound, Reload_Sound) VALUES (7, 'Zaha', 7, 1, 'Portrait_Zaha', 'Char_Zaha', 'Char_Zaha_s', 100, 8, 150, 'Charm Beads: shots lay charms', 4004, 6, 3000, 3001, 1007, 'Her charms burst at the monk''s call.', 'Zaha_Fire', 'Zaha_Hit', 'Zaha_Reload');
 
 -- Attribute_IngameItem
 INSERT INTO Attribute_IngameItem (ID, Item_Type, Get_Value) VALUES (1, 7, 10);
 INSERT INTO Attribute_IngameItem (ID, Item_Type, Get_Value) VALUES (2, 4, 100);
-INSERT INTO Attribute_IngameItem (ID, Item_Type, Get_Value) VALUES (3, 5, 1);
+INSERT INTO Attribute_IngameItem (ID, Item_Type, Get_Value) VALUES (3, 5, 3);
 INSERT INTO Attribute_IngameItem (ID, Item_Type, Get_Value) VALUES (4, 15, 1);
 INSERT INTO Attribute_IngameItem (ID, Item_Type, Get_Value) VALUES (5, 6, 1);
 
 -- Attribute_NPCAbility
-INSERT INTO Attribute_NPCAbility (ID, prefab_Name, Skill01, Death_Sound, Hit_Sound) VALUES (1, 'Ghost_Bat', 0, 'Bat_Death', 'Bat_Hit');
-INSERT INTO Attribute_NPCAbility (ID, prefab_Name, Skill01, Death_Sound, Hit_Sound) VALUES (2, 'Ghost_Zombie', 3, 'Zombie_Death', 'Zombie_Hit');
+INSERT INTO Attribute_NPCAbility (ID, prefab_Name, Skill01, Death_Sound, Hit_Sound, HP, Damage, Drop_Item01, Drop_Item02) VALUES (1, 'Ghost_Bat', 0, 'Bat_Death', 'Bat_Hit', 40, 5, 1, 3);
+INSERT INTO Attribute_NPCAbility (ID, prefab_Name, Skill01, Death_Sound, Hit_Sound, HP, Damage, Drop_Item01, Drop_Item02) VALUES (2, 'Ghost_Zombie', 3, 'Zombie_Death', 'Zombie_Hit', 60, 10, 2, 4);
 
 -- Attribute_NPCAI
 INSERT INTO Attribute_NPCAI (ID) VALUES (1);
@@ -46,10 +47,12 @@ INSERT INTO Attribute_Pet (ID, Name, Class, Level, Quality, Icon, Prefab_Name, D
 INSERT INTO Attribute_Pet (ID, Name, Class, Level, Quality, Icon, Prefab_Name, Dmg, Fighting, Script, Script_Shot, GiveType, Acq_Condition, Price, PriceType, ChangePrice, ChangePriceType, PriceChange_ConditionType, Message_Script1, Upgrade_Point, Upgrade_Gold, Upgrade_Diamond) VALUES (4, 'Owl', 1, 2, 1, 'Pet_Owl', 'Pet_Owl', 15, 70, 'Pet: A wise owl that pecks at ghosts.', 'Peck, Lv2: attack +8%', 1, '', 3000, 3001, 20, 3002, 0, 'Buy the Owl for 3000 gold?', 20, 2000, 0);
 
 -- Attribute_Skill
-INSERT INTO Attribute_Skill (ID, Skill_Type, Skill_Factor, SkillEffect_Oper, SkillEffect_Value, Skill_ContinueTime, MainTarget_Dmg, EffectName, Shot_Sound, SummonAbility_ID) VALUES (1, 1, 4, 3, 2.0, 0.0, 1.5, 'FX_ArrowRain', 'Skill_ArrowRain', 0);
+INSERT INTO Attribute_Skill (ID, Skill_Type, Skill_Factor, SkillEffect_Oper, SkillEffect_Value, Skill_ContinueTime, MainTarget_Dmg, EffectName, Shot_Sound, SummonAbility_ID) VALUES (1, 1, 4, 1, 40.0, 3000.0, 1.5, 'FX_ArrowRain', 'Skill_ArrowRain', 0);
 INSERT INTO Attribute_Skill (ID, Skill_Type, Skill_Factor, SkillEffect_Oper, SkillEffect_Value, Skill_ContinueTime, MainTarget_Dmg, EffectName, Shot_Sound, SummonAbility_ID) VALUES (2, 2, 11, 1, 5.0, 5000.0, 1.0, 'FX_Magnet', 'Skill_Magnet', 0);
 INSERT INTO Attribute_Skill (ID, Skill_Type, Skill_Factor, SkillEffect_Oper, SkillEffect_Value, Skill_ContinueTime, MainTarget_Dmg, EffectName, Shot_Sound, SummonAbility_ID) VALUES (3, 1, 1, 1, 0.0, 0.0, 1.0, 'FX_Summon', 'Skill_Summon', 1);
 INSERT INTO Attribute_Skill (ID, Skill_Type, Skill_Factor, SkillEffect_Oper, SkillEffect_Value, Skill_ContinueTime, MainTarget_Dmg, EffectName, Shot_Sound, SummonAbility_ID) VALUES (4, 3, 12, 6, 50.0, 5000.0, 1.0, 'FX_Curse', 'Skill_Curse', 0);
+INSERT INTO Attribute_Skill (ID, Skill_Type, Skill_Factor, SkillEffect_Oper, SkillEffect_Value, Skill_ContinueTime, MainTarget_Dmg, EffectName, Shot_Sound, SummonAbility_ID) VALUES (5, 1, 5, 1, 0.0, 3000.0, 1.0, 'FX_HolyLight', 'Skill_HolyLight', 0);
+INSERT INTO Attribute_Skill (ID, Skill_Type, Skill_Factor, SkillEffect_Oper, SkillEffect_Value, Skill_ContinueTime, MainTarget_Dmg, EffectName, Shot_Sound, SummonAbility_ID) VALUES (6, 1, 6, 1, 0.0, 5000.0, 1.0, 'FX_Clock', 'Skill_Clock', 0);
 
 -- Attribute_Stage
 INSERT INTO Attribute_Stage (ID, WorldID, StageTableName, Map_Level, UI_Tutorial, ClearCondition01, Door_Count, Fury_Time, MinLootingCount, MaxLootingCount, BossID, BossID02, WithBossID, WithBossID02, Firewall, Firewall_Count, Firewall_Damage, Firewall_Time, Firewall_Radius, Firewall_ReadyEffect, Firewall_Effect) VALUES (1001, 1, 0, 1, 0, 1, 3, 60000, 1, 3, 0, 0, 0, 0, 0, 0, 0, 0, 0.0, 'FX_Firewall_Ready', 'FX_Firewall');
@@ -81,7 +84,7 @@ INSERT INTO Attribute_Stage (ID, WorldID, StageTableName, Map_Level, UI_Tutorial
 INSERT INTO Attribute_Stage (ID, WorldID, StageTableName, Map_Level, UI_Tutorial, ClearCondition01, Door_Count, Fury_Time, MinLootingCount, MaxLootingCount, BossID, BossID02, WithBossID, WithBossID02, Firewall, Firewall_Count, Firewall_Damage, Firewall_Time, Firewall_Radius, Firewall_ReadyEffect, Firewall_Effect) VALUES (2162, 16, 16, 2, 0, 1, 3, 60000, 2, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0.0, 'FX_Firewall_Ready', 'FX_Firewall');
 INSERT INTO Attribute_Stage (ID, WorldID, StageTableName, Map_Level, UI_Tutorial, ClearCondition01, Door_Count, Fury_Time, MinLootingCount, MaxLootingCount, BossID, BossID02, WithBossID, WithBossID02, Firewall, Firewall_Count, Firewall_Damage, Firewall_Time, Firewall_Radius, Firewall_ReadyEffect, Firewall_Effect) VALUES (2171, 17, 17, 1, 0, 1, 3, 60000, 2, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0.0, 'FX_Firewall_Ready', 'FX_Firewall');
 INSERT INTO Attribute_Stage (ID, WorldID, StageTableName, Map_Level, UI_Tutorial, ClearCondition01, Door_Count, Fury_Time, MinLootingCount, MaxLootingCount, BossID, BossID02, WithBossID, WithBossID02, Firewall, Firewall_Count, Firewall_Damage, Firewall_Time, Firewall_Radius, Firewall_ReadyEffect, Firewall_Effect) VALUES (2172, 17, 17, 2, 0, 1, 3, 60000, 2, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0.0, 'FX_Firewall_Ready', 'FX_Firewall');
-INSERT INTO Attribute_Stage (ID, WorldID, StageTableName, Map_Level, UI_Tutorial, ClearCondition01, Door_Count, Fury_Time, MinLootingCount, MaxLootingCount, BossID, BossID02, WithBossID, WithBossID02, Firewall, Firewall_Count, Firewall_Damage, Firewall_Time, Firewall_Radius, Firewall_ReadyEffect, Firewall_Effect) VALUES (3001, 3, 5, 0, 0, 5, 4, 90000, 3, 6, 1, 2, 0, 0, 1, 4, 20, 10000, 1.5, 'FX_Firewall_Ready', 'FX_Firewall');
+INSERT INTO Attribute_Stage (ID, WorldID, StageTableName, Map_Level, UI_Tutorial, ClearCondition01, Door_Count, Fury_Time, MinLootingCount, MaxLootingCount, BossID, BossID02, WithBossID, WithBossID02, Firewall, Firewall_Count, Firewall_Damage, Firewall_Time, Firewall_Radius, Firewall_ReadyEffect, Firewall_Effect) VALUES (3001, 3, 5, 0, 0, 5, 4, 90000, 3, 6, 1, 2, 0, 0, 1, 2, 5, 10000, 1.0, 'FX_Firewall_Ready', 'FX_Firewall');
 
 -- Attribute_StoreItem
 INSERT INTO Attribute_StoreItem (ID, Name, Icon, ItemID, Price, Price_Type, IOS_Script, Contime) VALUES (1, 'Friend Call', 'Item_CallFriend', 5001, 500, 3001, 'A friend fights beside you for 10 seconds.', 10000);
@@ -92,9 +95,10 @@ INSERT INTO Attribute_StoreItem (ID, Name, Icon, ItemID, Price, Price_Type, IOS_
 INSERT INTO Attribute_StoreItem (ID, Name, Icon, ItemID, Price, Price_Type, IOS_Script, Contime) VALUES (6, 'Power Up', 'Item_Atk', 5006, 5, 3002, 'Raises your attack for the stage.', 0);
 
 -- Attribute_Weapon
-INSERT INTO Attribute_Weapon (ID, NameKOR, Icon_Name, IconBG_Name, Grade, RankType, UsageClass, WeaponSort, WeaponType, Fighting) VALUES (4001, 'Short Bow', 'Weapon_ShortBow', 'Weapon_BG_1', 1, 0, 1, 1, 1, 20);
-INSERT INTO Attribute_Weapon (ID, NameKOR, Icon_Name, IconBG_Name, Grade, RankType, UsageClass, WeaponSort, WeaponType, Fighting) VALUES (4002, 'Crossbow', 'Weapon_Crossbow', 'Weapon_BG_2', 1, 1, 2, 2, 1, 30);
-INSERT INTO Attribute_Weapon (ID, NameKOR, Icon_Name, IconBG_Name, Grade, RankType, UsageClass, WeaponSort, WeaponType, Fighting) VALUES (4003, 'Holy Staff', 'Weapon_HolyStaff', 'Weapon_BG_3', 1, 2, 3, 3, 2, 40);
+INSERT INTO Attribute_Weapon (ID, NameKOR, Icon_Name, IconBG_Name, Grade, RankType, UsageClass, WeaponSort, WeaponType, Fighting, Damage, Bullet_Count, Reload_Time) VALUES (4001, 'Short Bow', 'Weapon_ShortBow', 'Weapon_BG_1', 1, 0, 1, 1, 1, 20, 10, 5, 1500);
+INSERT INTO Attribute_Weapon (ID, NameKOR, Icon_Name, IconBG_Name, Grade, RankType, UsageClass, WeaponSort, WeaponType, Fighting, Damage, Bullet_Count, Reload_Time) VALUES (4002, 'Crossbow', 'Weapon_Crossbow', 'Weapon_BG_2', 1, 1, 2, 2, 1, 30, 14, 4, 2000);
+INSERT INTO Attribute_Weapon (ID, NameKOR, Icon_Name, IconBG_Name, Grade, RankType, UsageClass, WeaponSort, WeaponType, Fighting, Damage, Bullet_Count, Reload_Time) VALUES (4003, 'Holy Staff', 'Weapon_HolyStaff', 'Weapon_BG_3', 1, 2, 3, 3, 2, 40, 12, 5, 1500);
+INSERT INTO Attribute_Weapon (ID, NameKOR, Icon_Name, IconBG_Name, Grade, RankType, UsageClass, WeaponSort, WeaponType, Fighting, Damage, Bullet_Count, Reload_Time) VALUES (4004, 'Charm Beads', 'Weapon_CharmBeads', 'Weapon_BG_3', 1, 2, 7, 4, 2, 40, 12, 6, 1500);
 
 -- Attribute_World
 INSERT INTO Attribute_World (ID, NameKOR, SpawnTableType, BaseClass) VALUES (1, 'Dark Forest', 0, 1);
@@ -138,6 +142,7 @@ INSERT INTO Invitation_Reward (ID, ItemID01, Item_Count01, ItemID02, Item_Count0
 INSERT INTO Item (ID, Item_Name, Item_Type, RefID, Icon) VALUES (1001, 'Hunter', 0, 1, 'Char_Hunter');
 INSERT INTO Item (ID, Item_Name, Item_Type, RefID, Icon) VALUES (1002, 'Gunner', 0, 2, 'Char_Gunner');
 INSERT INTO Item (ID, Item_Name, Item_Type, RefID, Icon) VALUES (1003, 'Priest', 0, 3, 'Char_Priest');
+INSERT INTO Item (ID, Item_Name, Item_Type, RefID, Icon) VALUES (1007, 'Zaha', 0, 7, 'Char_Zaha');
 INSERT INTO Item (ID, Item_Name, Item_Type, RefID, Icon) VALUES (2001, 'Owl', 2, 1, 'Pet_Owl');
 INSERT INTO Item (ID, Item_Name, Item_Type, RefID, Icon) VALUES (2002, 'Fox', 2, 2, 'Pet_Fox');
 INSERT INTO Item (ID, Item_Name, Item_Type, RefID, Icon) VALUES (2003, 'Cat', 2, 3, 'Pet_Cat');
@@ -229,6 +234,13 @@ INSERT INTO NPC_Spawn (ID, StageID, NPCAbility_ID, NPCAI_ID, Door_Num, Halloween
 INSERT INTO NPC_Spawn (ID, StageID, NPCAbility_ID, NPCAI_ID, Door_Num, HalloweenChild, BossID, Tutorial_Type, Stand_Ani, SpawnPause, Spawn_Time, Approach_Time, Weithertips, Tips) VALUES (10053, 1005, 1, 1, 3, 0, 0, 0, 0, 0, 5000, 5000, '', '');
 INSERT INTO NPC_Spawn (ID, StageID, NPCAbility_ID, NPCAI_ID, Door_Num, HalloweenChild, BossID, Tutorial_Type, Stand_Ani, SpawnPause, Spawn_Time, Approach_Time, Weithertips, Tips) VALUES (10054, 1005, 2, 2, 1, 0, 0, 0, 0, 0, 7000, 5000, '', '');
 INSERT INTO NPC_Spawn (ID, StageID, NPCAbility_ID, NPCAI_ID, Door_Num, HalloweenChild, BossID, Tutorial_Type, Stand_Ani, SpawnPause, Spawn_Time, Approach_Time, Weithertips, Tips) VALUES (10055, 1005, 1, 1, 3, 0, 0, 0, 0, 0, 9000, 5000, '', '');
+INSERT INTO NPC_Spawn (ID, StageID, NPCAbility_ID, NPCAI_ID, Door_Num, HalloweenChild, BossID, Tutorial_Type, Stand_Ani, SpawnPause, Spawn_Time, Approach_Time, Weithertips, Tips) VALUES (10056, 1005, 0, 0, 2, 0, 1, 0, 0, 0, 11000, 5000, '', '');
+INSERT INTO NPC_Spawn (ID, StageID, NPCAbility_ID, NPCAI_ID, Door_Num, HalloweenChild, BossID, Tutorial_Type, Stand_Ani, SpawnPause, Spawn_Time, Approach_Time, Weithertips, Tips) VALUES (30011, 3001, 1, 1, 1, 0, 0, 0, 0, 0, 1000, 5000, '', '');
+INSERT INTO NPC_Spawn (ID, StageID, NPCAbility_ID, NPCAI_ID, Door_Num, HalloweenChild, BossID, Tutorial_Type, Stand_Ani, SpawnPause, Spawn_Time, Approach_Time, Weithertips, Tips) VALUES (30012, 3001, 2, 2, 2, 0, 0, 0, 0, 0, 3000, 5000, '', '');
+INSERT INTO NPC_Spawn (ID, StageID, NPCAbility_ID, NPCAI_ID, Door_Num, HalloweenChild, BossID, Tutorial_Type, Stand_Ani, SpawnPause, Spawn_Time, Approach_Time, Weithertips, Tips) VALUES (30013, 3001, 1, 1, 3, 0, 0, 0, 0, 0, 5000, 5000, '', '');
+INSERT INTO NPC_Spawn (ID, StageID, NPCAbility_ID, NPCAI_ID, Door_Num, HalloweenChild, BossID, Tutorial_Type, Stand_Ani, SpawnPause, Spawn_Time, Approach_Time, Weithertips, Tips) VALUES (30014, 3001, 2, 2, 4, 0, 0, 0, 0, 0, 7000, 5000, '', '');
+INSERT INTO NPC_Spawn (ID, StageID, NPCAbility_ID, NPCAI_ID, Door_Num, HalloweenChild, BossID, Tutorial_Type, Stand_Ani, SpawnPause, Spawn_Time, Approach_Time, Weithertips, Tips) VALUES (30015, 3001, 1, 1, 2, 0, 0, 0, 0, 0, 9000, 5000, '', '');
+INSERT INTO NPC_Spawn (ID, StageID, NPCAbility_ID, NPCAI_ID, Door_Num, HalloweenChild, BossID, Tutorial_Type, Stand_Ani, SpawnPause, Spawn_Time, Approach_Time, Weithertips, Tips) VALUES (30016, 3001, 2, 2, 1, 0, 0, 0, 0, 0, 11000, 5000, '', '');
 
 -- NewTask_Groups
 INSERT INTO NewTask_Groups (ID, Type, Context, Description) VALUES (1, 1, 'Upgrade a hero', 'Level up any hero once.');

@@ -1,7 +1,8 @@
 // The game stage's scene as the engine would load it: the camera with its marks, the map of the
-// stage's doors and roads, the UI root with the minimap and the boss gauges, the pools, the sound
-// manager, the wave and room managers and SceneGame, which starts the stage; plus the placeholder
-// prefabs the stage loads (an enemy is a blank object carrying its actor script).
+// stage's doors and roads, the UI root with the minimap, the boss gauges, the player's HP, gold and
+// score, the special gauge and the controls, the pools, the sound manager, the wave and room
+// managers and SceneGame, which starts the stage; plus the placeholder prefabs the stage loads (an
+// enemy is a blank object carrying its actor script, a pickup one carrying UGoldGetEffect).
 using PathologicalGames;
 using UnityEngine;
 
@@ -39,8 +40,11 @@ public static class GameScene {
 			Child(minimap, mark);
 		for (int rooms = 3; rooms <= stage.Door_Count; rooms++) {
 			GameObject variant = Child(minimap, "Map" + rooms);
-			for (int i = 1; i <= rooms; i++)
-				Child(variant, "Door" + i).transform.position = new Vector3(i, 0, 0);
+			for (int i = 1; i <= rooms; i++) {
+				GameObject door = Child(variant, "Door" + i);
+				door.transform.position = new Vector3(i, 0, 0);
+				door.AddComponent<UMinimapDoor>().DoorIndex = i;
+			}
 			minimapScript.MiniMaps.Add(variant);
 		}
 		foreach (string name in new[] { "BossUI", "FirstBossUI", "SecondBossUI" })
@@ -48,9 +52,8 @@ public static class GameScene {
 		GameObject clear = Child(ui, "Clear");
 		clear.AddComponent<UGameClear>();
 		Child(clear, "Count").AddComponent<UILabel>();
-		foreach (string name in new[] { "Gold", "Score", "Portrait", "Rune" })
-			Child(ui, name).AddComponent<UISprite>();
-		Child(ui, "SpecialGauge").AddComponent<USpecialGauge>();
+		Child(ui, "Rune").AddComponent<UISprite>().spriteName = "ShopBox1";
+		Point(ui);
 		Controls(ui);
 
 		GameObject pool = new GameObject("GamePool");
@@ -79,8 +82,38 @@ public static class GameScene {
 	}
 
 	/// <summary>
+	/// The player's HP (hearts and the character point's gauge), portrait, gold and score, and the
+	/// special gauge's five points.
+	/// </summary>
+	static void Point(GameObject ui) {
+		GameObject hearts = Child(ui, "Hearts");
+		hearts.AddComponent<UHeart>();
+		for (int i = 1; i <= 3; i++)
+			Gauge(Child(hearts, "Heart" + i));
+		GameObject point = Child(ui, "CharacterPoint");
+		UCharacterPoint points = point.AddComponent<UCharacterPoint>();
+		for (int i = 0; i < Global.PARTY_PLAYER_MAX; i++)
+			points.Portrait_List[i] = Child(point, i == 0 ? "Portrait" : "Portrait" + i);
+		foreach (GameObject portrait in points.Portrait_List)
+			portrait.AddComponent<UISprite>();
+		Gauge(Child(point, "HP"));
+		foreach (string name in new[] { "Gold", "Score" }) {
+			GameObject label = Child(point, name);
+			label.AddComponent<UILabel>();
+			label.AddComponent<UTextDirect>();
+		}
+		GameObject gauge = Child(ui, "SpecialGauge");
+		gauge.SetActive(false);
+		USpecialGauge special = gauge.AddComponent<USpecialGauge>();
+		for (int i = 1; i <= 5; i++)
+			special.Points.Add(Sprite(Child(gauge, "Point" + i), "Special_Point"));
+		special.Full_Effect = Sprite(Child(gauge, "Full"), "Special_Full");
+		gauge.SetActive(true);
+	}
+
+	/// <summary>
 	/// The stage's controls: the GUI camera, the two move buttons, the joystick, the reload gauge,
-	/// and the continue and pause dialogs (hidden until shown).
+	/// the monk button, and the countdown, the continue and pause dialogs (hidden until shown).
 	/// </summary>
 	static void Controls(GameObject ui) {
 		GameObject camera = Child(ui, "Camera");
@@ -94,11 +127,14 @@ public static class GameScene {
 		GameObject joystick = Child(ui, "Joystick");
 		joystick.AddComponent<EasyJoystick>();
 		joystick.AddComponent<UJoystick>();
-		GameObject reload = Child(ui, "Reload");
-		reload.AddComponent<UISprite>();
-		reload.AddComponent<UReload>();
-		Child(ui, "Continue").AddComponent<UContinue>().gameObject.SetActive(false);
-		Child(ui, "Pause").AddComponent<UPauseDlg>().gameObject.SetActive(false);
+		Sprite(Child(ui, "Reload"), "Gauge_Reload").AddComponent<UReload>();
+		Child(ui, "Monk").AddComponent<UMonkButton>();
+		GameObject count = Child(ui, "Countdown");
+		count.AddComponent<UILabel>();
+		count.AddComponent<UCountUI>();
+		count.SetActive(false);
+		Sprite(Child(ui, "Continue"), "Popup_Continue").AddComponent<UContinue>().gameObject.SetActive(false);
+		Sprite(Child(ui, "Pause"), "Popup_Pause").AddComponent<UPauseDlg>().gameObject.SetActive(false);
 	}
 
 	/// <summary>The post-stage card draw: three cards (face and back), the re-draw and confirm buttons.</summary>
@@ -139,6 +175,7 @@ public static class GameScene {
 		GameObject gauge = Asset("BossGauge");
 		BossGauge(gauge);
 		items._perPrefabPoolOptions.Add(new PrefabPool(gauge.transform));
+		Asset("Particles/IngameItem").AddComponent<UGoldGetEffect>();
 
 		SpawnPool sounds = Asset("Pool/GameSound").AddComponent<SpawnPool>();
 		foreach (string name in new[] { "Rage_Alarm", "Player_Handicap_Firepillar", "BGM_Game", "BGM_Game_Fury" }) {
@@ -152,11 +189,19 @@ public static class GameScene {
 	static void BossGauge(GameObject gauge) {
 		gauge.AddComponent<UBossUI>();
 		Child(gauge, "Portait").AddComponent<UISprite>();
-		for (int i = 1; i <= 3; i++) {
-			GameObject segment = Child(gauge, "HP_" + i);
-			segment.AddComponent<UISlider>();
-			segment.AddComponent<UGaugeDirect>();
-		}
+		for (int i = 1; i <= 3; i++)
+			Gauge(Child(gauge, "HP_" + i));
+	}
+
+	/// <summary>A slider with its easing, as the HP gauges have.</summary>
+	static void Gauge(GameObject gauge) {
+		gauge.AddComponent<UISlider>();
+		gauge.AddComponent<UGaugeDirect>();
+	}
+
+	static GameObject Sprite(GameObject go, string name) {
+		go.AddComponent<UISprite>().spriteName = name;
+		return go;
 	}
 
 	/// <summary>An animated placeholder prefab registered under path.</summary>

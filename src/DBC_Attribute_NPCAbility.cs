@@ -20,6 +20,8 @@ public class DBC_Attribute_NPCAbility {
 	public string Hit_Sound { get; set; }
 	public int HP { get; set; }
 	public int Damage { get; set; }
+	public int Drop_Item01 { get; set; }
+	public int Drop_Item02 { get; set; }
 	
 	/// <summary>
 	/// Returns the row with this id (cached), or null.

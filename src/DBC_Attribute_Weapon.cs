@@ -24,6 +24,8 @@ public class DBC_Attribute_Weapon {
 	public int WeaponType { get; set; }
 	public int Fighting { get; set; }
 	public int Damage { get; set; }
+	public int Bullet_Count { get; set; }
+	public int Reload_Time { get; set; }
 	
 	/// <summary>
 	/// Returns the row with this id (cached), or null.

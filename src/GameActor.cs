@@ -5,7 +5,8 @@ using System.Collections.Generic;
 /// An enemy of the waves, on a pooled prefab (GameActorManager.SpawActor). It is spawned unseen at
 /// its room's door and runs its course: SPAWN (on the way, for its Approach_Time), APPEAR (at the
 /// door), KNOCK (on the door; STAND while another one knocks there), OPEN (the door opens, it can be
-/// shot), ATTACK (one hit on the player), CLOSE (it leaves and the door closes). Shot down it DIEs.
+/// shot), ATTACK (one hit on the player, which puts the stage in fury), CLOSE (it leaves and the
+/// door closes). Shot down it DIEs and drops its ability's items (and a key it carries) as pickups.
 /// An actor without SpawnData (a rescue child) only STANDs until it is shot. IsEnd is true once it
 /// has left or died. Times are in ms and run in Update with Time.deltaTime.
 /// </summary>
@@ -18,6 +19,7 @@ public class GameActor : MonoBehaviour
 	public int Close_Time = 500;		///< CLOSE until it has left, ms
 	public int Die_Time = 1000;			///< DIE until it is removed, ms
 	public float Slow_Rate = 0.5f;		///< pace while slowed
+	public string Drop_Prefab = "IngameItem";	///< the pickup effect a drop spawns (UGoldGetEffect)
 
 	// Set by GameActorManager on spawn.
 	public NPCSpawnData SpawnData;
@@ -212,7 +214,13 @@ public class GameActor : MonoBehaviour
 				if (IsDropKey)
 				{
 					IsDropKey = false;
-					Global.Result.AddKeyCount();
+					int key = (int)Type_Item.SummonKey;
+					Drop(DBC_Attribute_IngameItem.First(d => d.Item_Type == key));
+				}
+				if (null != Attribute_NPC && null != Attribute_NPC.Ability)
+				{
+					Drop(DBC_Attribute_IngameItem.GetById(Attribute_NPC.Ability.Drop_Item01));
+					Drop(DBC_Attribute_IngameItem.GetById(Attribute_NPC.Ability.Drop_Item02));
 				}
 				ReleaseDoor();
 				course.SetNextState(eState.NONE, Die_Time);
@@ -243,6 +251,22 @@ public class GameActor : MonoBehaviour
 		PlayerActor player = Global.PlayerActor();
 		if (null != player && null != Attribute_NPC)
 			player.OnDamage(Attribute_NPC.Damage);
+		// one that gets in puts the stage in fury: the ones on the way hurry too
+		GameActorManager manager = GetActorManager();
+		if (null == manager || manager.bFuryMode)
+			return;
+		manager.OnFuryMode();
+		foreach (GameActor actor in manager.GetAllActors())
+			actor.OnFast();
+		manager.OnFastMinmapActor();
+	}
+
+	/// <summary>A pickup of that in-game item, flying from here to its place in the UI.</summary>
+	void Drop(DBC_Attribute_IngameItem item)
+	{
+		GameObject pickup = (null != item) ? GameParticleManager.Get.Spawner(Drop_Prefab, transform.position) : null;
+		if (null != pickup)
+			pickup.GetComponent<UGoldGetEffect>().Init(item);
 	}
 
 	/// <summary>Closes its door unless another actor is still in it.</summary>

@@ -3,7 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// The result of the last stage (Global.Result). A result saved when a stage ended ("SaveResult")
-/// is taken back when the lobby starts. While a stage runs it also counts what the player picks up.
+/// is taken back when the lobby starts. While a stage runs it also counts what the player picks up;
+/// the score goes through a UIScore, whose ScoreEvent shows it.
 /// </summary>
 public class GameResult
 {
@@ -13,11 +14,16 @@ public class GameResult
 
     // What the running stage has picked up so far.
     int Current_Gold = 0;
-    int Current_Score = 0;
+    UIScore Current_Score = new UIScore();
     int Key_Count = 0;
     int Event_Item_Count = 0;
     Dictionary<int, int> Rune_Count = new Dictionary<int, int>();
     string Call_Friend_ID = null;
+
+    public GameResult()
+    {
+        UIScore.ScoreEvent += delegate { UpdatePoint(); };
+    }
 
     public void LoadResult()
     {
@@ -44,7 +50,7 @@ public class GameResult
     {
         StageID = stage_id;
         Current_Gold = 0;
-        Current_Score = 0;
+        Current_Score.TotalScore = 0;
         Key_Count = 0;
         Event_Item_Count = 0;
         Rune_Count.Clear();
@@ -53,7 +59,7 @@ public class GameResult
 
     public int GetCurrentGold() { return Current_Gold; }
 
-    public int GetCurrentScore() { return Current_Score; }
+    public int GetCurrentScore() { return Current_Score.TotalScore; }
 
     /// <summary>Adds the gold of that in-game item (its Get_Value).</summary>
     public void GoldItemPlus(int item_id)
@@ -69,8 +75,7 @@ public class GameResult
     {
         DBC_Attribute_IngameItem item = DBC_Attribute_IngameItem.GetById(item_id);
         if (null != item)
-            Current_Score += item.Get_Value;
-        UpdatePoint();
+            Current_Score.add_score(item.Get_Value);
     }
 
     /// <summary>One more rune of that kind (a Type_Item rune).</summary>

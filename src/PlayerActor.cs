@@ -1,10 +1,13 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 /// <summary>
 /// The player's character in the stage (Global.PlayerActor()). It walks along x between the main
 /// camera's children "PlayerStartPosition" and "PlayerEndPostion" while the camera follows between
 /// MoveCamera.FirstPosition and LastPosition (UJoystick, UMoveButton, SetMove); damage lowers
-/// Global.AttributeInfo.HP.
+/// Global.AttributeInfo.HP. Unless held (ShotSkip, MoveSkip) it shoots the enemy in front of it
+/// (GameActorManager.GetFrontActor) every Shot_Interval for GetBaseDamage, a weapon magazine at a
+/// time (UReload shows it); a full special gauge starts its special skill (OnSpecialMode).
 /// </summary>
 public class PlayerActor : MonoBehaviour
 {
@@ -17,6 +20,8 @@ public class PlayerActor : MonoBehaviour
 
 	public DBC_Attribute_Char Attribute;	///< the selected character unless the prefab sets one
 	public float Move_Speed = 5.0f;		///< walking to a SetMove target, units a second
+	public float Shot_Interval = 0.3f;	///< seconds between shots
+	public float Shot_Range = 1.5f;		///< a shot reaches this far along x
 
 	public bool imortal;				///< takes no damage (a boss entrance)
 	public float ImortalTime;			///< seconds it still takes no damage
@@ -30,6 +35,9 @@ public class PlayerActor : MonoBehaviour
 	State Current_State = State.STAND;
 	bool bAutoMove;
 	float Move_Target_X;
+	int Shot_Count;						// shots fired from the magazine
+	float Shot_Wait;					// seconds to the next shot (or the end of the reload)
+	float Special_Time;					// seconds of special mode left
 
 	void Awake()
 	{
@@ -43,6 +51,70 @@ public class PlayerActor : MonoBehaviour
 			ImortalTime = Mathf.Max(0, ImortalTime - Time.deltaTime);
 		if (bAutoMove)
 			UpdateAutoMove();
+		if (bSpecialMode && (Special_Time -= Time.deltaTime) <= 0)
+			bSpecialMode = false;
+		if (!ShotSkip && !MoveSkip && (Shot_Wait -= Time.deltaTime) <= 0)
+			Shot();
+	}
+
+	/// <summary>
+	/// Shoots the first enemy in front, with the fire sound; the reload gauge shows the share of the
+	/// magazine used, and an empty magazine reloads over the weapon's Reload_Time (ms).
+	/// </summary>
+	void Shot()
+	{
+		GameStageManager stage = GameStageManager.Get;
+		if (null == stage || stage.gameOver || null == stage.WaveMng || null == stage.WaveMng.actorMng)
+			return;
+		List<GameObject> targets = stage.WaveMng.actorMng.GetFrontActor(transform.position, Shot_Range);
+		if (0 == targets.Count)
+			return;
+
+		GameObject target = targets[0];
+		GameActor actor = target.GetComponent<GameActor>();
+		if (null != actor)
+			actor.OnDamage(GetBaseDamage(), target.transform.position, true);
+		else
+			target.GetComponent<BossActor>().OnDamage(GetBaseDamage(), target.transform.position, true);
+		OnHit(target);
+		if (null != Attribute && !string.IsNullOrEmpty(Attribute.Fire_Sound))
+			GameSoundManager.Get.Play(Attribute.Fire_Sound, false);
+
+		Shot_Wait = Shot_Interval;
+		DBC_Attribute_Weapon weapon = GetWeapon();
+		if (null == weapon || weapon.Bullet_Count <= 0)
+			return;
+		GameObject root = GameObject.Find("UIGameRoot");
+		UReload reload = (null != root) ? root.GetComponentInChildren<UReload>() : null;
+		if (++Shot_Count < weapon.Bullet_Count)
+		{
+			if (null != reload)
+				reload.OnShotReload((float)Shot_Count / weapon.Bullet_Count);
+			return;
+		}
+		Shot_Count = 0;
+		Shot_Wait = weapon.Reload_Time / 1000.0f;
+		if (null != reload)
+			reload.OnReload(Shot_Wait);
+		if (null != Attribute && !string.IsNullOrEmpty(Attribute.Reload_Sound))
+			GameSoundManager.Get.Play(Attribute.Reload_Sound, false);
+	}
+
+	/// <summary>A shot has hit target (a GameActor or BossActor).</summary>
+	protected virtual void OnHit(GameObject target)
+	{
+	}
+
+	/// <summary>The full special gauge: the character's Special_Skill, special mode for its Skill_ContinueTime.</summary>
+	public void OnSpecialMode()
+	{
+		DBC_Attribute_Skill skill = (null != Attribute) ? DBC_Attribute_Skill.GetById(Attribute.Special_Skill) : null;
+		PlayerSkill player_skill = GetComponent<PlayerSkill>();
+		if (bSpecialMode || null == skill || null == player_skill)
+			return;
+		bSpecialMode = true;
+		Special_Time = skill.Skill_ContinueTime / 1000.0f;
+		player_skill.OnSkill(skill.ID, transform.position);
 	}
 
 	/// <summary>
@@ -162,6 +234,9 @@ public class PlayerActor : MonoBehaviour
 			MoveSkip = true;
 			ShotSkip = true;
 			SetAni(State.DIE);
+			SceneGame scene = Global.GetSceneGame();
+			if (null != scene)
+				scene.OnPlayerDie();
 		}
 	}
 
@@ -184,12 +259,18 @@ public class PlayerActor : MonoBehaviour
 		if (null == Attribute)
 			return 0;
 		int damage = Attribute.Damage;
-		DBC_Attribute_Weapon weapon = Global.AttributeInfo.Player_Weapon;
-		if (null == weapon)
-			weapon = DBC_Attribute_Weapon.GetById(Attribute.Client_BasicWeapon);
+		DBC_Attribute_Weapon weapon = GetWeapon();
 		if (null != weapon)
 			damage += weapon.Damage;
 		return damage;
+	}
+
+	DBC_Attribute_Weapon GetWeapon()
+	{
+		DBC_Attribute_Weapon weapon = Global.AttributeInfo.Player_Weapon;
+		if (null == weapon && null != Attribute)
+			weapon = DBC_Attribute_Weapon.GetById(Attribute.Client_BasicWeapon);
+		return weapon;
 	}
 
 	public bool IsSpecialMode()

@@ -12,6 +12,11 @@ public class PlayerZaha : PlayerActor
 
 	List<GameObject> Charm_List = new List<GameObject>();	// enemies carrying a charm
 
+	protected override void OnHit(GameObject target)
+	{
+		AddCharm(target);
+	}
+
 	/// <summary>A charm on the enemy (a GameActor or BossActor) that a shot hit.</summary>
 	public void AddCharm(GameObject target)
 	{

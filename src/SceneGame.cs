@@ -178,8 +178,8 @@ public class SceneGame : MonoBehaviour
 		stage_mng.Pet_Actor = actor;
 	}
 
-	/// <summary>The countdown (UCountUI) holds the player until it ends.</summary>
-	void StartCount()
+	/// <summary>The countdown (UCountUI) holds the player until it ends (at the start and after a continue).</summary>
+	public void StartCount()
 	{
 		GameObject root = GameObject.Find("UIGameRoot");
 		if (null == root)
@@ -209,6 +209,28 @@ public class SceneGame : MonoBehaviour
 			point.InitPortrait();
 			point.UpdatePoint();
 		}
+	}
+
+	/// <summary>The player is down: time stops and the continue dialog (UContinue) asks.</summary>
+	public void OnPlayerDie()
+	{
+		ShowDialog<UContinue>();
+	}
+
+	/// <summary>The pause button: time stops and the pause dialog (UPauseDlg) shows.</summary>
+	public void OnPause()
+	{
+		ShowDialog<UPauseDlg>();
+	}
+
+	void ShowDialog<T>() where T : MonoBehaviour
+	{
+		GameObject root = GameObject.Find("UIGameRoot");
+		T dialog = (null != root) ? root.GetComponentInChildren<T>(true) : null;
+		if (null == dialog || (null != GameStageManager.Get && GameStageManager.Get.gameOver))
+			return;
+		NGUITools.SetActive(dialog.gameObject, true);
+		Time.timeScale = 0;
 	}
 
 	/// <summary>Hides the banners and the end panels (RoomManager.Init calls it when the map is ready).</summary>

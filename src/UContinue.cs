@@ -24,6 +24,8 @@ public class UContinue : MonoBehaviour {
         Global.AttributeInfo.UpdateHP();
         // The continue prompt runs with time paused, so normal speed is restored on both exits.
         Time.timeScale = 1.0f;
+        // The countdown runs before play resumes.
+        Global.GetSceneGame().StartCount();
 
     }
 
@@ -52,7 +54,7 @@ public class UContinue : MonoBehaviour {
         SceneGame scene = Global.GetSceneGame();
         if (null != scene)
         {
-            scene.OnMissionResult(false, GameClearManager.Get.ScoreAdd, GameClearManager.Get.GoldAdd);
+            scene.OnMissionResult(false, Global.Result.GetCurrentScore(), Global.Result.GetCurrentGold());
         }
     }
     

@@ -3,7 +3,8 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The special gauge (UIGameRoot child "SpecialGauge"): filled a point at a time by special balls,
-/// or at once by the SpecialPointFull item. Points are its marks, shown as they fill.
+/// or at once by the SpecialPointFull item. Points are its marks, shown as they fill. Full, it
+/// starts the player's special skill (PlayerActor.OnSpecialMode) and empties when that is over.
 /// </summary>
 public class USpecialGauge : MonoBehaviour
 {
@@ -19,6 +20,19 @@ public class USpecialGauge : MonoBehaviour
 
 	void Awake()
 	{
+		Empty();
+	}
+
+	void Update()
+	{
+		PlayerActor player = Global.PlayerActor();
+		if (IsFull() && (null == player || false == player.IsSpecialMode()))
+			Empty();
+	}
+
+	void Empty()
+	{
+		Fill_Count = 0;
 		foreach (GameObject point in Points)
 		{
 			NGUITools.SetActive(point, false);
@@ -46,8 +60,12 @@ public class USpecialGauge : MonoBehaviour
 			NGUITools.SetActive(Points[Fill_Count], true);
 		Fill_Count++;
 
-		if (IsFull())
-			NGUITools.SetActive(Full_Effect, true);
+		if (false == IsFull())
+			return;
+		NGUITools.SetActive(Full_Effect, true);
+		PlayerActor player = Global.PlayerActor();
+		if (null != player)
+			player.OnSpecialMode();
 	}
 
 	/// <summary>The SpecialPointFull item: fills the gauge.</summary>

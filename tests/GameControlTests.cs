@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The stage's controls: walking, Zaha's charms, the reload gauge and the countdown, pickups, continue and pause.</summary>
+/// <summary>The player in the stage: walking, shooting and reloading, Zaha's charms, the countdown, continue and pause.</summary>
 public class GameControlTests : GameTest {
 	static float X(GameObject go) {
 		return go.transform.position.x;
@@ -47,28 +47,67 @@ public class GameControlTests : GameTest {
 	}
 
 	[Fact]
-	public void TheMonkButtonExplodesZahasCharmsOnTheEnemiesTheyMark() {
+	public void ThePlayerShootsTheEnemyInFrontWhoseDropsFlyToTheirCounters() {
+		Play(1);
 		StartStage(1001);
-		Assert.True(RunUntil(() => Actors.GetAllActors().Count == 2));
-		GameActor charmed = Actors.GetAllActors()[0], other = Actors.GetAllActors()[1];
-		PlayerZaha zaha = Global.PlayerActor().gameObject.AddComponent<PlayerZaha>();
-		zaha.Charm_Damage_Rate = 0.5f / zaha.GetSkillBaseDamage();
-		zaha.AddCharm(charmed.gameObject);
+		Walk("MoveRight", 1);
 
-		UMonkButton button = Child(UI, "Monk").AddComponent<UMonkButton>();
-		button.Click();
-		Assert.Equal(other.CurrentHP - 0.5f, charmed.CurrentHP, 3);
-		button.Click();
-		Assert.Equal(other.CurrentHP - 0.5f, charmed.CurrentHP, 3);
+		// the bat of door 1 takes two shots of 10 + 10 (Short Bow); the zombie of door 2 is out of reach
+		RunUntilDown(10011);
+		Assert.Equal(60, Enemy(10012).CurrentHP);
+		Assert.Equal(0.4f, Global.GetChild(UI, "Reload").GetComponent<UISprite>().fillAmount, 3);
+		Assert.Contains("Hunter_Fire", Log.ToString());
+		Assert.Contains("Bat_Death", Log.ToString());
+
+		// its gold and special ball land once; it is counted when it is gone
+		RunSeconds(1.2f);
+		Assert.Equal("4", Label(UI, "Count"));
+		Assert.Equal(10, Global.Result.GetCurrentGold());
+		Assert.Equal("10", Label(UI, "Gold"));
+		GameObject gauge = Global.GetChild(UI, "SpecialGauge");
+		Assert.Equal(new[] { true, true, true, false }, System.Array.ConvertAll(new[] { 1, 2, 3, 4 }, i => Global.GetChild(gauge, "Point" + i).activeSelf));
 	}
 
 	[Fact]
-	public void TheReloadGaugeFillsOverTheReloadTimeAndTheCountdownHoldsPlayUntilItEnds() {
+	public void TheFifthShotEmptiesTheMagazineAndTheGaugeRefillsOverTheReloadTime() {
+		Play(1);
+		StartStage(1001);
+		Walk("MoveRight", 1);
+		UISprite gauge = Global.GetChild(UI, "Reload").GetComponent<UISprite>();
+
+		// two shots for the bat of door 1, then three for the zombie of door 2: the Short Bow holds five
+		RunUntilDown(10011);
+		Walk("MoveRight", 5 / 3f);
+		Assert.DoesNotContain("Hunter_Reload", Log.ToString());
+		RunUntilDown(10012);
+		Assert.Equal(0, gauge.fillAmount);
+		Assert.Contains("Hunter_Reload", Log.ToString());
+		RunSeconds(0.6f);
+		Assert.Equal(0.4f, gauge.fillAmount, 3);
+		RunSeconds(1);
+		Assert.Equal(1, gauge.fillAmount);
+	}
+
+	[Fact]
+	public void ZahasShotsLayCharmsThatTheMonkButtonExplodes() {
+		Play(7);
+		StartStage(1001);
+		Assert.IsType<PlayerZaha>(Global.PlayerActor());
+		Walk("MoveRight", 1);
+
+		// one shot of 8 + 12 (Charm Beads); its charm bursts for as much
+		GameActor bat = null;
+		Assert.True(RunUntil(() => (bat = Enemy(10011)) != null && bat.CurrentHP < 40));
+		Assert.Equal(20, bat.CurrentHP);
+		GameObject.Find("Monk").SendMessage("Click");
+		Assert.Equal(eState.DIE, bat.GetCurrentState());
+	}
+
+	[Fact]
+	public void TheCountdownHoldsPlayUntilItEnds() {
 		Build(1001);
-		GameObject count = Child(UI, "Count");
-		UILabel label = count.AddComponent<UILabel>();
-		count.AddComponent<UCountUI>();
 		EngineLoop.Frame(0.1f);
+		UILabel label = Global.GetChild(UI, "Countdown").GetComponent<UILabel>();
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(Global.PlayerActor().MoveSkip);
 		Assert.Equal("3", label.text);
@@ -77,88 +116,59 @@ public class GameControlTests : GameTest {
 		RunSeconds(1.9f);
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(Global.PlayerActor().MoveSkip);
-		Assert.False(count.activeSelf);
-
-		UISprite gauge = Global.GetChild(UI, "Reload").GetComponent<UISprite>();
-		gauge.GetComponent<UReload>().OnReload(1);
-		Assert.Equal(0, gauge.fillAmount);
-		RunSeconds(0.5f);
-		Assert.Equal(0.5f, gauge.fillAmount, 3);
-		RunSeconds(0.5f);
-		Assert.Equal(1, gauge.fillAmount, 3);
-	}
-
-	static GameObject Pickup(int item_id) {
-		GameObject pickup = new GameObject("Pickup" + item_id);
-		pickup.transform.position = new Vector3(5, 0, 0);
-		pickup.AddComponent<UGoldGetEffect>().Init(DBC_Attribute_IngameItem.GetById(item_id));
-		return pickup;
+		Assert.False(label.gameObject.activeSelf);
 	}
 
 	[Fact]
-	public void APickupFliesToItsCounterAndCreditsOnce() {
+	public void AtNoHpContinueBringsAFreshPlayerAfterTheCountdownAndGivingUpShowsWhatWasWon() {
+		FirePillars(1001, 1, 1000, 4500, 1);
+		Play(1);
 		StartStage(1001);
-		GameObject gold = Pickup(1);
-		Pickup(5);
-		RunSeconds(0.3f);
-		Assert.Equal(0, Global.Result.GetCurrentGold());
-		RunSeconds(0.3f);
-		Assert.Equal(X(Global.GetChild(UI, "Gold")), X(gold), 3);
-		Assert.False(gold.activeSelf);
-		RunSeconds(2);
-		Assert.Equal(DBC_Attribute_IngameItem.GetById(1).Get_Value, Global.Result.GetCurrentGold());
-		Assert.Equal(1, Global.Result.GetKeyCount());
+		Walk("MoveRight", 1);
 
-		// a rune without the rune box to land on
-		Object.Destroy(Global.GetChild(UI, "Rune"));
-		EngineLoop.Frame(0.1f);
-		Pickup(4);
-		RunSeconds(2);
-		Assert.Equal(DBC_Attribute_IngameItem.GetById(4).Get_Value, Global.Result.GetCurrentScore());
-	}
+		// a pillar at 6.5 s burns the player down
+		GameObject dialog = Global.GetChild(UI, "Continue");
+		Assert.True(RunUntil(() => dialog.activeSelf));
+		Assert.Equal(0, Time.timeScale);
 
-	[Fact]
-	public void ContinueBringsAFreshPlayerAndGivingUpShowsTheFailedResult() {
-		StartStage(1001);
-		PlayerActor dead = Global.PlayerActor();
-		dead.OnDamage(10000);
-		UContinue dialog = Global.GetChild(UI, "Continue").GetComponent<UContinue>();
-		dialog.gameObject.SetActive(true);
-		Time.timeScale = 0;
-
-		dialog.Contine();
-		EngineLoop.Frame(0.1f);
-		Assert.NotSame(dead, Global.PlayerActor());
+		dialog.SendMessage("Contine");
 		Assert.Equal(1101, Global.PlayerActor().Attribute.ID);
-		Assert.Equal(Global.AttributeInfo.MaxHP, Global.AttributeInfo.HP);
-		Assert.Equal(DBC_Attribute_Char.GetById(1101).MaxHP, Global.AttributeInfo.MaxHP);
-		Assert.False(Global.PlayerActor().MoveSkip);
+		Assert.Equal(DBC_Attribute_Char.GetById(1101).MaxHP, Global.AttributeInfo.HP);
+		Assert.True(Global.GetChild(UI, "Countdown").activeSelf);
+		Assert.True(Global.PlayerActor().MoveSkip);
+		RunSeconds(3.1f);
 		Assert.Equal(1, Time.timeScale);
-		Assert.False(dialog.gameObject.activeSelf);
+		Assert.False(dialog.activeSelf);
+		Assert.False(Global.PlayerActor().MoveSkip);
 
-		dialog.EndGame();
+		// the new player shoots the bat of door 1 down before the next pillar; then it gives up:
+		// the field stops and the result shows the gold won so far
+		Assert.True(RunUntil(() => dialog.activeSelf));
+		Assert.Equal(10, Global.Result.GetCurrentGold());
+		dialog.SendMessage("EndGame");
 		Assert.True(GameStageManager.Get.gameOver);
-		RunSeconds(1.9f);
-		Assert.False(Scene.Result_Panel.activeSelf);
-		RunSeconds(0.2f);
-		Assert.True(Scene.Result_Panel.activeSelf);
+		Assert.NotEmpty(Actors.GetAllActors());
+		Assert.All(Actors.GetAllActors(), a => Assert.Equal(eState.NONE, a.GetCurrentState()));
+		Assert.All(Actors.GetAllActors(), a => Assert.Null(MiniMap.GetActor(a)));
+		RunSeconds(2.1f);
 		Assert.True(Global.GetChild(Scene.Result_Panel, "Fail").activeSelf);
+		Assert.Equal("10", Label(Scene.Result_Panel, "ResultGold"));
 	}
 
 	[Fact]
-	public void ThePauseDialogResumesPlayOrGoesBackToTheLobby() {
+	public void ThePauseButtonStopsTimeUntilContinueOrExitToTheLobby() {
 		StartStage(1001);
-		UPauseDlg pause = Global.GetChild(UI, "Pause").GetComponent<UPauseDlg>();
-		pause.gameObject.SetActive(true);
-		Time.timeScale = 0;
-		pause.OnContinue();
+		GameObject pause = Global.GetChild(UI, "Pause");
+		Scene.SendMessage("OnPause");
+		Assert.True(pause.activeSelf);
+		Assert.Equal(0, Time.timeScale);
+		pause.SendMessage("OnContinue");
 		Assert.Equal(1, Time.timeScale);
-		Assert.False(pause.gameObject.activeSelf);
+		Assert.False(pause.activeSelf);
 
 		Host.RegisterScenes();
-		pause.gameObject.SetActive(true);
-		Time.timeScale = 0;
-		pause.OnExit();
+		Scene.SendMessage("OnPause");
+		pause.SendMessage("OnExit");
 		EngineLoop.Run(3, 0.1f);
 		Assert.Equal(1, Time.timeScale);
 		Assert.NotNull(GameObject.Find("LobbyScene"));

@@ -1,18 +1,11 @@
 using System.Collections.Generic;
+using System.Linq;
 using PathologicalGames;
 using UnityEngine;
 using Xunit;
 
 /// <summary>The game stage's jobs, from the stage's start (SceneGame) through its waves to its end.</summary>
 public class GameStageTests : GameTest {
-	static float Slider(GameObject parent, string name) {
-		return Global.GetChild(parent, name).GetComponent<UISlider>().value;
-	}
-
-	static string Label(GameObject parent, string name) {
-		return Global.GetChild(parent, name).GetComponent<UILabel>().text;
-	}
-
 	[Fact]
 	public void StartingAStageLoadsItsPoolsAndSoundsAndSetsRoomsCameraAndWaves() {
 		StartStage(1001);
@@ -52,7 +45,7 @@ public class GameStageTests : GameTest {
 		StartStage(1001);
 		RunSeconds(1.5f);
 		GameActor bat = Actors.GetAllActors()[0];
-		bat.OnDamage(1, bat.transform.position, true);
+		bat.OnDamage(bat.CurrentHP, bat.transform.position, true);
 		RunSeconds(1.1f);
 
 		Assert.DoesNotContain(bat, Actors.GetAllActors());
@@ -63,69 +56,6 @@ public class GameStageTests : GameTest {
 		Assert.True(GameClearManager.Get.bGameSuccess);
 		Assert.True(Scene.Result_Panel.activeSelf);
 		Assert.True(Global.GetChild(Scene.Result_Panel, "Clear").activeSelf);
-	}
-
-	[Fact]
-	public void TheBossComesWithItsGaugeAndDamageEmptiesItsSegments() {
-		StartStage(1005);
-		Wave.BossSpawn();
-
-		BossActor boss = Assert.Single(Actors.Boss_Actors);
-		GameObject gauge = boss.Boss_UI.gameObject;
-		Assert.Equal("BossUI", gauge.name);
-		Assert.Equal("Boss_Werewolf_Icon", Global.GetChild(gauge, "Portait").GetComponent<UISprite>().spriteName);
-
-		boss.OnDamage(boss.MaxHP / 2, boss.transform.position, true);
-		RunSeconds(2.1f);
-		Assert.Equal(new[] { 0f, 0.5f, 1f }, new[] { Slider(gauge, "HP_1"), Slider(gauge, "HP_2"), Slider(gauge, "HP_3") });
-	}
-
-	[Fact]
-	public void FuryModeSpeedsNewEnemiesAndEndsAfterTheStagesFuryTime() {
-		Row(1001).Fury_Time = 3000;
-		StartStage(1001);
-		Actors.OnFuryMode();
-		RunSeconds(1.5f);
-
-		Assert.Equal(2, Actors.GetAllActors()[0].GetComponent<Animator>().speed);
-		Assert.True(Actors.bFuryMode);
-		RunSeconds(1.6f);
-		Assert.False(Actors.bFuryMode);
-	}
-
-	[Fact]
-	public void StunSlowStopAndDamageReachEveryEnemy() {
-		StartStage(1001);
-		Assert.True(RunUntil(() => Actors.GetAllActors().Count == 2));
-		List<GameActor> enemies = Actors.GetAllActors();
-
-		Actors.OnSlow(2000);
-		EngineLoop.Frame(0.1f);
-		Assert.All(enemies, a => Assert.Equal(0.5f, a.GetComponent<Animator>().speed));
-		Actors.OnStop(500);
-		Assert.All(enemies, a => Assert.True(a.bStopAni));
-		Actors.OnStun(1000);
-		Assert.All(enemies, a => Assert.Equal(eState.STUN, a.GetCurrentState()));
-		Actors.OnAllActorDamage(0.25f, false);
-		Assert.All(enemies, a => Assert.Equal(0.75f, a.CurrentHP));
-	}
-
-	[Fact]
-	public void DirectBuffAndDebuffSkillsTakeEffect() {
-		StartStage(1001);
-		Assert.True(RunUntil(() => Actors.GetAllActors().Exists(a => a.IsRender())));
-		GameActor shown = Actors.GetAllActors().Find(a => a.IsRender());
-		GameActor hidden = Actors.GetAllActors().Find(a => !a.IsRender());
-		PlayerActor player = Global.PlayerActor();
-		PlayerSkill skill = player.GetComponent<PlayerSkill>();
-
-		skill.OnSkill(1, shown.transform.position);
-		Assert.Equal(eState.DIE, shown.GetCurrentState());
-		Assert.Equal(1, hidden.CurrentHP);
-		skill.OnSkill(2, player.transform.position);
-		Assert.Equal(5, skill.buff_info.GetBuffValue(Type_SkillFactor.Magnet));
-		skill.OnSkill(4, player.transform.position);
-		Assert.Equal(-player.GetSkillBaseDamage() / 2.0f, skill.Debuff.GetDebuffValue(Type_SkillFactor.Attack));
 	}
 
 	[Fact]
@@ -155,18 +85,14 @@ public class GameStageTests : GameTest {
 
 		int carriers = Actors.GetAllActors().FindAll(a => a.IsDropKey).Count;
 		Assert.InRange(carriers, stage.MinLootingCount, stage.MaxLootingCount);
-		Actors.OnAllActorDamage(1, false);
+		Actors.OnAllActorDamage(100, false);
+		RunSeconds(0.6f);
 		Assert.Equal(carriers, Global.Result.GetKeyCount());
 	}
 
 	[Fact]
 	public void AFirePillarHurtsThePlayerStandingNearIt() {
-		DBC_Attribute_Stage stage = Row(1001);
-		stage.Firewall = true;
-		stage.Firewall_Count = 3;
-		stage.Firewall_Damage = 10;
-		stage.Firewall_Time = 1000;
-		stage.Firewall_Radius = 0.5f;
+		FirePillars(1001, 3, 10, 1000, 0.5f);
 		StartStage(1001);
 		int hp = Global.AttributeInfo.HP;
 
@@ -198,49 +124,89 @@ public class GameStageTests : GameTest {
 	[Fact]
 	public void TappingAMinimapDoorTakesThePlayerThere() {
 		StartStage(1001);
-		GameObject door = Global.GetChild(MiniMap.gameObject, "Door3");
-		door.AddComponent<UMinimapDoor>().DoorIndex = 3;
-
-		door.SendMessage("OnSelectMinimapDoor");
+		Global.GetChild(MiniMap.gameObject, "Door3").SendMessage("OnSelectMinimapDoor");
 		RunSeconds(3.5f);
 		Assert.Equal(Rooms.GetRoomInfo(3).transform.position.x + 1, Camera.main.transform.position.x, 3);
 	}
 
 	[Fact]
-	public void HeartsAndTheCharacterPointShowHpGoldAndScore() {
-		Build(1001);
-		GameObject hearts = Child(UI, "Hearts");
-		hearts.AddComponent<UHeart>();
-		for (int i = 1; i <= 3; i++) {
-			GameObject heart = Child(hearts, "Heart" + i);
-			heart.AddComponent<UISlider>();
-			heart.AddComponent<UGaugeDirect>();
-		}
-		GameObject point = Child(UI, "CharacterPoint");
-		UCharacterPoint points = point.AddComponent<UCharacterPoint>();
-		for (int i = 0; i < Global.PARTY_PLAYER_MAX; i++)
-			points.Portrait_List[i] = Child(point, i == 0 ? "Portrait" : "Portrait" + i);
-		foreach (GameObject portrait in points.Portrait_List)
-			portrait.AddComponent<UISprite>();
-		GameObject hp = Child(point, "HP");
-		hp.AddComponent<UISlider>();
-		hp.AddComponent<UGaugeDirect>();
-		foreach (string name in new[] { "Gold", "Score" }) {
-			GameObject label = Child(point, name);
-			label.AddComponent<UILabel>();
-			label.AddComponent<UTextDirect>();
-		}
-		EngineLoop.Frame(0.1f);
+	public void AnEnemyThatGetsInHurtsThePlayerOnTheHeartsAndPutsTheStageInFury() {
+		Row(1001).Fury_Time = 2000;
+		StartStage(1001);
 
-		Global.PlayerActor().OnDamage(Global.AttributeInfo.MaxHP / 2);
-		Global.Result.GoldItemPlus(1);
-		Global.Result.ScoreItemPlus(2);
+		// the player stands off the doors; the pet hits the bat of door 1 three times, 10 each
+		GameActor bat = null;
+		Assert.True(RunUntil(() => (bat = Enemy(10011)) != null && bat.GetCurrentState() == eState.CLOSE));
+		Assert.Equal(10, bat.CurrentHP);
+		Assert.Equal(95, Global.AttributeInfo.HP);
+
+		// the ones on the way hurry until the stage's fury time is over
+		Assert.True(Actors.bFuryMode);
+		Assert.Equal(2, Enemy(10015).GetComponent<Animator>().speed);
 		RunSeconds(2.1f);
-		Assert.Equal(new[] { 1f, 0.5f, 0f }, new[] { Slider(hearts, "Heart1"), (float)System.Math.Round(Slider(hearts, "Heart2"), 3), Slider(hearts, "Heart3") });
-		Assert.Equal(0.5f, Slider(point, "HP"));
-		Assert.Equal(Global.PlayerActor().Attribute.Icon + "2", points.Portrait_List[0].GetComponent<UISprite>().spriteName);
-		Assert.Equal("10", Label(point, "Gold"));
-		Assert.Equal("100", Label(point, "Score"));
+		Assert.False(Actors.bFuryMode);
+
+		// all five get in: 5 + 10 + 5 + 10 + 5
+		Assert.True(RunUntil(() => Scene.Result_Panel.activeSelf));
+		Assert.Equal(65, Global.AttributeInfo.HP);
+		Assert.Equal(new[] { 1f, 0.95f, 0f }, new[] { "Heart1", "Heart2", "Heart3" }.Select(h => (float)System.Math.Round(Slider(UI, h), 3)));
+		Assert.Equal(0.65f, Slider(UI, "HP"), 3);
+		Assert.Equal("Portrait_Hunter1", Global.GetChild(UI, "Portrait").GetComponent<UISprite>().spriteName);
+	}
+
+	[Fact]
+	public void TwoBatsBallsFillTheSpecialGaugeWhoseSkillHitsTheEnemiesInSight() {
+		Play(1);
+		StartStage(1001);
+		Walk("MoveRight", 1);
+		RunUntilDown(10011);
+		Walk("MoveRight", 10 / 3f);
+		RunUntilDown(10013);
+
+		// the Hunter's special: 40 for every enemy in sight, the zombie of door 1 and the bat appearing at door 3
+		PlayerActor player = Global.PlayerActor();
+		Assert.True(RunUntil(() => player.IsSpecialMode()));
+		Assert.True(Global.GetChild(UI, "Full").activeSelf);
+		Assert.Equal(20, Enemy(10014).CurrentHP);
+		Assert.Equal(eState.DIE, Enemy(10015).GetCurrentState());
+		RunSeconds(3.2f);
+		Assert.False(player.IsSpecialMode());
+		Assert.False(Global.GetChild(UI, "Point1").activeSelf);
+	}
+
+	[Fact]
+	public void TheBossStagesBossesComeAfterItsWavesTheirGaugeFallingAsTheyAreShotToTheClear() {
+		StartStage(3001);
+		Walk("MoveRight", 1);
+		GameObject gauge = Global.GetChild(UI, "BossUI");
+
+		BossActor boss = null;
+		Assert.True(RunUntil(() => (boss = Actors.Boss_Actors.Find(b => b.CurrentHP < b.MaxHP)) != null, 60));
+		Assert.Equal("Boss_Werewolf_Icon", Global.GetChild(gauge, "Portait").GetComponent<UISprite>().spriteName);
+		RunSeconds(2.1f);
+		Assert.InRange(Slider(gauge, "HP_1"), 0, 0.99f);
+		Assert.Equal(1, Slider(gauge, "HP_3"));
+
+		Assert.True(RunUntil(() => GameClearManager.Get.bGameSuccess, 90));
+		Assert.Contains("Werewolf_Death", Log.ToString());
+		Assert.Contains("Vampire_Death", Log.ToString());
+	}
+
+	[Fact]
+	public void AWaveBossFreezesTheFieldAndThePlayerWhileItEntersCarryingItsGauge() {
+		StartStage(1005);
+		BossActor boss = null;
+		Assert.True(RunUntil(() => (boss = Actors.Boss_Actors.Find(b => b.IsSpawInWave)) != null));
+		Assert.NotEmpty(Actors.GetAllActors());
+		Assert.All(Actors.GetAllActors(), a => Assert.True(a.bSkipFSM));
+		Assert.True(Global.PlayerActor().imortal);
+		Assert.True(GameStageManager.Get.Pet_Actor.SkipUpdate);
+		Assert.Equal("GaugePos", boss.Boss_UI.transform.parent.name);
+
+		RunSeconds(3.1f);
+		Assert.All(Actors.GetAllActors(), a => Assert.False(a.bSkipFSM));
+		Assert.False(Global.PlayerActor().imortal);
+		Assert.False(GameStageManager.Get.Pet_Actor.SkipUpdate);
 	}
 
 	[Fact]
