@@ -129,7 +129,9 @@ public class UGoldGetEffect : MonoBehaviour {
             // setting the name again each frame.
             if (Item_Type != Type_Item.Gold && 
                 Item_Type != Type_Item.ScoreJewel && 
-                Item_Type != Type_Item.SpecailBall)
+                Item_Type != Type_Item.SpecailBall &&
+                Item_Type != Type_Item.SummonKey &&
+                Item_Type != Type_Item.Event_Bubble)
             {
                 GameObject Root = GameObject.Find("UIGameRoot");
                 if (null == Root)

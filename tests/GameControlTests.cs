@@ -48,6 +48,7 @@ public class GameControlTests : GameTest {
 
 	[Fact]
 	public void ThePlayerShootsTheEnemyInFrontWhoseDropsFlyToTheirCounters() {
+		Row(1001).MinLootingCount = Row(1001).MaxLootingCount = 5;
 		Play(1);
 		StartStage(1001);
 		Walk("MoveRight", 1);
@@ -59,10 +60,12 @@ public class GameControlTests : GameTest {
 		Assert.Contains("Hunter_Fire", Log.ToString());
 		Assert.Contains("Bat_Death", Log.ToString());
 
-		// its gold and special ball land once; it is counted when it is gone
+		// its gold, special ball and key land once (the rune box stays shut); it is counted when it is gone
 		RunSeconds(1.2f);
 		Assert.Equal("4", Label(UI, "Count"));
 		Assert.Equal(10, Global.Result.GetCurrentGold());
+		Assert.Equal(1, Global.Result.GetKeyCount());
+		Assert.Equal("ShopBox1", Global.GetChild(UI, "Rune").GetComponent<UISprite>().spriteName);
 		Assert.Equal("10", Label(UI, "Gold"));
 		GameObject gauge = Global.GetChild(UI, "SpecialGauge");
 		Assert.Equal(new[] { true, true, true, false }, System.Array.ConvertAll(new[] { 1, 2, 3, 4 }, i => Global.GetChild(gauge, "Point" + i).activeSelf));
