@@ -154,24 +154,39 @@ public class GameStageTests : GameTest {
 		Assert.Equal("Portrait_Hunter1", Global.GetChild(UI, "Portrait").GetComponent<UISprite>().spriteName);
 	}
 
-	[Fact]
-	public void TwoBatsBallsFillTheSpecialGaugeWhoseSkillHitsTheEnemiesInSight() {
-		Play(1);
+	/// <summary>That character shoots the bats of doors 1 and 3 down: their special balls fill the gauge.</summary>
+	PlayerActor SpecialByTwoBats(int char_id) {
+		Play(char_id);
 		StartStage(1001);
 		Walk("MoveRight", 1);
 		RunUntilDown(10011);
 		Walk("MoveRight", 10 / 3f);
 		RunUntilDown(10013);
-
-		// the Hunter's special: 40 for every enemy in sight, the zombie of door 1 and the bat appearing at door 3
 		PlayerActor player = Global.PlayerActor();
 		Assert.True(RunUntil(() => player.IsSpecialMode()));
+		return player;
+	}
+
+	[Fact]
+	public void TwoBatsBallsFillTheSpecialGaugeWhoseSkillHitsTheEnemiesInSight() {
+		// the Hunter's special: 40 for every enemy in sight, the zombie of door 1 and the bat appearing at door 3
+		PlayerActor player = SpecialByTwoBats(1);
 		Assert.True(Global.GetChild(UI, "Full").activeSelf);
 		Assert.Equal(20, Enemy(10014).CurrentHP);
 		Assert.Equal(eState.DIE, Enemy(10015).GetCurrentState());
 		RunSeconds(3.2f);
 		Assert.False(player.IsSpecialMode());
 		Assert.False(Global.GetChild(UI, "Point1").activeSelf);
+	}
+
+	[Fact]
+	public void ThePriestsSpecialStunsEveryEnemyForItsTime() {
+		SpecialByTwoBats(3);
+		List<GameActor> enemies = Actors.GetAllActors().FindAll(a => a.GetCurrentState() != eState.DIE);
+		Assert.NotEmpty(enemies);
+		Assert.All(enemies, a => Assert.Equal(eState.STUN, a.GetCurrentState()));
+		RunSeconds(3.1f);
+		Assert.All(enemies, a => Assert.NotEqual(eState.STUN, a.GetCurrentState()));
 	}
 
 	[Fact]
