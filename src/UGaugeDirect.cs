@@ -20,6 +20,14 @@ public class UGaugeDirect : MonoBehaviour {
         slider = GetComponent<UISlider>();
     }
 
+    // Shown again (a boss gauge for the next boss), it starts from start_value.
+    void OnEnable()
+    {
+        if (null != slider)
+            slider.value = start_value;
+        bSet = false;
+    }
+
     void Update()
     {
         if (null == slider)

@@ -202,7 +202,11 @@ public class GameStageTests : GameTest {
 		Assert.InRange(Slider(gauge, "HP_1"), 0, 0.99f);
 		Assert.Equal(1, Slider(gauge, "HP_3"));
 
-		Assert.True(RunUntil(() => GameClearManager.Get.bGameSuccess, 90));
+		// the second boss's gauge starts full
+		Assert.True(RunUntil(() => Actors.Boss_Actors.Exists(b => b.Attribute_Boss.ID == 2), 60));
+		Assert.Equal("Boss_Vampire_Icon", Global.GetChild(gauge, "Portait").GetComponent<UISprite>().spriteName);
+		Assert.Equal(1, Slider(gauge, "HP_1"));
+		Assert.True(RunUntil(() => GameClearManager.Get.bGameSuccess, 60));
 		Assert.Contains("Werewolf_Death", Log.ToString());
 		Assert.Contains("Vampire_Death", Log.ToString());
 	}
