@@ -7,8 +7,9 @@ INSERT INTO ActivitySum (ID, Need_Activity, award) VALUES (2, 50, '1,4001,1;7,30
 INSERT INTO ActivitySum (ID, Need_Activity, award) VALUES (3, 100, '3,1,1;8,3002,20');
 
 -- Attribute_Artifact
-INSERT INTO Attribute_Artifact (ID, Name, Icon) VALUES (1, 'Lucky Charm', 'Artifact_Charm');
-INSERT INTO Attribute_Artifact (ID, Name, Icon) VALUES (2, 'Old Compass', 'Artifact_Compass');
+INSERT INTO Attribute_Artifact (ID, Name, Icon, Grade, Enchant_Chance, Oops_Point) VALUES (1, 'Lucky Charm', 'Artifact_Charm', 1, 50, 40);
+INSERT INTO Attribute_Artifact (ID, Name, Icon, Grade, Enchant_Chance, Oops_Point) VALUES (2, 'Old Compass', 'Artifact_Compass', 1, 50, 40);
+INSERT INTO Attribute_Artifact (ID, Name, Icon, Grade, Enchant_Chance, Oops_Point) VALUES (3, 'Golden Charm', 'Artifact_GoldenCharm', 2, 0, 0);
 
 -- Attribute_Boss
 INSERT INTO Attribute_Boss (ID, prefab_Name, Icon_Name, Death_Sound, Hit_Sound, AttackSound01, AttackSound02, AttackSound03, AttackSound04, AttackSound05, AttackSound06) VALUES (1, 'Boss_Werewolf', 'Boss_Werewolf_Icon', 'Werewolf_Death', 'Werewolf_Hit', 'Werewolf_Attack01', 'Werewolf_Attack02', 'Werewolf_Attack03', 'Werewolf_Attack04', 'Werewolf_Attack05', 'Werewolf_Attack06');
@@ -95,6 +96,7 @@ INSERT INTO Attribute_StoreItem (ID, Name, Icon, ItemID, Price, Price_Type, IOS_
 INSERT INTO Attribute_Weapon (ID, NameKOR, Icon_Name, IconBG_Name, Grade, RankType, UsageClass, WeaponSort, WeaponType, Fighting) VALUES (4001, 'Short Bow', 'Weapon_ShortBow', 'Weapon_BG_1', 1, 0, 1, 1, 1, 20);
 INSERT INTO Attribute_Weapon (ID, NameKOR, Icon_Name, IconBG_Name, Grade, RankType, UsageClass, WeaponSort, WeaponType, Fighting) VALUES (4002, 'Crossbow', 'Weapon_Crossbow', 'Weapon_BG_2', 1, 1, 2, 2, 1, 30);
 INSERT INTO Attribute_Weapon (ID, NameKOR, Icon_Name, IconBG_Name, Grade, RankType, UsageClass, WeaponSort, WeaponType, Fighting) VALUES (4003, 'Holy Staff', 'Weapon_HolyStaff', 'Weapon_BG_3', 1, 2, 3, 3, 2, 40);
+INSERT INTO Attribute_Weapon (ID, NameKOR, Icon_Name, IconBG_Name, Grade, RankType, UsageClass, WeaponSort, WeaponType, Fighting) VALUES (4004, 'Short Bow II', 'Weapon_ShortBow2', 'Weapon_BG_1', 2, 0, 1, 1, 1, 35);
 
 -- Attribute_World
 INSERT INTO Attribute_World (ID, NameKOR, SpawnTableType, BaseClass) VALUES (1, 'Dark Forest', 0, 1);
@@ -179,6 +181,7 @@ INSERT INTO Message_Tutorial (ID, TutorialType, MentOder, Image, Ment) VALUES (6
 INSERT INTO Message_Tutorial (ID, TutorialType, MentOder, Image, Ment) VALUES (7, 3, 2, 'Tuto_Weapon', 'Open your weapons here.');
 INSERT INTO Message_Tutorial (ID, TutorialType, MentOder, Image, Ment) VALUES (8, 3, 3, 'Tuto_Weapon', 'Choose the weapon to enchant.');
 INSERT INTO Message_Tutorial (ID, TutorialType, MentOder, Image, Ment) VALUES (9, 3, 4, 'Tuto_Weapon', 'Put another weapon in as material.');
+INSERT INTO Message_Tutorial (ID, TutorialType, MentOder, Image, Ment) VALUES (10, 3, 5, 'Tuto_Weapon', 'Your weapon is stronger now!');
 
 -- Message_UI
 INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (8, 1, 'Today''s reward: {0}', '', '', '', '', '');

@@ -48,13 +48,20 @@ public static class LobbyScene {
 		"RankDungeonRewardPanel", "RubyGiftFriendListPanel", "EventStorePanel", "CouponEventPanel", "NickNamePanel",
 		"TermsWebViewPanel", "NoticeEventPanel", "NoticeEventInvitePanel", "NoticeAttendanceCardEventPanel",
 		"DesignTablePatchPanel", "RankSelfPanel", "StoryActStageListPanel", "DayofWeekStagePanel", "RankDungeonPanel",
-		"RankDungeonItemInfoPanel", "TaskStagePanel",
+		"RankDungeonItemInfoPanel", "TaskStagePanel", "WeaponRecallTypeSelectDlg", "SymbolMolderSelectListPanel",
 	};
 
 	// The buttons a panel's scene places ("button path:panel opened"), which activate that panel.
 	static readonly string[] OpenButtons = {
 		"StoreListPanel/RubyListPanel/CouponButtonObject:CouponEventPanel", "UserInfoPanel/NickNameButton:NickNamePanel",
-		"SetupPanel/TermsButton:TermsWebViewPanel",
+		"SetupPanel/TermsButton:TermsWebViewPanel", "CharacterListPanel/WeaponPanel/RecallButton:WeaponRecallTypeSelectDlg",
+		"CharacterListPanel/SymbolPanel/MolderButton:SymbolMolderDlg",
+	};
+
+	// The character panel's buttons ("button path:SceneLobby method"), which open the lists.
+	static readonly string[] LobbyButtons = {
+		"CharacterStatePanel/CharacterButton:OnCharacterListOpen", "CharacterStatePanel/PetButton:OnPetListOpen",
+		"CharacterStatePanel/SymbolButton:OnSymbolListOpen", "CharacterStatePanel/WeaponButton:OnWeaponListOpen",
 	};
 
 	// The buttons of the list cells ("button:method"), as the cell prefabs wire their clicks; the
@@ -70,6 +77,11 @@ public static class LobbyScene {
 	static readonly Dictionary<string, string> FriendCells = new Dictionary<string, string> {
 		{ "HeartGiftFriendListListBox", "NameLabel PhotoTexture HeartButton:OnHeartSend" },
 		{ "RubyGiftFriendListListBox", "NameLabel PhotoTexture" },
+		// the cells of the weapon and symbol lists, likewise
+		{ "WeaponInvenListBox", "WeaponSprite WeaponNameLabel WeaponGradeLabel NewObject Tutorial EnchantTutorial SelectButton:OnSelectWeapon EquipButton:OnEquipWeapon EnchantButton:OnEnchantWeapon" },
+		{ "StuffListBox", "WeaponSprite WeaponNameLabel WeaponGradeLabel SelectButton:OnSelectStuff" },
+		{ "SymbolInvenListBox", "SymbolSprite SymbolNameLabel SymbolCountLabel EquipButton:OnEquipSymbol RecallButton:OnRecallSymbol" },
+		{ "SymbolListBox", "SymbolSprite SymbolNameLabel SymbolCountLabel SelectButton:OnSelectSymbol" },
 	};
 
 	// Children that the lobby's start path and its panels look up by name.
@@ -125,10 +137,11 @@ public static class LobbyScene {
 		{ typeof(UStoreList), "GoldUncheckTitleLabel GoldCheckTitleLabel HeartUncheckTitleLabel HeartCheckTitleLabel RubyUncheckTitleLabel RubyCheckTitelLabel RubyGiftUncheckTitleLabel RubyGiftCheckTitelLabel" },
 		{ typeof(UStoryActStageList), "CharChangeLabel StoryActTitleLabel CharSprite" },
 		{ typeof(USymbolInven), "SymbolCountLabel" },
+		{ typeof(USymbolMolderDlg), "SymbolNameLabel SymbolSprite" },
 		{ typeof(USymbolMolderResultDlg), "SymbolNameLabel OopsPointLabel SymbolSprite" },
 		{ typeof(USymbolRecallResultDlg), "SymbolNameLabel SymbolSprite" },
 		{ typeof(UThanksgivingDay), "ThanksgivingDayTitleLabel CurrentItemDescLabel OkLabel PeriodDescLabel ItemCountLabel RewardItemDescLabel_01 RewardItemCountLabel_01 RewardItemDescLabel_02 RewardItemCountLabel_02 RewardItemDescLabel_03 RewardItemCountLabel_03 RewardItemSprite_01 RewardItemSprite_02 RewardItemSprite_03" },
-		{ typeof(UWeaponEnchantDlg), "WeaponNameLabel WeaponGradeLabel WeaponSprite" },
+		{ typeof(UWeaponEnchantDlg), "WeaponNameLabel WeaponGradeLabel WeaponSprite StuffNameLabel StuffSprite" },
 		{ typeof(UWeaponEnchantResultDlg), "WeaponNameLabel WeaponGradeLabel WeaponSprite" },
 		{ typeof(UWeaponEquip), "WeaponNameLabel WeaponGradeLabel CharNameLabel WeaponSprite CharSprite" },
 		{ typeof(UWeaponInven), "WeaponCountLabel" },
@@ -200,6 +213,7 @@ public static class LobbyScene {
 			AddWidgets(pack, "NameLabel PriceLabel ItemLabel");
 		foreach (MonoBehaviour script in root.GetComponentsInChildren<MonoBehaviour>(true))
 			Wire(script);
+		WeaponAndSymbolSlots(panels);
 		URankSelfPanel rankSelf = panels["RankSelfPanel"].GetComponent<URankSelfPanel>();
 		foreach (GameObject rank in new[] { rankSelf.obMy, rankSelf.obOther }) {
 			rank.AddComponent<TweenPosition>().enabled = false;
@@ -258,6 +272,10 @@ public static class LobbyScene {
 				field.SetValue(lobby, panels[field.Name]);
 		}
 		lobby.UILobbyRoot = root;
+		foreach (string wiring in LobbyButtons) {
+			string[] parts = wiring.Split(':');
+			Path(root, parts[0]).GetComponent<UIButton>().onClick.Add(new EventDelegate(lobby, parts[1]));
+		}
 		lobby.gameSystemOpen = FeatureButtons(root, "GameSystemOpen");
 		lobby.openicon = Child(lobby.gameSystemOpen, "Icon").AddComponent<UISprite>();
 		lobby.gamesytemNotOpen = FeatureButtons(root, "GameSystemNotOpen");
@@ -324,6 +342,8 @@ public static class LobbyScene {
 					Path(go, "bg");
 					Path(go, "check");
 				}
+				if (field.Name.StartsWith("Tutorial"))
+					go.AddComponent<UISprite>().spriteName = "Hand";
 				field.SetValue(script, go);
 			} else if (value == null && typeof(MonoBehaviour).IsAssignableFrom(field.FieldType)) {
 				// A widget is the child of the field's name; a panel's script is found under it.
@@ -417,6 +437,8 @@ public static class LobbyScene {
 				widget.AddComponent<UISlider>();
 			else if (name.EndsWith("Button") || name.StartsWith("GameDungeonButton"))
 				widget.AddComponent<UIButton>();
+			else if (name.Contains("Tutorial"))
+				widget.AddComponent<UISprite>().spriteName = "Hand";
 			else if (name.Contains("Image") || name.Contains("Texture"))
 				widget.AddComponent<UITexture>();
 			else if (name.Contains("Sprite") || name.Contains("Border") || name.StartsWith("bottom") || name == "BackGround")
@@ -456,6 +478,43 @@ public static class LobbyScene {
 			rewards.icon[i] = Child(rewards.itemobj[i], "Icon").AddComponent<UISprite>();
 			rewards.num[i] = Child(rewards.itemobj[i], "Count").AddComponent<UILabel>();
 		}
+	}
+
+	/// <summary>
+	/// The symbol tab's equip slots (a click chooses one), the character panel's symbol icons, the
+	/// weapon recall's type buttons and result slots, and the marks of the molder's result.
+	/// </summary>
+	static void WeaponAndSymbolSlots(Dictionary<string, GameObject> panels) {
+		USymbolEquip equip = panels["CharacterListPanel"].GetComponentInChildren<USymbolEquip>(true);
+		for (int i = 1; i <= 3; i++) {
+			GameObject slot = Child(equip.gameObject, "SymbolSlot" + i);
+			AddWidgets(slot, "SymbolSprite SymbolNameLabel EmptyObject");
+			Message(slot, equip.gameObject, "OnSelectSlot");
+			equip.SlotList.Add(slot);
+		}
+		UCharacterState state = panels["CharacterStatePanel"].GetComponent<UCharacterState>();
+		state.SymbolSprites.AddRange(Slots<UISprite>(state.gameObject, "SymbolIcon", 3));
+		UWeaponRecallTypeSelect types = panels["WeaponRecallTypeSelectDlg"].GetComponent<UWeaponRecallTypeSelect>();
+		types.TypeButtons = Objects(types.gameObject, "TypeButton", 3);
+		foreach (GameObject button in types.TypeButtons) {
+			AddWidgets(button, "TypeNameLabel CountLabel");
+			Message(button, types.gameObject, "OnSelectType");
+		}
+		UWeaponRecallResultDlg recall = panels["WeaponRecallResultDlg"].GetComponent<UWeaponRecallResultDlg>();
+		foreach (GameObject slot in Objects(recall.gameObject, "ResultSlot", 4)) {
+			AddWidgets(slot, "WeaponSprite WeaponNameLabel");
+			recall.ResultSlotList.Add(slot);
+		}
+		USymbolMolderResultDlg molder = panels["SymbolMolderResultDlg"].GetComponent<USymbolMolderResultDlg>();
+		foreach (GameObject mark in new[] { molder.SuccessObject, molder.FailObject, molder.TicketObject })
+			mark.AddComponent<UISprite>().spriteName = mark.name;
+	}
+
+	/// <summary>A click on button sends target that method with the button.</summary>
+	static void Message(GameObject button, GameObject target, string method) {
+		UIButtonMessage message = button.AddComponent<UIButtonMessage>();
+		message.target = target;
+		message.functionName = method;
 	}
 
 	static GameObject[] Objects(GameObject parent, string name, int count) {

@@ -19,6 +19,9 @@ public class DBC_Attribute_Artifact {
 	public int Entity { get; set; }			// Type_Entity it applies to
 	public int Skill_Factor { get; set; }		// Type_Artifact_SkillFactor
 	public float Skill_Value { get; set; }		// percent of the base value
+	public int Grade { get; set; }			// Type_ArtifactGrade
+	public int Enchant_Chance { get; set; }	// percent a molder of it succeeds
+	public int Oops_Point { get; set; }		// oops points a failed molder gives
 	
 	/// <summary>
 	/// Returns the row with this id (cached), or null.

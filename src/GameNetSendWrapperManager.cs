@@ -248,6 +248,12 @@ public class GameNetSendWrapperManager : MonoBehaviour
     public void SendUpgradePet(int petId, int side) { Send(PacketType.REQ_UPGRADE_PET, new { PetID = petId, Side = side }); }
     public void SendSelectCharacter(int charId) { Send(PacketType.REQ_SELECT_CHARACTER, new { CharID = charId }); }
     public void SendSelectPet(int petId) { Send(PacketType.REQ_SELECT_PET, new { PetID = petId }); }
+    public void SendEquipWeapon(int charId, ulong weaponUid) { Send(PacketType.REQ_EQUIP_WEAPON, new { CharID = charId, UID = weaponUid }); }
+    public void SendWeaponEnchant(ulong weaponUid, ulong materialUid) { Send(PacketType.REQ_WEAPON_ENCHANT, new { UID = weaponUid, MaterialUID = materialUid }); }
+    public void SendWeaponRecall(int weaponType) { Send(PacketType.REQ_WEAPON_RECALL, new { Type = weaponType }); }
+    public void SendEquipSymbol(int slotNum, ulong symbolUid) { Send(PacketType.REQ_EQUIP_SYMBOL, new { SlotNum = slotNum, UID = symbolUid }); }
+    public void SendSymbolEnchant(ulong symbolUid) { Send(PacketType.REQ_SYMBOL_ENCHANT, new { UID = symbolUid }); }
+    public void SendSymbolRecall(ulong symbolUid) { Send(PacketType.REQ_SYMBOL_RECALL, new { UID = symbolUid }); }
     public void SendHeart(string friendId) { Send(PacketType.REQ_HEART, new { FriendID = friendId }); }
     public void SendRequest(string friendId) { Send(PacketType.REQ_REQUEST, new { FriendID = friendId }); }
     public void SendStageUnLock(PacketType type, int stageId, string friendId) { Send(type, new { StageID = stageId, FriendID = friendId }); }

@@ -149,8 +149,18 @@ public class GameWeaponTutorial : MonoBehaviour {
         ButtonActive();
     }
 
+    // The tutorial's enchant came back: its last balloon shows, and the next touch ends it.
     public void EndEnchantTutorial()
     {
+        if (TutorialState == eWeaponTutorialState.WEAPON_ENCHANT_SELECT)
+            Balloon(eWeaponTutorialState.END_TUTORIAL, 5);
+    }
+
+    /// <summary>What the lobby does at a step (the weapon list opened, a weapon chosen...) touches the tutorial on, when it waits at that step.</summary>
+    public static void Touch(eWeaponTutorialState step)
+    {
+        if (Get != null && Get.TutorialState == step)
+            Get.OnTouch();
     }
 
     public void EndTutorial()

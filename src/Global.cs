@@ -138,6 +138,17 @@ public static class Global {
 		return null;
 	}
 
+	/// <summary>The list index of the drawn cell that holds this button (or is it); -1 when none does.</summary>
+	public static int GetCellIndex(UCharacterListSelectListBox listBox, GameObject button) {
+		for (Transform t = button != null ? button.transform : null; t != null; t = t.parent) {
+			foreach (KeyValuePair<int, GameObject> cell in listBox.GetGridHelper().GetDrawContainer()) {
+				if (cell.Value != null && cell.Value.transform == t)
+					return cell.Key;
+			}
+		}
+		return -1;
+	}
+
 	public static GameObject FindChild(GameObject parent, string name) {
 		return GetChild(parent, name);
 	}

@@ -235,6 +235,12 @@ public class PlayerInfo
         return current != null && current.ServerCharData != null ? GetClientWeaponData(current.ServerCharData.EquipWeaponDetail) : null;
     }
 
+    /// <summary>Whether an owned character holds the weapon.</summary>
+    public bool IsEquipWeapon(ClientWeaponData weapon)
+    {
+        return CharacterDataList.Exists(c => c.ServerCharData != null && c.ServerCharData.EquipWeaponDetail == weapon.ServerWeaponDetail.UID);
+    }
+
     /// <summary>Whether the weapon tutorial can run: the player holds a weapon besides the one equipped.</summary>
     public bool IsWeaponTutorial()
     {

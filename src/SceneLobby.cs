@@ -297,6 +297,7 @@ public class SceneLobby : BaseScene
 		Invoke("ntRoleUpLevel_Tutorial", 2.0f);
 		Invoke("ntWeaponRefine_Tutorial", 0.5f);
 		WaitNetworkManager.Get.HideForce();
+		PopupManager.Get.ShowPopup();
 	}
 
 	public void StartBGM()

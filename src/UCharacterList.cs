@@ -56,6 +56,9 @@ public class UCharacterList : MonoBehaviour
 		}
 
 		SetTutorialButtonCheck();
+		// The weapon list opened is the weapon tutorial's weapon-button step.
+		if(tab == eCharacterListSelectTab.SELECT_WEAPON)
+			GameWeaponTutorial.Touch(eWeaponTutorialState.WEAPON_BUTTON);
 	}
 
 	void SetToggle(GameObject toggle, bool selected)

@@ -3,13 +3,23 @@ using UnityEngine;
 using Protocol;
 
 /// <summary>
-/// Equipped symbol slots of the symbol tab: each slot shows the icon and name of its symbol.
+/// Equipped symbol slots of the symbol tab: each slot shows the icon and name of its symbol. A
+/// click on a slot chooses it as the one a symbol is equipped into (the first until then).
 /// </summary>
 public class USymbolEquip : MonoBehaviour
 {
 	// One object a slot, in slot order (SlotNum 1 first), each with a "SymbolSprite" sprite, a
 	// "SymbolNameLabel" label and an "EmptyObject" child shown when nothing is equipped.
 	public List<GameObject> SlotList = new List<GameObject>();
+
+	public int SelectSlotNum { get; private set; } = 1;
+
+	// A slot's click, with the slot.
+	public void OnSelectSlot(GameObject slot)
+	{
+		if(SlotList.IndexOf(slot) >= 0)
+			SelectSlotNum = SlotList.IndexOf(slot) + 1;
+	}
 
 	public void SetInfo()
 	{

@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Weapon enchant dialog: the weapon to enchant (icon, name, grade). During the weapon tutorial
-/// it cannot be closed and points at the material slot, then at the enchant button.
+/// Weapon enchant dialog: the weapon to enchant (icon, name, grade), the material slot (the
+/// material's icon and name, chosen from the select list) and the enchant. During the weapon
+/// tutorial it cannot be closed and points at the material slot, then at the enchant button.
 /// </summary>
 public class UWeaponEnchantDlg : MonoBehaviour
 {
@@ -10,11 +11,14 @@ public class UWeaponEnchantDlg : MonoBehaviour
 	public GameObject Tutorial_StuffSlot;
 	public GameObject Tutorial_Enchant;
 
-	ClientWeaponData EnchantWeapon;
+	public ClientWeaponData EnchantWeapon { get; private set; }
+	ClientWeaponData StuffWeapon;
 
 	UILabel WeaponNameLabel;
 	UILabel WeaponGradeLabel;
+	UILabel StuffNameLabel;
 	UISprite WeaponSprite;
+	UISprite StuffSprite;
 	bool bInit = false;
 
 	void Awake()
@@ -35,6 +39,7 @@ public class UWeaponEnchantDlg : MonoBehaviour
 			{
 			case "WeaponNameLabel":		WeaponNameLabel = labels[i];	break;
 			case "WeaponGradeLabel":	WeaponGradeLabel = labels[i];	break;
+			case "StuffNameLabel":		StuffNameLabel = labels[i];		break;
 			}
 		}
 
@@ -43,6 +48,8 @@ public class UWeaponEnchantDlg : MonoBehaviour
 		{
 			if(sprites[i].name == "WeaponSprite")
 				WeaponSprite = sprites[i];
+			else if(sprites[i].name == "StuffSprite")
+				StuffSprite = sprites[i];
 		}
 	}
 
@@ -50,6 +57,7 @@ public class UWeaponEnchantDlg : MonoBehaviour
 	{
 		Init();
 		EnchantWeapon = weapon;
+		SetStuff(null);
 		if(EnchantWeapon == null || EnchantWeapon.AttributeWeapon == null)
 			return;
 
@@ -58,6 +66,45 @@ public class UWeaponEnchantDlg : MonoBehaviour
 		Global.UISetSprite(WeaponSprite, EnchantWeapon.AttributeWeapon.Icon_Name);
 
 		SetTutorialButtonCheck();
+		GameWeaponTutorial.Touch(eWeaponTutorialState.WEAPON_ENCHANT_BUTTON_SELECT);
+	}
+
+	// The material slot: the select list of the weapons that can be the material.
+	public void OnStuffSlot()
+	{
+		SceneLobby lobby = Global.GetLobbyScene();
+		if(lobby == null)
+			return;
+
+		NGUITools.SetActive(lobby.WeaponEnchantSelectListPanel, true);
+		lobby.WeaponEnchantSelectListScript.SetInfo(EnchantWeapon);
+		GameWeaponTutorial.Touch(eWeaponTutorialState.WEAPON_STUFF_SLOT_SELECT);
+	}
+
+	// The material chosen in the select list.
+	public void SetStuffWeapon(ClientWeaponData stuff)
+	{
+		SetStuff(stuff);
+		GameWeaponTutorial.Touch(eWeaponTutorialState.WEAPON_STUFF_SELECT);
+	}
+
+	void SetStuff(ClientWeaponData stuff)
+	{
+		StuffWeapon = stuff;
+		bool shown = (stuff != null && stuff.AttributeWeapon != null);
+		Global.UISetLabelText(StuffNameLabel, shown ? stuff.AttributeWeapon.NameKOR : string.Empty);
+		Global.UISetSprite(StuffSprite, shown ? stuff.AttributeWeapon.Icon_Name : string.Empty);
+	}
+
+	// Asks the server to enchant the weapon with the material (none when no material was chosen).
+	public void OnEnchant()
+	{
+		if(EnchantWeapon == null)
+			return;
+
+		ulong stuffUid = (StuffWeapon != null) ? StuffWeapon.ServerWeaponDetail.UID : 0;
+		GameNetSendWrapperManager.Get.SendWeaponEnchant(EnchantWeapon.ServerWeaponDetail.UID, stuffUid);
+		OnClose();
 	}
 
 	public void SetTutorialButtonCheck()

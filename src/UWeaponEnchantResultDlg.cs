@@ -2,7 +2,8 @@ using UnityEngine;
 using Protocol;
 
 /// <summary>
-/// Result of a weapon enchant: the weapon it gave (icon, name, grade). It shows itself.
+/// Result of a weapon enchant: the weapon it gave (icon, name, grade). It shows itself, and moves
+/// the weapon tutorial that waited for this enchant to its end.
 /// </summary>
 public class UWeaponEnchantResultDlg : MonoBehaviour
 {
@@ -44,6 +45,8 @@ public class UWeaponEnchantResultDlg : MonoBehaviour
 	{
 		NGUITools.SetActive(gameObject, true);
 		Init();
+		if(GameWeaponTutorial.Get != null)
+			GameWeaponTutorial.Get.EndEnchantTutorial();
 
 		DBC_Attribute_Weapon attr = (rewardWeapon != null) ? DBC_Attribute_Weapon.GetById(rewardWeapon.WeaponID) : null;
 		if(attr == null)

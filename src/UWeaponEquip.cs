@@ -46,14 +46,18 @@ public class UWeaponEquip : MonoBehaviour
 		}
 	}
 
+	// The character the weapon tab shows and equips.
+	public static ClientCharacterData GetCharacter()
+	{
+		ClientCharacterData charData = Global.PlayerInfo.GetClientCharacterDataID(Global.PlayerInfo.EquipSelectCharacterDataID);
+		return (charData != null) ? charData : Global.PlayerInfo.GetCurrentCharacter();
+	}
+
 	public void SetInfo()
 	{
 		Init();
 
-		ClientCharacterData charData = Global.PlayerInfo.GetClientCharacterDataID(Global.PlayerInfo.EquipSelectCharacterDataID);
-		if(charData == null)
-			charData = Global.PlayerInfo.GetCurrentCharacter();
-
+		ClientCharacterData charData = GetCharacter();
 		ClientWeaponData weapon = null;
 		if(charData != null && charData.ServerCharData != null)
 			weapon = Global.PlayerInfo.GetClientWeaponData(charData.ServerCharData.EquipWeaponDetail);

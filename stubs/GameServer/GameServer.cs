@@ -17,6 +17,8 @@ using Protocol;
 public class GameServer {
 	public const int Ok = 0, NotEnough = 1, NotPaid = 2, Unknown = 3;
 	const int RealMoneyItem = 3004;
+	/// <summary>The symbol slots a player has; the oops points for which a failed molder sends a summon key.</summary>
+	const int SymbolSlots = 3, OopsTicket = 100;
 
 	readonly HttpListener listener = new HttpListener();
 
@@ -139,6 +141,18 @@ public class GameServer {
 				return Fail(Unknown, "pet not owned");
 			Player.PetInfoData.EquipPetID = (int)request["PetID"];
 			return Reply("RES_SelectPet", new JObject { ["PetInfoData"] = JObject.FromObject(Player.PetInfoData) });
+		case PacketType.REQ_EQUIP_WEAPON:
+			return EquipWeapon((int)request["CharID"], (ulong)request["UID"]);
+		case PacketType.REQ_WEAPON_ENCHANT:
+			return WeaponEnchant((ulong)request["UID"], (ulong)request["MaterialUID"]);
+		case PacketType.REQ_WEAPON_RECALL:
+			return WeaponRecall((int)request["Type"]);
+		case PacketType.REQ_EQUIP_SYMBOL:
+			return EquipSymbol((int)request["SlotNum"], (ulong)request["UID"]);
+		case PacketType.REQ_SYMBOL_ENCHANT:
+			return SymbolEnchant((ulong)request["UID"]);
+		case PacketType.REQ_SYMBOL_RECALL:
+			return SymbolRecall((ulong)request["UID"]);
 		case PacketType.REQ_LOTTERY_RUNE:
 			return LotteryRune((int)request["LotteryID"]);
 		case PacketType.REQ_SAVE_FRIEND_HELP:
@@ -351,6 +365,159 @@ public class GameServer {
 		WeaponDetail weapon = new WeaponDetail { UID = uid, WeaponID = weaponId };
 		Player.WeaponInfoData.WeaponDetailList.Add(weapon);
 		return weapon;
+	}
+
+	/// <summary>A held weapon to an owned character of the class that uses it.</summary>
+	JObject EquipWeapon(int charId, ulong uid) {
+		CharacterData character;
+		WeaponDetail weapon = Player.WeaponInfoData.WeaponDetailList.Find(w => w.UID == uid);
+		if (!Player.CharInfoData.CharDataList.TryGetValue(charId, out character) || weapon == null
+			|| DBC_Attribute_Weapon.GetById(weapon.WeaponID).UsageClass != DBC_Attribute_Char.GetById(charId).Class)
+			return Fail(Unknown, "cannot equip weapon " + uid);
+		character.EquipWeaponDetail = uid;
+		return Reply("RES_EquipWeapon", WeaponParts());
+	}
+
+	/// <summary>A weapon enchanted with another held weapon that no character holds: the material goes, the weapon becomes the row of its sort one grade up.</summary>
+	JObject WeaponEnchant(ulong uid, ulong materialUid) {
+		List<WeaponDetail> held = Player.WeaponInfoData.WeaponDetailList;
+		WeaponDetail weapon = held.Find(w => w.UID == uid);
+		WeaponDetail material = held.Find(w => w.UID == materialUid && w != weapon && !IsEquipped(w));
+		if (weapon == null || material == null)
+			return Fail(Unknown, "no material");
+		DBC_Attribute_Weapon next = OtherGrade(weapon.WeaponID, 1);
+		if (next == null)
+			return Fail(Unknown, "weapon at its highest grade");
+		held.Remove(material);
+		weapon.WeaponID = next.ID;
+		JObject reply = WeaponParts();
+		reply["Weapon"] = JObject.FromObject(weapon);
+		return Reply("RES_WeaponEnchant", reply);
+	}
+
+	/// <summary>
+	/// A weapon type recalled: each held weapon of that sort that no character holds and that has a
+	/// grade below it is taken back and returns as two of the grade below (itself and the material
+	/// of its last enchant). A player converted to the new weapon data gets them as weapon details.
+	/// </summary>
+	JObject WeaponRecall(int weaponSort) {
+		List<WeaponDetail> taken = Player.WeaponInfoData.WeaponDetailList.FindAll(w =>
+			!IsEquipped(w) && DBC_Attribute_Weapon.GetById(w.WeaponID).WeaponSort == weaponSort && OtherGrade(w.WeaponID, -1) != null);
+		if (taken.Count == 0)
+			return Fail(Unknown, "nothing to recall");
+		List<WeaponDetail> given = new List<WeaponDetail>();
+		foreach (WeaponDetail weapon in taken) {
+			Player.WeaponInfoData.WeaponDetailList.Remove(weapon);
+			int back = OtherGrade(weapon.WeaponID, -1).ID;
+			given.Add(AddWeapon(back));
+			given.Add(AddWeapon(back));
+		}
+		bool converted = Player.WeaponInfoData.Converted;
+		JObject reply = WeaponParts();
+		reply["WeaponList"] = converted ? JArray.FromObject(given) : JArray.FromObject(given.ConvertAll(w => w.WeaponID));
+		return Reply(converted ? "RES_NewWeaponRecall" : "RES_WeaponRecall", reply);
+	}
+
+	/// <summary>The weapon row of the same sort, step grades up (or down); null when there is none.</summary>
+	static DBC_Attribute_Weapon OtherGrade(int weaponId, int step) {
+		DBC_Attribute_Weapon row = DBC_Attribute_Weapon.GetById(weaponId);
+		int sort = row.WeaponSort, grade = row.Grade + step;
+		return DBC_Attribute_Weapon.First(w => w.WeaponSort == sort && w.Grade == grade);
+	}
+
+	bool IsEquipped(WeaponDetail weapon) {
+		foreach (CharacterData character in Player.CharInfoData.CharDataList.Values) {
+			if (character.EquipWeaponDetail == weapon.UID)
+				return true;
+		}
+		return false;
+	}
+
+	JObject WeaponParts() {
+		return new JObject { ["CharInfoData"] = JObject.FromObject(Player.CharInfoData), ["WeaponInfoData"] = JObject.FromObject(Player.WeaponInfoData) };
+	}
+
+	/// <summary>A held symbol into an equip slot, in place of what the slot held.</summary>
+	JObject EquipSymbol(int slotNum, ulong uid) {
+		ArtifactInfo info = Player.ArtifactInfoData;
+		ArtifactData symbol = info.ArtifactDataList.Find(a => a.UID == uid);
+		if (symbol == null || slotNum < 1 || slotNum > SymbolSlots)
+			return Fail(Unknown, "cannot equip symbol " + uid);
+		info.ArtifactSlotDataList.RemoveAll(s => s.SlotNum == slotNum);
+		info.ArtifactSlotDataList.Add(new ArtifactSlotData { SlotNum = slotNum, UID = uid, ArtifactID = symbol.ID });
+		return Reply("RES_EquipSymbol", new JObject { ["ArtifactInfoData"] = JObject.FromObject(info) });
+	}
+
+	/// <summary>
+	/// A symbol in the molder: one of it is used up and, by its row's chance, a symbol of the next
+	/// grade is drawn; a failure adds the row's oops points, and each full OopsTicket of them sends
+	/// the player a summon key.
+	/// </summary>
+	JObject SymbolEnchant(ulong uid) {
+		ArtifactData symbol = Player.ArtifactInfoData.ArtifactDataList.Find(a => a.UID == uid);
+		DBC_Attribute_Artifact row = symbol != null ? DBC_Attribute_Artifact.GetById(symbol.ID) : null;
+		List<DBC_Attribute_Artifact> rewards = row != null ? SymbolsOfGrade(row.Grade + 1) : new List<DBC_Attribute_Artifact>();
+		if (rewards.Count == 0)
+			return Fail(Unknown, "cannot molder symbol " + uid);
+		TakeSymbol(symbol);
+		bool success = random.Next(100) < row.Enchant_Chance, ticket = false;
+		int rewardId = 0;
+		if (success) {
+			rewardId = AddSymbol(rewards[random.Next(rewards.Count)].ID).ID;
+		} else {
+			Player.OopsPoint += row.Oops_Point;
+			ticket = Player.OopsPoint >= OopsTicket;
+			if (ticket) {
+				Player.OopsPoint -= OopsTicket;
+				Player.UserInfoData.RuneTicket++;
+			}
+		}
+		return Reply("RES_SymbolEnchant", new JObject {
+			["IsSuccess"] = success, ["IsSendTicket"] = ticket, ["ArtifactID"] = rewardId, ["OopsPoint"] = Player.OopsPoint,
+			["ArtifactInfoData"] = JObject.FromObject(Player.ArtifactInfoData), ["UserInfoData"] = JObject.FromObject(Player.UserInfoData) });
+	}
+
+	/// <summary>A symbol recalled: one of it goes and a symbol of the grade below is drawn in return.</summary>
+	JObject SymbolRecall(ulong uid) {
+		ArtifactData symbol = Player.ArtifactInfoData.ArtifactDataList.Find(a => a.UID == uid);
+		List<DBC_Attribute_Artifact> lower = symbol != null ? SymbolsOfGrade(DBC_Attribute_Artifact.GetById(symbol.ID).Grade - 1) : new List<DBC_Attribute_Artifact>();
+		if (lower.Count == 0)
+			return Fail(Unknown, "cannot recall symbol " + uid);
+		TakeSymbol(symbol);
+		ArtifactData given = AddSymbol(lower[random.Next(lower.Count)].ID);
+		JObject reply = new JObject { ["ArtifactInfoData"] = JObject.FromObject(Player.ArtifactInfoData) };
+		if (!Player.WeaponInfoData.Converted) {
+			reply["ArtifactID"] = given.ID;
+			return Reply("RES_SymbolRecall", reply);
+		}
+		reply["Artifact"] = JObject.FromObject(given);
+		return Reply("RES_NewSymbolRecall", reply);
+	}
+
+	static List<DBC_Attribute_Artifact> SymbolsOfGrade(int grade) {
+		return DBC_Attribute_Artifact.Select(a => a.Grade == grade);
+	}
+
+	/// <summary>One of a held symbol goes; the last one also leaves the slots it was in.</summary>
+	void TakeSymbol(ArtifactData symbol) {
+		if (--symbol.Count > 0)
+			return;
+		Player.ArtifactInfoData.ArtifactDataList.Remove(symbol);
+		Player.ArtifactInfoData.ArtifactSlotDataList.RemoveAll(s => s.UID == symbol.UID);
+	}
+
+	/// <summary>One more of a symbol: counted with the ones held, else held anew.</summary>
+	ArtifactData AddSymbol(int artifactId) {
+		List<ArtifactData> held = Player.ArtifactInfoData.ArtifactDataList;
+		ArtifactData symbol = held.Find(a => a.ID == artifactId);
+		if (symbol == null) {
+			ulong uid = 1;
+			foreach (ArtifactData other in held)
+				uid = Math.Max(uid, other.UID + 1);
+			held.Add(symbol = new ArtifactData { ID = artifactId, UID = uid });
+		}
+		symbol.Count++;
+		return symbol;
 	}
 
 	/// <summary>A pet by its purchase item, at its price or, when asked, its alternate price.</summary>

@@ -19,6 +19,8 @@ public class StandInPlayer : RES_Init {
 	public List<int> ActivityTaken = new List<int>();
 	/// <summary>The items of the post-stage summon not yet opened.</summary>
 	public List<GameStageSummonItem> SummonItems = new List<GameStageSummonItem>();
+	/// <summary>The oops points of failed symbol molders, toward a summon key.</summary>
+	public int OopsPoint;
 }
 
 public class Friend {
