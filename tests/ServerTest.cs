@@ -8,10 +8,15 @@ public abstract class ServerTest : IDisposable {
 	protected ServerTest() {
 		EngineLoop.Reset();
 		Server = GameServer.Start();
+		SetUpPlayer(Server.Player);
 		Environment.SetEnvironmentVariable(GameNetSendWrapperManager.ServerUrlSetting, Server.Url);
 		Global.PlayerInfo = new PlayerInfo();
 		new GameObject("GameManager").AddComponent<GameManager>();
 		EngineLoop.Frame(0.03f);
+	}
+
+	/// <summary>Changes the server stand-in's player before the log-in; nothing by default.</summary>
+	protected virtual void SetUpPlayer(StandInPlayer player) {
 	}
 
 	public void Dispose() {
