@@ -6,13 +6,13 @@ using Xunit;
 /// <summary>The weapon and symbol jobs of a player who has both lists open, from the buttons to what shows.</summary>
 public class LobbyWeaponTests : LobbyTest {
 	// 7 stages cleared; weapons: 1 Short Bow (the hunter's), 2 Short Bow, 3 Short Bow II, 4 Crossbow;
-	// symbols: 2 Lucky Charms, 1 Golden Charm.
+	// symbols: 2 Lucky Charms, 2 Golden Charms.
 	protected override void SetUpPlayer(StandInPlayer player) {
 		for (int level = 3; level <= 7; level++)
 			player.StageList.Add(new Protocol.StageData { StageID = 1000 + level, Star = 3 });
 		player.WeaponInfoData.WeaponDetailList.AddRange(new[] {
 			new WeaponDetail { UID = 2, WeaponID = 4001 }, new WeaponDetail { UID = 3, WeaponID = 4004 }, new WeaponDetail { UID = 4, WeaponID = 4002 } });
-		player.ArtifactInfoData.ArtifactDataList.AddRange(new[] { new ArtifactData { ID = 1, Count = 2, UID = 1 }, new ArtifactData { ID = 3, Count = 1, UID = 3 } });
+		player.ArtifactInfoData.ArtifactDataList.AddRange(new[] { new ArtifactData { ID = 1, Count = 2, UID = 1 }, new ArtifactData { ID = 3, Count = 2, UID = 3 } });
 	}
 
 	static string Label(GameObject parent, string name) {
@@ -177,8 +177,16 @@ public class LobbyWeaponTests : LobbyTest {
 		Assert.True(Lobby.SymbolRecallResultDlg.activeSelf);
 		string given = Label(Lobby.SymbolRecallResultDlg, "SymbolNameLabel");
 		Assert.Contains(given, new[] { "Lucky Charm", "Old Compass" });
+		Assert.Equal("1", Label(SymbolCell(1), "SymbolCountLabel"));
+		Assert.Contains(Lobby.CharacterListPanelScript.SymbolScript.SymbolInvenScript.SymbolInvenListBox.GetGridHelper().GetDrawContainer().Values,
+			cell => Label(cell, "SymbolNameLabel") == given);
+
+		// a player converted to the new data gets the symbol itself, shown as the molder's result
+		Server.Player.WeaponInfoData.Converted = true;
+		Press(SymbolCell(1), "RecallButton");
+		Assert.True(Lobby.SymbolMolderResultDlgScript.SuccessObject.activeSelf);
+		Assert.Contains(Label(Lobby.SymbolMolderResultDlg, "SymbolNameLabel"), new[] { "Lucky Charm", "Old Compass" });
 		Assert.Null(Server.Player.ArtifactInfoData.ArtifactDataList.Find(a => a.ID == 3));
-		Assert.Equal(given, Label(SymbolCell(given == "Lucky Charm" ? 0 : 1), "SymbolNameLabel"));
 
 		Press(SymbolCell(0), "RecallButton");
 		Assert.Contains("cannot recall", Message());
