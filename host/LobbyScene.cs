@@ -57,6 +57,11 @@ public static class LobbyScene {
 		"SetupPanel/TermsButton:TermsWebViewPanel",
 	};
 
+	// The buttons of the panels ("button path:method"), wired to the panel's script.
+	static readonly string[] PanelButtons = {
+		"CharacterUpgradeDlgPanel/Upgrade/RightRune:OnUpgradeButton", "RankDungeonPanel/RewardButton:OnRewardButton",
+	};
+
 	// The buttons of the list cells ("button:method"), as the cell prefabs wire their clicks; the
 	// method is the button's own script's, else the cell's.
 	static readonly Dictionary<Type, string> CellButtons = new Dictionary<Type, string> {
@@ -69,7 +74,7 @@ public static class LobbyScene {
 	// The friend cells of the friend lists: their widgets, and the button that sends the list a message with it.
 	static readonly Dictionary<string, string> FriendCells = new Dictionary<string, string> {
 		{ "HeartGiftFriendListListBox", "NameLabel PhotoTexture HeartButton:OnHeartSend" },
-		{ "RubyGiftFriendListListBox", "NameLabel PhotoTexture" },
+		{ "RubyGiftFriendListListBox", "NameLabel PhotoTexture GiveButton:OnGive" },
 	};
 
 	// Children that the lobby's start path and its panels look up by name.
@@ -80,7 +85,7 @@ public static class LobbyScene {
 		"CharacterListPanel/CloseButton", "CharacterListPanel/WeaponPanel/WeaponEquipPanel/EquipSlot",
 		"CharacterUpgradeDlgPanel/CloseButton", "CharacterUpgradeDlgPanel/Upgrade",
 		"CharacterLevelUpResult/OKButton", "RankDungeonItemInfoPanel/RankGrid",
-		"RewardPanel/ItemNameLabel", "CharacterUpgradeDlgPanel/Upgrade/RightRune",
+		"CharacterUpgradeDlgPanel/Upgrade/RightRune",
 	};
 
 	// The prefabs a script holds in a field, by the field's name, with the script each carries.
@@ -119,6 +124,7 @@ public static class LobbyScene {
 		{ typeof(URankDungeonList), "MyRankLabel MyRewardLabel" },
 		{ typeof(URankDungeonReward), "OKLabel RankDungeonRewardTitleLabel OtherItemLabel ItemCountLabel ItemNameLabel RankLabel ItemSprite" },
 		{ typeof(URubyStore), "BonusStoreButtonLabel CouponButtonLabel EventLabel" },
+		{ typeof(URewardLobby), "ItemNameLabel" },
 		{ typeof(URuneHold), "RuneHoldTitelLabel RuneExplainLabel GameReadyButtonLabel RuneSummonButtonLabel GameDungeonButtonLabel GameNextButtonLabel StoryDungeonButtonLabel Label_FreeTicketCount RuneBlackCountLabel RuneBlueCountLabel RuneGoldCountLabel RuneGreenCountLabel RunePurpleCountLabel RuneRedCountLabel AddBlackRuneCountLabel AddBlueRuneCountLabel AddGoldRuneCountLabel AddGreenRuneCountLabel AddPurpleRuneCountLabel AddRedRuneCountLabel CharChangeLabel DayofweekDungeonButtonLabel SpecialDungeonButtonLabel RuneBlackProgressBar RuneBlueProgressBar RuneGreenProgressBar RunePurpleProgressBar RuneRedProgressBar RuneGoldProgressBar GameDungeonButtonA GameDungeonButtonB GameNextButton RuneSummonButton" },
 		{ typeof(URuneSummon), "RuneSummonTitleLabel RuneBoxOpenLabel RuneBoxOpenDescLabel PriceCountLabel KeyCountLabel PriceItemSprite CloseButton RuneBoxOpenButton" },
 		{ typeof(UStageMapItem), "StageNumLabel" },
@@ -152,7 +158,13 @@ public static class LobbyScene {
 		{ "FriendInviteListBox", typeof(UFriendInviteListPageItem) }, { "RubyStoreListBoxBoxInfo", typeof(URubyStoreItem) },
 		{ "GoldStoreListBoxBoxInfo", typeof(UHeartStoreItem) }, { "HeartStoreListBoxBoxInfo", typeof(UHeartStoreItem) },
 		{ "RubyGiftStoreListBoxBoxInfo", typeof(URubyStoreItem) }, { "CharacterListSelectListBoxInfo", typeof(UCharacterListSelectItem) },
-		{ "PetListSelectListBoxInfo", typeof(UPetListSelectItem) },
+		{ "PetListSelectListBoxInfo", typeof(UPetListSelectItem) }, { "RankDungeonListBox", typeof(URankDungeonItem) },
+	};
+
+	// The prefabs the lobby loads by path, with their widgets ("parent/name" nested; icons and sprites are sprites, the rest labels).
+	static readonly Dictionary<string, string> PathPrefabs = new Dictionary<string, string> {
+		{ "UI/Lobby/RankDungeonRewardItem", "ItemSprite ItemCountLabel ItemNameLabel" },
+		{ "UI/Lobby/RankListItem", "RankNums RankItem0/icon RankItem0/num RankItem1/icon RankItem1/num" },
 	};
 
 	/// <summary>Creates the lobby scene and wakes it, as loading it would; returns the lobby.</summary>
@@ -182,6 +194,7 @@ public static class LobbyScene {
 				tween.onFinished.Add(new EventDelegate(script, "OnTween"));
 		}
 		panels["NoticeAttendanceCardEventResult"].AddComponent<UIPanel>();
+		Path(root, "RankDungeonItemInfoPanel/RankGrid").AddComponent<UIGrid>();
 		TaskViews(panels["TaskStagePanel"]);
 		for (int i = 1; i <= 6; i++) {
 			GameObject slot = Child(panels["ReadyStorePanel"], "Slot" + i);
@@ -210,6 +223,11 @@ public static class LobbyScene {
 			GameObject button = Path(root, parts[0]);
 			button.AddComponent<UIButton>();
 			button.AddComponent<UIButtonActivate>().target = panels[parts[1]];
+		}
+		foreach (string wiring in PanelButtons) {
+			string[] parts = wiring.Split(':');
+			GameObject panel = panels[parts[0].Split('/')[0]];
+			Path(root, parts[0]).AddComponent<UIButton>().onClick.Add(new EventDelegate(panel.GetComponent(Panels[panel.name]) as MonoBehaviour, parts[1]));
 		}
 		Global.GetChild(panels["StoreListPanel"], "CouponButtonLabel").transform.parent = Path(root, "StoreListPanel/RubyListPanel/CouponButtonObject").transform;
 		// A streak reward row: its state sprite, a sprite and a count label a reward, after its title.
@@ -371,6 +389,17 @@ public static class LobbyScene {
 			spawnPool._perPrefabPoolOptions.Add(new PrefabPool(clip.transform));
 		}
 		EngineLoop.RegisterResource("Pool/LobbySound", pool);
+		foreach (KeyValuePair<string, string> prefab in PathPrefabs) {
+			GameObject item = new GameObject(prefab.Key.Substring(prefab.Key.LastIndexOf('/') + 1));
+			foreach (string name in prefab.Value.Split(' ')) {
+				GameObject widget = Path(item, name);
+				if (name.EndsWith("icon") || name.Contains("Sprite"))
+					widget.AddComponent<UISprite>();
+				else
+					widget.AddComponent<UILabel>();
+			}
+			EngineLoop.RegisterResource(prefab.Key, item);
+		}
 	}
 
 	/// <summary>Adds the named widgets a script looks for under its object.</summary>

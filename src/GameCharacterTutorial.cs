@@ -24,6 +24,15 @@ public class GameCharacterTutorial
         TutorialState = eCharTutorialState.CheckCharacterSelect;
     }
 
+    /// <summary>The character was upgraded: the tutorial ends and the lobby's pop-up queue goes on.</summary>
+    public void EndTutorial()
+    {
+        if (!IsTutorial())
+            return;
+        Reset();
+        PopupManager.Get.PopupEventEnd();
+    }
+
     public bool IsTutorial()
     {
         return TutorialState != eCharTutorialState.NONE;

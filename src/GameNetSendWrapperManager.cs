@@ -124,6 +124,7 @@ public class GameNetSendWrapperManager : MonoBehaviour
                 break;
             case "RES_Rank":
                 player.SetRankList(reply["RankList"].ToObject<List<JObject>>());
+                Global.rewardInfoList = RankRewardInfo.FromRows();
                 GameRankDungeonPlayerListManager.Get.RefreshRankData();
                 break;
             case "RES_StoreList":
@@ -155,7 +156,11 @@ public class GameNetSendWrapperManager : MonoBehaviour
         switch (packet)
         {
             case "RES_Tick": lobby.ServerHeartTick((int)reply["NextHeartSec"]); break;
-            case "RES_Stage": lobby.updateGameSystemLock(); break;
+            case "RES_Stage":
+                // the lobby's entry replies are in: its pop-up queue starts
+                lobby.updateGameSystemLock();
+                PopupManager.Get.ShowPopup();
+                break;
             case "RES_WorldInfo": lobby.ServerWorldInfo(reply.ToObject<RES_WorldInfo>()); break;
             case "RES_StageRank":
                 lobby.ServerStageRank(reply.ToObject<RES_StageRank>());
@@ -184,6 +189,10 @@ public class GameNetSendWrapperManager : MonoBehaviour
             case "RES_BuyChar": lobby.ServerBuyChar((int)reply["CharID"]); break;
             case "RES_BuyPet": lobby.ServerBuyPet((int)reply["PetID"], reply["RewardItems"].ToObject<List<RewardItem>>()); break;
             case "RES_UpgradePet": lobby.ServerUpgradePet((int)reply["PetID"]); break;
+            case "RES_UpgradeChar":
+                lobby.ServerUpgradeChar((int)reply["CharID"], null);
+                GameCharacterTutorial.Get.EndTutorial();
+                break;
             case "RES_SelectCharacter": lobby.ServerChangeCharacter(); break;
             case "RES_SelectPet": lobby.ServerChangePet(); break;
             case "RES_LotteryRune":
@@ -232,6 +241,7 @@ public class GameNetSendWrapperManager : MonoBehaviour
     public void SendCheck() { Send(PacketType.REQ_CHECK, null); }
     public void SendWorldInfo(int act) { Send(PacketType.REQ_WORLD_INFO, new { Act = act }); }
     public void SendRank() { Send(PacketType.REQ_RANK, null); }
+    public void SendRankDungeonReward() { Send(PacketType.REQ_RANK_DUNGEON_REWARD, null); }
     public void SendStoreList() { Send(PacketType.REQ_STORE_LIST, null); }
     public void SendStageRank(int stageId) { Send(PacketType.REQ_STAGE_RANK, new { StageID = stageId }); }
     public void SendSentList() { Send(PacketType.REQ_SENT_LIST, null); }
@@ -240,12 +250,19 @@ public class GameNetSendWrapperManager : MonoBehaviour
     public void SendTask() { Send(PacketType.REQ_TASK, null); }
     public void SendTaskGet(int kind, int id) { Send(PacketType.REQ_TASK_GET, new { Kind = kind, ID = id }); }
     public void SendBuyGift(int goodsId, string ssid, string pbid) { Send(PacketType.REQ_BUY_GIFT, new { goods = goodsId, ssid = ssid, pbid = pbid }); }
-    public void SendCashBuy(REQ_CashBuy request) { Send(PacketType.REQ_CASH_BUY, request); }
+    /// <summary>A gem purchase (goods type 2) carries the friend it is a gift for, if any.</summary>
+    public void SendCashBuy(REQ_CashBuy request)
+    {
+        if (request.GoodsType == 2)
+            request.FriendID = Global.PlayerInfo.GiftFriendID;
+        Send(PacketType.REQ_CASH_BUY, request);
+    }
     public void SendBuyHeart(int storeId) { Send(PacketType.REQ_BUY_HEART, new { StoreID = storeId }); }
     public void SendBuyStoreItem(int itemId) { Send(PacketType.REQ_BUY_STORE_ITEM, new { ItemID = itemId }); }
     public void SendBuyCharacter(int itemId) { Send(PacketType.REQ_BUY_CHARACTER, new { ItemID = itemId }); }
     public void SendBuyPet(int itemId, bool changePrice) { Send(PacketType.REQ_BUY_PET, new { ItemID = itemId, ChangePrice = changePrice }); }
     public void SendUpgradePet(int petId, int side) { Send(PacketType.REQ_UPGRADE_PET, new { PetID = petId, Side = side }); }
+    public void SendUpgradeChar(int charId) { Send(PacketType.REQ_UPGRADE_CHAR, new { CharID = charId }); }
     public void SendSelectCharacter(int charId) { Send(PacketType.REQ_SELECT_CHARACTER, new { CharID = charId }); }
     public void SendSelectPet(int petId) { Send(PacketType.REQ_SELECT_PET, new { PetID = petId }); }
     public void SendHeart(string friendId) { Send(PacketType.REQ_HEART, new { FriendID = friendId }); }

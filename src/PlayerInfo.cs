@@ -50,6 +50,8 @@ public class PlayerInfo
     public List<ClientScoreData> StageScoreDataList = new List<ClientScoreData>();
     public List<ClientScoreData> RankDungeonScoreDataList = new List<ClientScoreData>();
     public int HightStageScore { get; set; }
+    /// <summary>The friend the gems being bought are a gift for; null when they are the player's own.</summary>
+    public string GiftFriendID { get; set; }
     /// <summary>The friends already asked to help unlock a stage.</summary>
     public List<string> ReqFriends = new List<string>();
 
@@ -97,31 +99,55 @@ public class PlayerInfo
             EquipSelectCharacterDataID = CharInfoData.EquipCharacterID;
     }
 
-    /// <summary>Rebuilds the character list: every character of the design table, with the player's own data where owned.</summary>
+    /// <summary>
+    /// The character list, one entry a class: the owned row, else the class's first level. The
+    /// entries are kept and updated, so an open dialog sees the new data.
+    /// </summary>
     public void RefreshChar()
     {
-        CharacterDataList.Clear();
+        List<int> classes = new List<int>();
         foreach (DBC_Attribute_Char row in DBC_Attribute_Char.Select())
         {
-            ClientCharacterData data = new ClientCharacterData();
-            data.AttributeChar = row;
+            int charClass = row.Class;
+            if (classes.Contains(charClass))
+                continue;
+            classes.Add(charClass);
+            CharacterData owned = null;
             if (CharInfoData != null && CharInfoData.CharDataList != null)
-                data.ServerCharData = CharInfoData.CharDataList.TryGetValue(row.ID, out CharacterData owned) ? owned : null;
-            CharacterDataList.Add(data);
+            {
+                foreach (CharacterData data in CharInfoData.CharDataList.Values)
+                {
+                    DBC_Attribute_Char ownedRow = DBC_Attribute_Char.GetById(data.ID);
+                    if (ownedRow != null && ownedRow.Class == charClass)
+                        owned = data;
+                }
+            }
+            ClientCharacterData entry = CharacterDataList.Find(c => c.AttributeChar.Class == charClass);
+            if (entry == null)
+                CharacterDataList.Add(entry = new ClientCharacterData());
+            entry.AttributeChar = owned != null ? DBC_Attribute_Char.GetById(owned.ID) : DBC_Attribute_Char.First(c => c.Class == charClass && c.Level == 1);
+            entry.ServerCharData = owned;
         }
     }
 
-    /// <summary>Rebuilds the pet list: every pet of the design table, with the player's own data where owned.</summary>
+    /// <summary>The pet list, one entry a class, kept and updated as the character list is.</summary>
     public void RefreshPet()
     {
-        PetDataList.Clear();
+        List<int> classes = new List<int>();
         foreach (DBC_Attribute_Pet row in DBC_Attribute_Pet.Select())
         {
-            ClientPetData data = new ClientPetData();
-            data.AttributePet = row;
+            int petClass = row.Class;
+            if (classes.Contains(petClass))
+                continue;
+            classes.Add(petClass);
+            PetData owned = null;
             if (PetInfoData != null && PetInfoData.PetDataList != null)
-                data.ServerPetData = PetInfoData.PetDataList.Find(p => p.ID == row.ID);
-            PetDataList.Add(data);
+                owned = PetInfoData.PetDataList.Find(p => DBC_Attribute_Pet.GetById(p.ID) != null && DBC_Attribute_Pet.GetById(p.ID).Class == petClass);
+            ClientPetData entry = PetDataList.Find(p => p.AttributePet.Class == petClass);
+            if (entry == null)
+                PetDataList.Add(entry = new ClientPetData());
+            entry.AttributePet = owned != null ? DBC_Attribute_Pet.GetById(owned.ID) : DBC_Attribute_Pet.First(p => p.Class == petClass && p.Level == 1);
+            entry.ServerPetData = owned;
         }
     }
 

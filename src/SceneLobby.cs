@@ -407,6 +407,7 @@ public class SceneLobby : BaseScene
 		
 		if(DayofWeekStageScript != null)
 			DayofWeekStageScript.SetInfo();
+		CheckWorldClass();
 	}
 	
 	public void OpenStoryActStageList()
@@ -430,6 +431,7 @@ public class SceneLobby : BaseScene
 		
 		GameDataSerializeManager.SetIntUserID("SelectAct", Global.PlayerInfo.CurrentAct);
 		StoryActStageListScript.SetInfo();
+		CheckWorldClass();
 		
 		
 		//지역정보 업데이트
@@ -575,6 +577,15 @@ public class SceneLobby : BaseScene
 		SceneLobbyCommonScript.UpdateTopInfo();
 	}
 	
+	// Entering a world: its class is announced when it is not the equipped character's.
+	void CheckWorldClass()
+	{
+		DBC_Attribute_World world = DBC_Attribute_World.GetById(Global.PlayerInfo.CurrentAct);
+		ClientCharacterData current = Global.PlayerInfo.GetCurrentCharacter();
+		if(world != null && current != null && world.BaseClass != current.AttributeChar.Class)
+			OpenCharChangePopup(world);
+	}
+
 	public void OpenCharChangePopup(DBC_Attribute_World world)
 	{
 		Global.SetUIActive(CharChangePopupPanel, true);

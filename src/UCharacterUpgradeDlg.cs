@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Character upgrade dialog: the character's current level row and the next one of its class
 /// ("MAX" when there is none). The "Upgrade" child shows only for an owned character that can
-/// still level up.
+/// still level up; its button (RightRune) asks the server for the next level.
 /// </summary>
 public class UCharacterUpgradeDlg : MonoBehaviour
 {
@@ -104,6 +104,12 @@ public class UCharacterUpgradeDlg : MonoBehaviour
 
 		NGUITools.SetActive(NextSprite, next != null);
 		NGUITools.SetActive(Upgrade, next != null && CurrentCharData.ServerCharData != null);
+	}
+
+	public void OnUpgradeButton()
+	{
+		if(CurrentCharData != null && CurrentCharData.ServerCharData != null)
+			GameNetSendWrapperManager.Get.SendUpgradeChar(CurrentCharData.AttributeChar.ID);
 	}
 
 	public void OnClose()

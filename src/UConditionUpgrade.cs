@@ -108,12 +108,14 @@ public class UConditionUpgrade : MonoBehaviour {
 		// OK path leaves it unchanged.
 		GameDataSerializeManager.SetIntUserID("GameConditionUpgradeCount", 0);
 		NGUITools.SetActive(gameObject, false);
+		PopupManager.Get.PopupEventEnd();
 	}
 	
 	public void OnOkButton()
 	{
 		// Hidden first, so the prompt also closes when no lobby scene is found.
 		NGUITools.SetActive(gameObject,false);
+		PopupManager.Get.PopupEventEnd();
 		
 		SceneLobby scene = Global.GetLobbyScene();
 		

@@ -1,11 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// Ranked (endless) dungeon panel: the player's rank and the reward bracket for it. It slides
-/// with a TweenPosition.
+/// Ranked (endless) dungeon panel: the players of GameRankDungeonPlayerListManager, one
+/// URankDungeonItem cell each, the player's rank and the reward bracket for it, and a button that
+/// asks for the ranked reward. It slides with a TweenPosition.
 /// </summary>
 public class URankDungeonList : MonoBehaviour
 {
+	public URubyStoreListBox RankDungeonListBox = new URubyStoreListBox();
+
 	UILabel MyRankLabel;
 	UILabel MyRewardLabel;
 
@@ -15,6 +18,29 @@ public class URankDungeonList : MonoBehaviour
 	void Awake()
 	{
 		Init();
+		RankDungeonListBox.Init(OnUpdateItem);
+	}
+
+	void Update()
+	{
+		RankDungeonListBox.Update();
+	}
+
+	// False past the last player; the helper frees the cell.
+	static bool OnUpdateItem(int index, GameObject itemObject, bool forceUpdate)
+	{
+		ClientUserScoreInfo info = GameRankDungeonPlayerListManager.Get.GetAtByIndex(index);
+		URankDungeonItem item = itemObject.GetComponent<URankDungeonItem>();
+		if (info == null || item == null)
+			return false;
+		item.ChangeInfo(info);
+		return true;
+	}
+
+	// RewardButton: asks for the reward of the player's rank (SceneLobby.OpenRankDungeonReward shows it).
+	public void OnRewardButton()
+	{
+		GameNetSendWrapperManager.Get.SendRankDungeonReward();
 	}
 
 	void Init()
@@ -52,6 +78,7 @@ public class URankDungeonList : MonoBehaviour
 			bracket = Global.rewardInfoList.Find(d => d.levelMin <= rank && rank <= d.levelMax);
 
 		Global.UISetLabelText(MyRewardLabel, (bracket != null) ? ("第" + bracket.levelMin + "-" + bracket.levelMax + "名奖励") : string.Empty);
+		RankDungeonListBox.ChangeItemPosition(0, GameRankDungeonPlayerListManager.Get.GetCount());
 	}
 
 	// TweenPosition onFinished: hidden after the reverse (closing) play only.

@@ -1,9 +1,10 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
 /// Friend list opened from a gem store cell's gift button: the gift entry (name, icon, price) and
-/// the player's friends, one cell each (child "NameLabel" and the photo "PhotoTexture").
-/// SceneLobby.ServerUpdateBuyCrystal refreshes it after a gem purchase.
+/// the player's friends, one cell each (child "NameLabel", the photo "PhotoTexture" and a give
+/// button). SceneLobby.ServerUpdateBuyCrystal refreshes it after a gem purchase.
 /// </summary>
 public class URubyGiftFriendList : MonoBehaviour
 {
@@ -35,6 +36,8 @@ public class URubyGiftFriendList : MonoBehaviour
 			return;
 		}
 
+		// the friends known now, drawn afresh
+		RubyGiftFriendListListBox.ChangeItemPosition(0, Global.PlayerInfo.FriendInfo.FriendDataList.Count);
 		Global.UISetLabelText(GiftNameLabel, GiftData.AttributeStore.Name);
 		Global.UISetSprite(GiftItemSprite, GiftData.AttributeStore.Icon);
 		// Price type 3004 is money, shown with 元.
@@ -42,6 +45,22 @@ public class URubyGiftFriendList : MonoBehaviour
 			Global.UISetLabelText(GiftPriceLabel, GiftData.AttributeStore.Price + "元");
 		else
 			Global.UISetLabelText(GiftPriceLabel, GiftData.AttributeStore.Price.ToString());
+	}
+
+	// Give button of a friend cell (UIButtonMessage passes the button): the platform takes the
+	// payment of the gift entry, then ReturnP sends it as gems (buytype 2) for that friend.
+	public void OnGive(GameObject button)
+	{
+		SceneLobby sceneLobby = Global.GetLobbyScene();
+		List<ClientFriendData> friends = new List<ClientFriendData>(Global.PlayerInfo.FriendInfo.FriendDataList.Values);
+		foreach (KeyValuePair<int, GameObject> cell in RubyGiftFriendListListBox.GetGridHelper().GetDrawContainer())
+		{
+			if (sceneLobby == null || GiftData == null || button == null || cell.Key >= friends.Count || !button.transform.IsChildOf(cell.Value.transform))
+				continue;
+			Global.PlayerInfo.GiftFriendID = friends[cell.Key].FriendID;
+			sceneLobby.buyID = GiftData.AttributeStore.ID;
+			sceneLobby.buytype = 2;
+		}
 	}
 
 	public void OnClose()

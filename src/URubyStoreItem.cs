@@ -63,7 +63,7 @@ public class URubyStoreItem : MonoBehaviour
 	}
 
 	// Buy button: the platform takes the payment, then ReturnP.OnPurchaseSuccessful sends the
-	// purchase of this entry as gems (buytype 2).
+	// purchase of this entry as gems (buytype 2); a cell of the gift tab buys them for its friend.
 	public void OnBuy()
 	{
 		SceneLobby sceneLobby = Global.GetLobbyScene();
@@ -72,6 +72,13 @@ public class URubyStoreItem : MonoBehaviour
 			return;
 		}
 
+		Global.PlayerInfo.GiftFriendID = null;
+		for (Transform t = transform; t != null; t = t.parent)
+		{
+			URubyGiftStoreList giftList = t.GetComponent<URubyGiftStoreList>();
+			if (giftList != null && giftList.FriendData != null)
+				Global.PlayerInfo.GiftFriendID = giftList.FriendData.FriendID;
+		}
 		sceneLobby.buyID = StoreData.AttributeStore.ID;
 		sceneLobby.buytype = 2;
 	}

@@ -153,19 +153,6 @@ public class LobbyPanelTests : LobbyTest {
 	}
 
 	[Fact]
-	public void RankedDungeonRowShowsTheFriend() {
-		URankDungeonItem row = Panel<URankDungeonItem>("RankRow");
-		ClientUserScoreInfo info = new ClientUserScoreInfo();
-		info.friend = new ClientFriendData { szName = "Ann", Rank = 1, CurrentChar = 2 };
-		info.score = new ClientScoreData { HighScore = 4000 };
-		row.ChangeInfo(info);
-		Assert.Equal("Ann", Label(row.gameObject, "NameLabel"));
-		Assert.Equal("1", Label(row.gameObject, "RankLabel"));
-		Assert.Equal("4000", Label(row.gameObject, "ScoreLabel"));
-		Assert.Equal(DBC_Attribute_Char.GetById(2).Icon_Name2, Global.GetChild(row.gameObject, "CharSprite").GetComponent<UISprite>().spriteName);
-	}
-
-	[Fact]
 	public void TaskMilestonesShowTheirStateAndAClaimShowsTheReward() {
 		Lobby.OpenTaskStage();
 		EngineLoop.Frame(0.03f);

@@ -123,6 +123,7 @@ public class LobbyServerTests : LobbyTest {
 		Assert.True(Global.PlayerInfo.IsOwnedPet(2));
 		Assert.True(Lobby.CharacterBuyResult.activeSelf);
 
+		// the open dialog follows the upgraded pet, so it upgrades again
 		ClientPetData owl = Global.PlayerInfo.GetPetStoreDataID(1);
 		Lobby.OpenPetUpgrade(owl);
 		Lobby.PetUpgradeDlgPanelScript.OnUpgradeLeftButtonClick();
@@ -131,6 +132,15 @@ public class LobbyServerTests : LobbyTest {
 		Assert.False(Global.PlayerInfo.IsOwnedPet(1));
 		Assert.True(Lobby.CharacterLevelUpResult.activeSelf);
 		Assert.Equal("Lv.2", Label(Lobby.CharacterLevelUpResult, "LevelLabel"));
+		Lobby.PetUpgradeDlgPanelScript.OnUpgradeRightButtonClick();
+		EngineLoop.Frame(0.03f);
+		Assert.True(Global.PlayerInfo.IsOwnedPet(7));
+		Assert.Equal(5000 - 1000 - 1500, Global.PlayerInfo.UserInfoData.Gold);
+		List<string> owls = new List<string>();
+		foreach (UPetListSelectItem pet in Lobby.CharacterListPanel.GetComponentsInChildren<UPetListSelectItem>())
+			if (Label(pet.gameObject, "NameLabel") == "Owl")
+				owls.Add(Label(pet.gameObject, "LevelLabel"));
+		Assert.Equal(new List<string> { "Lv3" }, owls);
 	}
 
 	[Fact]
@@ -204,18 +214,20 @@ public class LobbyServerTests : LobbyTest {
 	}
 
 	[Fact]
-	public void RealMoneyPurchasesAreNotTakenAsPaid() {
-		Lobby.buytype = 2;
-		Lobby.buyID = 1;
+	public void APlatformPurchaseIsNotPaidWhateverItsRow() {
+		// the gold pack is priced in crystals, yet the platform's word does not pay for it
+		Lobby.OnGoldShopOpen();
+		EngineLoop.Run(3, 0.03f);
+		Lobby.StoreListPanel.GetComponentsInChildren<UHeartStoreItem>()[0].OnBuy();
+		UCommonMessageBoxTypeA.Get.gameObject.SetActive(false);
 		GameObject.Find("MessageReceiver").SendMessage("OnPurchaseSuccessful", "ok");
-		Lobby.buytype = 5;
-		Lobby.toPay("1#2900#pack#1#pack");
 		EngineLoop.Frame(0.03f);
 
-		Assert.Contains("REQ_CASH_BUY", Server.Requests);
-		Assert.Contains("REQ_BUY_GIFT", Server.Requests);
-		Assert.Equal(30, Global.PlayerInfo.UserInfoData.Crystal);
+		Assert.Equal(1, Count("REQ_CASH_BUY"));
+		Assert.Equal("not paid", Label(UCommonMessageBoxTypeA.Get.gameObject, "Message"));
 		Assert.Equal(30, Server.Player.UserInfoData.Crystal);
+		Assert.Equal(5000, Server.Player.UserInfoData.Gold);
+		Assert.Equal(5000, Global.PlayerInfo.UserInfoData.Gold);
 	}
 
 	static List<string> LabelsOf(GameObject panel) {

@@ -8,6 +8,9 @@ public abstract class LobbyTest : ServerTest {
 		Global.BGM = true;
 		Global.openBianqian = 0;
 		Global.openStage = false;
+		// a fresh install: nothing saved, no tutorial running
+		PlayerPrefs.DeleteAll();
+		GameCharacterTutorial.Get.Reset();
 		Lobby = LobbyScene.Build();
 		EngineLoop.Run(2, 0.03f);
 	}

@@ -81,15 +81,15 @@ public class LobbyTests : LobbyTest {
 	}
 
 	[Fact]
-	public void CharacterListShowsTheCharactersOfTheDesignTable() {
+	public void CharacterListShowsOneEntryAClass() {
 		Lobby.OnCharacterListOpen();
 		EngineLoop.Run(2, 0.03f);
 
 		Assert.True(Lobby.CharacterListPanel.activeSelf);
 		List<string> names = new List<string>();
 		foreach (UCharacterListSelectItem item in Lobby.CharacterListPanel.GetComponentsInChildren<UCharacterListSelectItem>())
-			names.Add(item.NameLabel.text);
-		Assert.Equal(DBC_Attribute_Char.Select().ConvertAll(c => c.Name), names);
+			names.Add(item.NameLabel.text + " " + item.LevelLabel.text);
+		Assert.Equal(new List<string> { "Hunter Lv.1", "Gunner Lv.1", "Priest Lv.1" }, names);
 	}
 
 	[Fact]
@@ -104,10 +104,29 @@ public class LobbyTests : LobbyTest {
 	}
 
 	[Fact]
-	public void UpgradeDialogShowsTheEquippedCharacter() {
+	public void TheEquippedCharacterIsUpgradedToItsLastLevel() {
 		Lobby.OnCharacterUpgradeDlgOpen();
-		Assert.True(Lobby.CharacterUpgradeDlgPanel.activeSelf);
-		Assert.Contains(Global.PlayerInfo.GetCurrentCharacter().AttributeChar.Name, LabelsOf(Lobby.CharacterUpgradeDlgPanel));
+		Assert.Equal("Lv.2", Label(Lobby.CharacterUpgradeDlgPanel, "NextLevelLabel"));
+		Assert.Equal("120", Label(Lobby.CharacterUpgradeDlgPanel, "NextHPLabel"));
+		GameObject button = Global.GetChild(Lobby.CharacterUpgradeDlgPanel, "RightRune");
+		button.SendMessage("OnClick");
+		EngineLoop.Frame(0.03f);
+		Assert.True(Lobby.CharacterLevelUpResult.activeSelf);
+		Assert.Equal("Lv.2", Label(Lobby.CharacterLevelUpResult, "LevelLabel"));
+		Assert.Equal(4000, Global.PlayerInfo.UserInfoData.Gold);
+
+		button.SendMessage("OnClick");
+		EngineLoop.Frame(0.03f);
+		Assert.Equal("Lv.3", Label(Lobby.CharacterUpgradeDlgPanel, "CurrentLevelLabel"));
+		Assert.Equal("MAX", Label(Lobby.CharacterUpgradeDlgPanel, "NextLevelLabel"));
+		Assert.False(button.activeInHierarchy);
+		Assert.Equal(7, Global.PlayerInfo.CharInfoData.EquipCharacterID);
+
+		// at the last level the server refuses
+		Lobby.CharacterUpgradeDlgPanel.SendMessage("OnUpgradeButton");
+		EngineLoop.Frame(0.03f);
+		Assert.Equal("cannot upgrade character 7", Label(UCommonMessageBoxTypeA.Get.gameObject, "Message"));
+		Assert.Equal(2500, Server.Player.UserInfoData.Gold);
 	}
 
 	[Fact]

@@ -108,6 +108,8 @@ public class GameServer {
 			return StageRank((int)request["StageID"]);
 		case PacketType.REQ_RANK:
 			return Reply("RES_Rank", new JObject { ["RankList"] = JArray.FromObject(RankList()) });
+		case PacketType.REQ_RANK_DUNGEON_REWARD:
+			return RankDungeonReward();
 		case PacketType.REQ_STORE_LIST:
 			return Reply("RES_StoreList", new JObject { ["StoreList"] = JArray.FromObject(DBC_Store_List.Select(row => row.Enable).ConvertAll(row => row.ID)) });
 		case PacketType.REQ_SENT_LIST:
@@ -119,8 +121,9 @@ public class GameServer {
 		case PacketType.REQ_BUY_HEART:
 			return BuyStoreGoods("RES_BuyHeart", (int)request["StoreID"]);
 		case PacketType.REQ_CASH_BUY:
+			return CashBuy((int)request["goods"], (string)request["FriendID"]);
 		case PacketType.REQ_BUY_GIFT:
-			return BuyStoreGoods("RES_CashBuy", (int)request["goods"]);
+			return BuyPack((int)request["goods"]);
 		case PacketType.REQ_BUY_STORE_ITEM:
 			return BuyStoreItem((int)request["ItemID"]);
 		case PacketType.REQ_BUY_CHARACTER:
@@ -129,6 +132,8 @@ public class GameServer {
 			return BuyPet((int)request["ItemID"], (bool)request["ChangePrice"]);
 		case PacketType.REQ_UPGRADE_PET:
 			return UpgradePet((int)request["PetID"], (int)request["Side"]);
+		case PacketType.REQ_UPGRADE_CHAR:
+			return UpgradeChar((int)request["CharID"]);
 		case PacketType.REQ_SELECT_CHARACTER:
 			if (!Player.CharInfoData.CharDataList.ContainsKey((int)request["CharID"]))
 				return Fail(Unknown, "character not owned");
@@ -202,6 +207,22 @@ public class GameServer {
 		List<Friend> list = new List<Friend>(Player.Friends);
 		list.Add(new Friend { ID = Player.UserInfoData.ID, Name = Player.UserInfoData.NickName, RankScore = Player.RankScore, CurrentChar = Player.CharInfoData.EquipCharacterID });
 		return list;
+	}
+
+	/// <summary>
+	/// The reward of the player's rank among the ranked list (by score), once: the Ranking_Reward
+	/// bracket's items. The client adds the currencies itself (URankDungeonReward), so the reply
+	/// carries no player data.
+	/// </summary>
+	JObject RankDungeonReward() {
+		int rank = 1 + Player.Friends.FindAll(f => f.RankScore > Player.RankScore).Count;
+		RankRewardInfo bracket = RankRewardInfo.FromRows().Find(b => b.levelMin <= rank && rank <= b.levelMax);
+		if (bracket == null || Player.RankRewardTaken)
+			return Fail(Unknown, bracket == null ? "no reward for rank " + rank : "reward already taken");
+		Player.RankRewardTaken = true;
+		foreach (SignRewardItem item in bracket.rewardList)
+			AddGoods(item.RewardItemId, item.RewardItemCount);
+		return Reply("RES_RankDungeonReward", new JObject { ["Rank"] = rank, ["Grade"] = bracket.ID, ["Rewards"] = JArray.FromObject(bracket.rewardList) });
 	}
 
 	/// <summary>
@@ -310,6 +331,38 @@ public class GameServer {
 		return Reply(reply, new JObject { ["UserInfoData"] = JObject.FromObject(Player.UserInfoData) });
 	}
 
+	/// <summary>
+	/// A Store_List row bought with real money: billed only when a test's own call set CashPaid, then
+	/// its goods go to the player or, for a gift, to the friend named.
+	/// </summary>
+	JObject CashBuy(int storeId, string friendId) {
+		DBC_Store_List row = DBC_Store_List.GetById(storeId);
+		Friend friend = Player.Friends.Find(f => f.ID == friendId);
+		if (row == null || (friendId != null && friend == null))
+			return Fail(Unknown, "no store item " + storeId + " for " + friendId);
+		if (!CashPaid)
+			return Fail(NotPaid, "not paid");
+		UserInfo to = friend != null ? friend.Received : Player.UserInfoData;
+		AddGoods(row.ItemID01, row.Count01, false, to);
+		AddGoods(row.ItemID02, row.Count02, false, to);
+		AddGoods(row.ItemID03, row.Count03, false, to);
+		return Reply("RES_CashBuy", new JObject { ["UserInfoData"] = JObject.FromObject(Player.UserInfoData) });
+	}
+
+	/// <summary>An event pack by its number (StoreEvent_List), bought with real money: billed only when CashPaid.</summary>
+	JObject BuyPack(int packId) {
+		DBC_StoreEvent_List pack = DBC_StoreEvent_List.GetById(packId);
+		if (pack == null)
+			return Fail(Unknown, "no pack " + packId);
+		if (!CashPaid)
+			return Fail(NotPaid, "not paid");
+		AddGoods(pack.ItemID01, pack.Count01);
+		AddGoods(pack.ItemID02, pack.Count02);
+		AddGoods(pack.ItemID03, pack.Count03);
+		AddGoods(pack.ItemID04, pack.Count04);
+		return Reply("RES_CashBuy", new JObject { ["UserInfoData"] = JObject.FromObject(Player.UserInfoData) });
+	}
+
 	/// <summary>A consumable of the ready store: its price taken, one more owned.</summary>
 	JObject BuyStoreItem(int itemId) {
 		DBC_Attribute_StoreItem row = DBC_Attribute_StoreItem.First(s => s.ItemID == itemId);
@@ -353,7 +406,7 @@ public class GameServer {
 		return weapon;
 	}
 
-	/// <summary>A pet by its purchase item, at its price or, when asked, its alternate price.</summary>
+	/// <summary>A pet by its purchase item, at its price or, when asked, its alternate price; the item bought is its reward.</summary>
 	JObject BuyPet(int itemId, bool changePrice) {
 		DBC_Item item = DBC_Item.GetById(itemId);
 		DBC_Attribute_Pet pet = item != null && item.Item_Type == (int)Type_Item.Pet ? DBC_Attribute_Pet.GetById(item.RefID) : null;
@@ -363,11 +416,12 @@ public class GameServer {
 			return Fail(NotEnough, "not enough");
 		Player.PetInfoData.PetDataList.Add(new PetData { ID = pet.ID });
 		return Reply("RES_BuyPet", new JObject {
-			["PetID"] = pet.ID, ["RewardItems"] = new JArray(), ["UserInfoData"] = JObject.FromObject(Player.UserInfoData),
+			["PetID"] = pet.ID, ["RewardItems"] = JArray.FromObject(new[] { new RewardItem { ItemType = (Type_Item)item.Item_Type, ItemID = item.ID, Count = 1 } }),
+			["UserInfoData"] = JObject.FromObject(Player.UserInfoData),
 			["PetInfoData"] = JObject.FromObject(Player.PetInfoData) });
 	}
 
-	/// <summary>An owned pet to its next level, for gold (side 1) or crystals (side 0).</summary>
+	/// <summary>An owned pet to its next level, for the price its row gives, whichever side was pressed.</summary>
 	JObject UpgradePet(int petId, int side) {
 		PetData owned = Player.PetInfoData.PetDataList.Find(p => p.ID == petId);
 		DBC_Attribute_Pet pet = DBC_Attribute_Pet.GetById(petId);
@@ -375,7 +429,8 @@ public class GameServer {
 		DBC_Attribute_Pet next = DBC_Attribute_Pet.First(p => p.Class == petClass && p.Level == nextLevel);
 		if (owned == null || next == null)
 			return Fail(Unknown, "cannot upgrade pet " + petId);
-		if (!(side == 1 ? PayCurrency(Type_Item.Gold, pet.Upgrade_Gold) : PayCurrency(Type_Item.Crystal, pet.Upgrade_Diamond)))
+		// the price the dialog shows: gold when the row has one, else crystals
+		if (!(pet.Upgrade_Gold > 0 ? PayCurrency(Type_Item.Gold, pet.Upgrade_Gold) : PayCurrency(Type_Item.Crystal, pet.Upgrade_Diamond)))
 			return Fail(NotEnough, "not enough");
 		owned.ID = next.ID;
 		if (Player.PetInfoData.EquipPetID == petId)
@@ -383,6 +438,26 @@ public class GameServer {
 		return Reply("RES_UpgradePet", new JObject {
 			["PetID"] = next.ID, ["UserInfoData"] = JObject.FromObject(Player.UserInfoData),
 			["PetInfoData"] = JObject.FromObject(Player.PetInfoData) });
+	}
+
+	/// <summary>An owned character to its class's next level, for that level's price.</summary>
+	JObject UpgradeChar(int charId) {
+		CharacterData owned;
+		DBC_Attribute_Char character = DBC_Attribute_Char.GetById(charId);
+		int charClass = character != null ? character.Class : 0, nextLevel = character != null ? character.Level + 1 : 0;
+		DBC_Attribute_Char next = DBC_Attribute_Char.First(c => c.Class == charClass && c.Level == nextLevel);
+		if (!Player.CharInfoData.CharDataList.TryGetValue(charId, out owned) || next == null)
+			return Fail(Unknown, "cannot upgrade character " + charId);
+		if (!Pay(next.PriceType, next.Price))
+			return Fail(NotEnough, "not enough");
+		Player.CharInfoData.CharDataList.Remove(charId);
+		owned.ID = next.ID;
+		Player.CharInfoData.CharDataList[next.ID] = owned;
+		if (Player.CharInfoData.EquipCharacterID == charId)
+			Player.CharInfoData.EquipCharacterID = next.ID;
+		return Reply("RES_UpgradeChar", new JObject {
+			["CharID"] = next.ID, ["UserInfoData"] = JObject.FromObject(Player.UserInfoData),
+			["CharInfoData"] = JObject.FromObject(Player.CharInfoData) });
 	}
 
 	/// <summary>A rune box: its price taken, runes drawn from the lottery rows by their chances.</summary>
@@ -418,11 +493,11 @@ public class GameServer {
 		return true;
 	}
 
-	/// <summary>Adds count of an item (or, with isType, of an item kind) to the player.</summary>
-	void AddGoods(int itemId, int count, bool isType = false) {
+	/// <summary>Adds count of an item (or, with isType, of an item kind) to the player, or to the goods given.</summary>
+	void AddGoods(int itemId, int count, bool isType = false, UserInfo to = null) {
 		DBC_Item item = isType ? null : DBC_Item.GetById(itemId);
 		if (isType || item != null)
-			Add(isType ? (Type_Item)itemId : (Type_Item)item.Item_Type, count);
+			Add(isType ? (Type_Item)itemId : (Type_Item)item.Item_Type, count, to);
 	}
 
 	int Amount(Type_Item currency) {
@@ -436,8 +511,8 @@ public class GameServer {
 		}
 	}
 
-	void Add(Type_Item kind, int amount) {
-		UserInfo user = Player.UserInfoData;
+	void Add(Type_Item kind, int amount, UserInfo to = null) {
+		UserInfo user = to ?? Player.UserInfoData;
 		switch (kind) {
 		case Type_Item.Gold: user.Gold += amount; break;
 		case Type_Item.Crystal: user.Crystal += amount; break;

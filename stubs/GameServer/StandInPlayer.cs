@@ -10,6 +10,8 @@ public class StandInPlayer : RES_Init {
 	/// <summary>The player's best score on each stage played.</summary>
 	public Dictionary<int, int> StageScores = new Dictionary<int, int>();
 	public int RankScore;
+	/// <summary>Whether the ranked dungeon's reward was taken.</summary>
+	public bool RankRewardTaken;
 	public List<string> Mails = new List<string>();
 	/// <summary>Days signed in; the streak bonuses taken.</summary>
 	public int SignCount;
@@ -29,4 +31,6 @@ public class Friend {
 	public Dictionary<int, int> StageScores = new Dictionary<int, int>();
 	public int RankScore;
 	public int CurrentChar;
+	/// <summary>What the player gave the friend (gem gifts).</summary>
+	public UserInfo Received = new UserInfo();
 }

@@ -20,5 +20,9 @@ namespace UnityEngine {
 		public static void SetString(string key, string value) {
 			values[key] = value;
 		}
+
+		public static void DeleteAll() {
+			values.Clear();
+		}
 	}
 }
