@@ -54,10 +54,17 @@ public class LobbyStoreTests : LobbyTest {
 	[Fact]
 	public void AGemGiftIsCreditedToTheFriendNotTheBuyer() {
 		Server.CashPaid = true;
-		Lobby.OnHeartGiftOpen();
 		Lobby.OnRubyShopOpen();
 		EngineLoop.Run(3, 0.03f);
-		Global.GetChild(Lobby.StoreListPanel, "GiftButtonObject").SendMessage("OnClick");
+		GameObject gift = Global.GetChild(Lobby.StoreListPanel, "GiftButtonObject");
+		gift.SendMessage("OnClick");
+		EngineLoop.Frame(0.03f);
+		Assert.Empty(Labels(Lobby.RubyGiftFriendListPanel, "NameLabel"));
+		// opened again once the friends have arrived, it draws them
+		Lobby.RubyGiftFriendListScript.OnClose();
+		Lobby.OnHeartGiftOpen();
+		EngineLoop.Frame(0.03f);
+		gift.SendMessage("OnClick");
 		EngineLoop.Frame(0.03f);
 		Assert.Equal(new List<string> { "Ann", "Bob" }, Labels(Lobby.RubyGiftFriendListPanel, "NameLabel"));
 		UIButtonMessage give = System.Array.Find(Lobby.RubyGiftFriendListPanel.GetComponentsInChildren<UIButtonMessage>(), b => Label(b.transform.parent.gameObject, "NameLabel") == "Bob");
