@@ -108,7 +108,7 @@ public class UConditionUpgrade : MonoBehaviour {
 		// OK path leaves it unchanged.
 		GameDataSerializeManager.SetIntUserID("GameConditionUpgradeCount", 0);
 		NGUITools.SetActive(gameObject, false);
-		PopupManager.Get.PopupEventEnd();
+		PopupManager.Get.OnClose();
 	}
 	
 	public void OnOkButton()

@@ -148,9 +148,8 @@ public class LobbyStoreTests : LobbyTest {
 		Lobby.RewardPanel.SendMessage("OnClick");
 		Assert.True(Lobby.ConditionUpgradePanel.activeSelf);
 		Assert.Equal("Upgrade Hunter to Lv.3?", Label(Lobby.ConditionUpgradePanel, "DescLabel"));
-		// closed, it lets the queue go on and waits three checks (lobby entries) before it asks again
+		// closed, it lets the queue go on and asks again only at the third check (lobby entry)
 		Lobby.ConditionUpgradeScript.OnCloseButton();
-		PopupManager.Get.ShowPopup();
 		PopupManager.Get.ShowPopup();
 		Assert.False(Lobby.ConditionUpgradePanel.activeSelf);
 		PopupManager.Get.ShowPopup();
