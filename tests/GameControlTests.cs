@@ -93,7 +93,7 @@ public class GameControlTests : GameTest {
 
 	[Fact]
 	public void ZahasShotsLayCharmsThatTheMonkButtonExplodes() {
-		Play(7);
+		Play(8);
 		StartStage(1001);
 		Assert.IsType<PlayerZaha>(Global.PlayerActor());
 		Walk("MoveRight", 1);
