@@ -40,6 +40,7 @@ INSERT INTO Attribute_IngameItem (ID, Item_Type, Get_Value) VALUES (5, 6, 1);
 -- Attribute_NPCAbility
 INSERT INTO Attribute_NPCAbility (ID, prefab_Name, Skill01, Death_Sound, Hit_Sound, HP, Damage, Drop_Item01, Drop_Item02) VALUES (1, 'Ghost_Bat', 0, 'Bat_Death', 'Bat_Hit', 40, 5, 1, 3);
 INSERT INTO Attribute_NPCAbility (ID, prefab_Name, Skill01, Death_Sound, Hit_Sound, HP, Damage, Drop_Item01, Drop_Item02) VALUES (2, 'Ghost_Zombie', 3, 'Zombie_Death', 'Zombie_Hit', 60, 10, 2, 4);
+INSERT INTO Attribute_NPCAbility (ID, prefab_Name, Skill01, Death_Sound, Hit_Sound, HP, Damage, Drop_Item01, Drop_Item02) VALUES (3, 'Ghost_Brute', 0, 'Zombie_Death', 'Zombie_Hit', 60, 35, 1, 2);
 
 -- Attribute_NPCAI
 INSERT INTO Attribute_NPCAI (ID) VALUES (1);
@@ -61,6 +62,10 @@ INSERT INTO Attribute_Skill (ID, Skill_Type, Skill_Factor, SkillEffect_Oper, Ski
 INSERT INTO Attribute_Skill (ID, Skill_Type, Skill_Factor, SkillEffect_Oper, SkillEffect_Value, Skill_ContinueTime, MainTarget_Dmg, EffectName, Shot_Sound, SummonAbility_ID) VALUES (4, 3, 12, 6, 50.0, 5000.0, 1.0, 'FX_Curse', 'Skill_Curse', 0);
 INSERT INTO Attribute_Skill (ID, Skill_Type, Skill_Factor, SkillEffect_Oper, SkillEffect_Value, Skill_ContinueTime, MainTarget_Dmg, EffectName, Shot_Sound, SummonAbility_ID) VALUES (5, 1, 5, 1, 0.0, 3000.0, 1.0, 'FX_HolyLight', 'Skill_HolyLight', 0);
 INSERT INTO Attribute_Skill (ID, Skill_Type, Skill_Factor, SkillEffect_Oper, SkillEffect_Value, Skill_ContinueTime, MainTarget_Dmg, EffectName, Shot_Sound, SummonAbility_ID) VALUES (6, 1, 6, 1, 0.0, 5000.0, 1.0, 'FX_Clock', 'Skill_Clock', 0);
+INSERT INTO Attribute_Skill (ID, Skill_Type, Skill_Factor, SkillEffect_Oper, SkillEffect_Value, Skill_ContinueTime, MainTarget_Dmg, EffectName, Shot_Sound, SummonAbility_ID) VALUES (7, 1, 3, 1, 50.0, 0.0, 1.0, '', '', 0);
+INSERT INTO Attribute_Skill (ID, Skill_Type, Skill_Factor, SkillEffect_Oper, SkillEffect_Value, Skill_ContinueTime, MainTarget_Dmg, EffectName, Shot_Sound, SummonAbility_ID) VALUES (8, 1, 10, 1, 0.0, 0.0, 1.0, '', '', 0);
+INSERT INTO Attribute_Skill (ID, Skill_Type, Skill_Factor, SkillEffect_Oper, SkillEffect_Value, Skill_ContinueTime, MainTarget_Dmg, EffectName, Shot_Sound, SummonAbility_ID) VALUES (9, 2, 11, 1, 5.0, 180000.0, 1.0, '', '', 0);
+INSERT INTO Attribute_Skill (ID, Skill_Type, Skill_Factor, SkillEffect_Oper, SkillEffect_Value, Skill_ContinueTime, MainTarget_Dmg, EffectName, Shot_Sound, SummonAbility_ID) VALUES (10, 2, 12, 1, 5.0, 180000.0, 1.0, '', '', 0);
 
 -- Attribute_Stage
 INSERT INTO Attribute_Stage (ID, WorldID, StageTableName, Map_Level, UI_Tutorial, ClearCondition01, Door_Count, Fury_Time, MinLootingCount, MaxLootingCount, BossID, BossID02, WithBossID, WithBossID02, Firewall, Firewall_Count, Firewall_Damage, Firewall_Time, Firewall_Radius, Firewall_ReadyEffect, Firewall_Effect) VALUES (1001, 1, 0, 1, 0, 1, 3, 60000, 1, 3, 0, 0, 0, 0, 0, 0, 0, 0, 0.0, 'FX_Firewall_Ready', 'FX_Firewall');
@@ -95,12 +100,12 @@ INSERT INTO Attribute_Stage (ID, WorldID, StageTableName, Map_Level, UI_Tutorial
 INSERT INTO Attribute_Stage (ID, WorldID, StageTableName, Map_Level, UI_Tutorial, ClearCondition01, Door_Count, Fury_Time, MinLootingCount, MaxLootingCount, BossID, BossID02, WithBossID, WithBossID02, Firewall, Firewall_Count, Firewall_Damage, Firewall_Time, Firewall_Radius, Firewall_ReadyEffect, Firewall_Effect) VALUES (3001, 3, 5, 0, 0, 5, 4, 90000, 3, 6, 1, 2, 0, 0, 1, 2, 5, 10000, 1.0, 'FX_Firewall_Ready', 'FX_Firewall');
 
 -- Attribute_StoreItem
-INSERT INTO Attribute_StoreItem (ID, Name, Icon, ItemID, Price, Price_Type, IOS_Script, Contime) VALUES (1, 'Friend Call', 'Item_CallFriend', 5001, 500, 3001, 'A friend fights beside you for 10 seconds.', 10000);
-INSERT INTO Attribute_StoreItem (ID, Name, Icon, ItemID, Price, Price_Type, IOS_Script, Contime) VALUES (2, 'Potion', 'Item_HP', 5002, 300, 3001, 'Start the stage with more HP.', 0);
-INSERT INTO Attribute_StoreItem (ID, Name, Icon, ItemID, Price, Price_Type, IOS_Script, Contime) VALUES (3, 'Fence Up', 'Item_FenceUp', 5003, 300, 3001, 'The fence holds out longer.', 0);
-INSERT INTO Attribute_StoreItem (ID, Name, Icon, ItemID, Price, Price_Type, IOS_Script, Contime) VALUES (4, 'Special Ball', 'Item_Special', 5004, 5, 3002, 'Start with a full special gauge.', 0);
-INSERT INTO Attribute_StoreItem (ID, Name, Icon, ItemID, Price, Price_Type, IOS_Script, Contime) VALUES (5, 'Magnet', 'Item_Magnetic', 5005, 300, 3001, 'Pulls in gold from afar.', 0);
-INSERT INTO Attribute_StoreItem (ID, Name, Icon, ItemID, Price, Price_Type, IOS_Script, Contime) VALUES (6, 'Power Up', 'Item_Atk', 5006, 5, 3002, 'Raises your attack for the stage.', 0);
+INSERT INTO Attribute_StoreItem (ID, Name, Icon, ItemID, Price, Price_Type, IOS_Script, Contime, Skill_ID) VALUES (1, 'Friend Call', 'Item_CallFriend', 5001, 500, 3001, 'A friend fights beside you for 10 seconds.', 10000, 0);
+INSERT INTO Attribute_StoreItem (ID, Name, Icon, ItemID, Price, Price_Type, IOS_Script, Contime, Skill_ID) VALUES (2, 'Potion', 'Item_HP', 5002, 300, 3001, 'Start the stage with more HP.', 0, 7);
+INSERT INTO Attribute_StoreItem (ID, Name, Icon, ItemID, Price, Price_Type, IOS_Script, Contime, Skill_ID) VALUES (3, 'Fence Up', 'Item_FenceUp', 5003, 300, 3001, 'The fence holds out longer.', 0, 0);
+INSERT INTO Attribute_StoreItem (ID, Name, Icon, ItemID, Price, Price_Type, IOS_Script, Contime, Skill_ID) VALUES (4, 'Special Ball', 'Item_Special', 5004, 5, 3002, 'Start with a full special gauge.', 0, 8);
+INSERT INTO Attribute_StoreItem (ID, Name, Icon, ItemID, Price, Price_Type, IOS_Script, Contime, Skill_ID) VALUES (5, 'Magnet', 'Item_Magnetic', 5005, 300, 3001, 'Pulls in gold from afar.', 0, 9);
+INSERT INTO Attribute_StoreItem (ID, Name, Icon, ItemID, Price, Price_Type, IOS_Script, Contime, Skill_ID) VALUES (6, 'Power Up', 'Item_Atk', 5006, 5, 3002, 'Raises your attack for the stage.', 0, 10);
 
 -- Attribute_Weapon
 INSERT INTO Attribute_Weapon (ID, NameKOR, Icon_Name, IconBG_Name, Grade, RankType, UsageClass, WeaponSort, WeaponType, Fighting, Damage, Bullet_Count, Reload_Time) VALUES (4001, 'Short Bow', 'Weapon_ShortBow', 'Weapon_BG_1', 1, 0, 1, 1, 1, 20, 10, 5, 1500);
@@ -160,6 +165,12 @@ INSERT INTO Item (ID, Item_Name, Item_Type, RefID, Icon) VALUES (3002, 'Crystal'
 INSERT INTO Item (ID, Item_Name, Item_Type, RefID, Icon) VALUES (3003, 'Heart', 9, 0, 'Icon_Heart');
 INSERT INTO Item (ID, Item_Name, Item_Type, RefID, Icon) VALUES (3004, 'RMB', 0, 0, 'Icon_RMB');
 INSERT INTO Item (ID, Item_Name, Item_Type, RefID, Icon) VALUES (3005, 'Rune Ticket', 6, 0, 'Icon_RuneTicket');
+INSERT INTO Item (ID, Item_Name, Item_Type, RefID, Icon) VALUES (3006, 'Red Rune', 15, 0, 'Icon_Rune_Red');
+INSERT INTO Item (ID, Item_Name, Item_Type, RefID, Icon) VALUES (3007, 'Green Rune', 16, 0, 'Icon_Rune_Green');
+INSERT INTO Item (ID, Item_Name, Item_Type, RefID, Icon) VALUES (3008, 'Blue Rune', 17, 0, 'Icon_Rune_Blue');
+INSERT INTO Item (ID, Item_Name, Item_Type, RefID, Icon) VALUES (3009, 'Grey Rune', 18, 0, 'Icon_Rune_Grey');
+INSERT INTO Item (ID, Item_Name, Item_Type, RefID, Icon) VALUES (3010, 'Purple Rune', 19, 0, 'Icon_Rune_Purple');
+INSERT INTO Item (ID, Item_Name, Item_Type, RefID, Icon) VALUES (3011, 'Gold Rune', 20, 0, 'Icon_Rune_Gold');
 INSERT INTO Item (ID, Item_Name, Item_Type, RefID, Icon) VALUES (4001, 'Short Bow', 1, 4001, 'Weapon_ShortBow');
 INSERT INTO Item (ID, Item_Name, Item_Type, RefID, Icon) VALUES (4002, 'Crossbow', 1, 4002, 'Weapon_Crossbow');
 INSERT INTO Item (ID, Item_Name, Item_Type, RefID, Icon) VALUES (4003, 'Holy Staff', 1, 4003, 'Weapon_HolyStaff');
@@ -217,6 +228,18 @@ INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Descr
 INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (87, 1, '{0}: {1} only', '', '', '', '', '');
 INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (90, 1, 'Keys: {0}', '', '', '', '', '');
 INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (92, 1, '{0} for {1}', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (11, 1, 'Pick who plays on', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (12, 1, 'Relay', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (14, 1, 'Playing', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (15, 1, 'Play {0}', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (34, 1, 'Gold', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (38, 1, 'OK', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (88, 1, 'Pick a box', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (89, 1, 'Pick another box', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (93, 1, 'Played', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (100, 1, 'Again (5 crystals)', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (105, 1, 'Equip', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (107, 1, 'Relay', '', '', '', '', '');
 
 -- NPC_Spawn
 INSERT INTO NPC_Spawn (ID, StageID, NPCAbility_ID, NPCAI_ID, Door_Num, HalloweenChild, BossID, Tutorial_Type, Stand_Ani, SpawnPause, Spawn_Time, Approach_Time, Weithertips, Tips) VALUES (10011, 1001, 1, 1, 1, 0, 0, 0, 0, 0, 1000, 5000, '', '');
@@ -245,6 +268,12 @@ INSERT INTO NPC_Spawn (ID, StageID, NPCAbility_ID, NPCAI_ID, Door_Num, Halloween
 INSERT INTO NPC_Spawn (ID, StageID, NPCAbility_ID, NPCAI_ID, Door_Num, HalloweenChild, BossID, Tutorial_Type, Stand_Ani, SpawnPause, Spawn_Time, Approach_Time, Weithertips, Tips) VALUES (10054, 1005, 2, 2, 1, 0, 0, 0, 0, 0, 7000, 5000, '', '');
 INSERT INTO NPC_Spawn (ID, StageID, NPCAbility_ID, NPCAI_ID, Door_Num, HalloweenChild, BossID, Tutorial_Type, Stand_Ani, SpawnPause, Spawn_Time, Approach_Time, Weithertips, Tips) VALUES (10055, 1005, 1, 1, 3, 0, 0, 0, 0, 0, 9000, 5000, '', '');
 INSERT INTO NPC_Spawn (ID, StageID, NPCAbility_ID, NPCAI_ID, Door_Num, HalloweenChild, BossID, Tutorial_Type, Stand_Ani, SpawnPause, Spawn_Time, Approach_Time, Weithertips, Tips) VALUES (10056, 1005, 0, 0, 2, 0, 1, 0, 0, 0, 11000, 5000, '', '');
+INSERT INTO NPC_Spawn (ID, StageID, NPCAbility_ID, NPCAI_ID, Door_Num, HalloweenChild, BossID, Tutorial_Type, Stand_Ani, SpawnPause, Spawn_Time, Approach_Time, Weithertips, Tips) VALUES (21111, 2111, 3, 1, 2, 0, 0, 0, 0, 0, 1000, 5000, '', '');
+INSERT INTO NPC_Spawn (ID, StageID, NPCAbility_ID, NPCAI_ID, Door_Num, HalloweenChild, BossID, Tutorial_Type, Stand_Ani, SpawnPause, Spawn_Time, Approach_Time, Weithertips, Tips) VALUES (21112, 2111, 3, 1, 3, 0, 0, 0, 0, 0, 3000, 5000, '', '');
+INSERT INTO NPC_Spawn (ID, StageID, NPCAbility_ID, NPCAI_ID, Door_Num, HalloweenChild, BossID, Tutorial_Type, Stand_Ani, SpawnPause, Spawn_Time, Approach_Time, Weithertips, Tips) VALUES (21113, 2111, 1, 1, 1, 0, 0, 0, 0, 0, 5000, 5000, '', '');
+INSERT INTO NPC_Spawn (ID, StageID, NPCAbility_ID, NPCAI_ID, Door_Num, HalloweenChild, BossID, Tutorial_Type, Stand_Ani, SpawnPause, Spawn_Time, Approach_Time, Weithertips, Tips) VALUES (21114, 2111, 3, 1, 2, 0, 0, 0, 0, 0, 7000, 5000, '', '');
+INSERT INTO NPC_Spawn (ID, StageID, NPCAbility_ID, NPCAI_ID, Door_Num, HalloweenChild, BossID, Tutorial_Type, Stand_Ani, SpawnPause, Spawn_Time, Approach_Time, Weithertips, Tips) VALUES (21115, 2111, 3, 1, 3, 0, 0, 0, 0, 0, 9000, 5000, '', '');
+INSERT INTO NPC_Spawn (ID, StageID, NPCAbility_ID, NPCAI_ID, Door_Num, HalloweenChild, BossID, Tutorial_Type, Stand_Ani, SpawnPause, Spawn_Time, Approach_Time, Weithertips, Tips) VALUES (21116, 2111, 1, 1, 1, 0, 0, 0, 0, 0, 11000, 5000, '', '');
 INSERT INTO NPC_Spawn (ID, StageID, NPCAbility_ID, NPCAI_ID, Door_Num, HalloweenChild, BossID, Tutorial_Type, Stand_Ani, SpawnPause, Spawn_Time, Approach_Time, Weithertips, Tips) VALUES (30011, 3001, 1, 1, 1, 0, 0, 0, 0, 0, 1000, 5000, '', '');
 INSERT INTO NPC_Spawn (ID, StageID, NPCAbility_ID, NPCAI_ID, Door_Num, HalloweenChild, BossID, Tutorial_Type, Stand_Ani, SpawnPause, Spawn_Time, Approach_Time, Weithertips, Tips) VALUES (30012, 3001, 2, 2, 2, 0, 0, 0, 0, 0, 3000, 5000, '', '');
 INSERT INTO NPC_Spawn (ID, StageID, NPCAbility_ID, NPCAI_ID, Door_Num, HalloweenChild, BossID, Tutorial_Type, Stand_Ani, SpawnPause, Spawn_Time, Approach_Time, Weithertips, Tips) VALUES (30013, 3001, 1, 1, 3, 0, 0, 0, 0, 0, 5000, 5000, '', '');

@@ -1,8 +1,10 @@
 // The game stage's scene as the engine would load it: the camera with its marks, the map of the
 // stage's doors and roads, the UI root with the minimap, the boss gauges, the player's HP, gold and
-// score, the special gauge and the controls, the pools, the sound manager, the wave and room
-// managers and SceneGame, which starts the stage; plus the placeholder prefabs the stage loads (an
-// enemy is a blank object carrying its actor script, a pickup one carrying UGoldGetEffect).
+// score, the special gauge and the controls, the banners, the friend's call, the relay pick, the
+// pools, the sound manager, the wave and room managers and SceneGame, which starts the stage and
+// holds the result, rank, card draw and box game panels; plus the placeholder prefabs the stage
+// loads (an enemy is a blank object carrying its actor script, a pickup one carrying
+// UGoldGetEffect, the friend's helper one carrying PlayerAI).
 using PathologicalGames;
 using UnityEngine;
 
@@ -55,6 +57,7 @@ public static class GameScene {
 		Child(ui, "Rune").AddComponent<UISprite>().spriteName = "ShopBox1";
 		Point(ui);
 		Controls(ui);
+		Relay(ui);
 
 		GameObject pool = new GameObject("GamePool");
 		pool.AddComponent<SpawnPool>();
@@ -74,11 +77,126 @@ public static class GameScene {
 		scene.Result_Panel = Child(sceneObject, "Result");
 		Child(scene.Result_Panel, "Clear");
 		Child(scene.Result_Panel, "Fail");
-		Child(scene.Result_Panel, "ResultScore").AddComponent<UILabel>();
-		Child(scene.Result_Panel, "ResultGold").AddComponent<UILabel>();
+		foreach (string label in new[] { "ResultScore", "ResultGold", "ResultRank" })
+			Child(scene.Result_Panel, label).AddComponent<UILabel>();
+		for (int i = 1; i <= 3; i++)
+			Sprite(Child(scene.Result_Panel, "Star" + i), "Result_Star");
+		Button(Child(scene.Result_Panel, "OkButton"), scene, "OnResultOk");
 		scene.Result_Panel.SetActive(false);
+		scene.RankSelf_Panel = RankSelfPanel(Child(sceneObject, "RankSelf"));
 		scene.Summon_Panel = SummonPanel(Child(ui, "Summon"));
+		scene.Gamble_Panel = GamblePanel(Child(ui, "Gamble"));
+		scene.Intrusion_Message = Sprite(Child(ui, "IntrusionMessage"), "Boss_Intrusion");
+		scene.Danger_Message = Sprite(Child(ui, "DangerMessage"), "Danger_Alarm");
 		return scene;
+	}
+
+	/// <summary>
+	/// The rank panel: the player's result row and a friend's (name, order, score, photo), each
+	/// sliding and turning in, the up and down marks, and its OK button.
+	/// </summary>
+	static GameObject RankSelfPanel(GameObject panel) {
+		URankSelfPanel rank = panel.AddComponent<URankSelfPanel>();
+		rank.obMy = Child(panel, "My");
+		rank.obOther = Child(panel, "Other");
+		foreach (GameObject row in new[] { rank.obMy, rank.obOther }) {
+			foreach (string label in new[] { "Name", "Order", "Score" })
+				Child(row, label).AddComponent<UILabel>();
+			Child(row, "Photo").AddComponent<UITexture>();
+			row.AddComponent<UResulKakaoSet>();
+			row.AddComponent<TweenPosition>().enabled = false;
+			row.AddComponent<TweenRotation>().enabled = false;
+		}
+		rank.obUp = Sprite(Child(panel, "Up"), "Rank_Up");
+		rank.obDown = Sprite(Child(panel, "Down"), "Rank_Down");
+		Button(Child(panel, "OkButton"), rank, "onBtnOk");
+		panel.SetActive(false);
+		return panel;
+	}
+
+	/// <summary>
+	/// The box game: its message, key count and event lines, three boxes (closed, open and the item
+	/// in it: sprite, grade, name and kind), the pick-again and confirm buttons.
+	/// </summary>
+	static GameObject GamblePanel(GameObject panel) {
+		UGamebleMng game = panel.AddComponent<UGamebleMng>();
+		game.Ment_Obj = Child(panel, "Ment");
+		game.Key_Count_Obj = Child(panel, "KeyCount");
+		game.Event_Obj = Child(panel, "Event");
+		foreach (GameObject line in new[] { game.Ment_Obj, game.Key_Count_Obj, game.Event_Obj })
+			Child(line, "Label").AddComponent<UILabel>();
+		game.ReSummon_Btn = Button(Child(panel, "ReSummon_Btn"), game, "OnReSummonClick");
+		Child(game.ReSummon_Btn, "SummonLabel").AddComponent<UILabel>();
+		game.Cofirm_Btn = Button(Child(panel, "Cofirm_Btn"), game, "OnConfimClick");
+		Child(game.Cofirm_Btn, "Label").AddComponent<UILabel>();
+		for (int i = 1; i <= 3; i++) {
+			GameObject boxObject = Child(panel, "Box" + i);
+			boxObject.transform.localPosition = new Vector3(250 * (i - 2), 0, 0);
+			boxObject.AddComponent<BoxCollider>();
+			boxObject.AddComponent<TweenPosition>().enabled = false;
+			UIButtonMessage click = boxObject.AddComponent<UIButtonMessage>();
+			click.target = panel;
+			click.functionName = "OnBoxClick";
+			UGamebleBox box = boxObject.AddComponent<UGamebleBox>();
+			box.Close_Obj = Sprite(Child(boxObject, "Close"), "Box_Close");
+			box.Open_Obj = Sprite(Child(boxObject, "Open"), "Box_Open");
+			box.OpenItem_Obj = Child(boxObject, "OpenItem");
+			UGamebleItem item = Child(box.OpenItem_Obj, "Item").AddComponent<UGamebleItem>();
+			item.ItemSpriteObj = Child(item.gameObject, "ItemSprite");
+			item.ItemGradeObj = Child(item.gameObject, "ItemGrade");
+			item.ItemSpriteObj.AddComponent<UISprite>();
+			item.ItemGradeObj.AddComponent<UISprite>();
+			item.ItemNameObj = Child(item.gameObject, "ItemName");
+			item.ItemLabelObj = Child(item.gameObject, "ItemLabel");
+			item.ItemNameObj.AddComponent<UILabel>();
+			item.ItemLabelObj.AddComponent<UILabel>();
+			box.GamebleItem = item;
+			game.GamebleBox_List.Add(box);
+		}
+		panel.SetActive(false);
+		return panel;
+	}
+
+	/// <summary>
+	/// The relay pick of a party stage (hidden until shown): its texts, the grid its character cells
+	/// go in (the cell: the character, the current mark and the select button) and the relay button.
+	/// </summary>
+	static void Relay(GameObject ui) {
+		GameObject dialog = Child(ui, "CharacterSelect");
+		dialog.SetActive(false);
+		foreach (string label in new[] { "CharacterSelectTitleLabel", "CharacterSelectDescLabel" })
+			Child(dialog, label).AddComponent<UILabel>();
+		UCharacterSelect select = dialog.AddComponent<UCharacterSelect>();
+		select.CharacterSelectGrid = Child(dialog, "Grid");
+		select.CharacterSelectGrid.AddComponent<UIGrid>();
+		GameObject cell = new GameObject("CharacterSelectItem");
+		cell.SetActive(false);
+		UCharacterSelectItem item = cell.AddComponent<UCharacterSelectItem>();
+		Child(cell, "CharSprite").AddComponent<UISprite>();
+		item.CurrentCharacterObject = Child(cell, "Current");
+		Child(item.CurrentCharacterObject, "CurrentButtonLabel").AddComponent<UILabel>();
+		item.SelectButtonObject = Button(Child(cell, "SelectButton"), item, "OnSelectClick");
+		item.SelectButtonObject.AddComponent<BoxCollider>();
+		Child(item.SelectButtonObject, "SelectButtonLabel").AddComponent<UILabel>();
+		select.CharacterSelectItem = cell;
+		GameObject relay = Button(Child(dialog, "RelayButton"), select, "OnClickRelay");
+		Child(relay, "RelayBtnLabel").AddComponent<UILabel>();
+		dialog.SetActive(true);
+		dialog.SetActive(false);
+
+		// the friend's call: hidden until a friend is offered
+		GameObject call = Child(ui, "CallFriend");
+		call.SetActive(false);
+		call.AddComponent<BoxCollider>();
+		call.AddComponent<UIButton>();
+		call.AddComponent<UCallFriend>().BackSprite = Sprite(Child(call, "Back"), "Btn_CallFriend").GetComponent<UISprite>();
+		call.SetActive(true);
+	}
+
+	/// <summary>A button whose click calls that method of the script.</summary>
+	static GameObject Button(GameObject go, MonoBehaviour script, string method) {
+		go.AddComponent<UIButton>().onClick.Add(new EventDelegate(script, method));
+		return go;
 	}
 
 	/// <summary>
@@ -146,13 +264,13 @@ public static class GameScene {
 			cardObject.AddComponent<BoxCollider>();
 			USummonCard card = cardObject.AddComponent<USummonCard>();
 			card.FrontObject = Child(cardObject, "Front");
-			card.BackObject = Child(cardObject, "Back");
+			card.BackObject = Sprite(Child(cardObject, "Back"), "Card_Back");
 			card.ItemSprite = Child(card.FrontObject, "Item").AddComponent<UISprite>();
 			card.ItemLabel = Child(card.FrontObject, "Name").AddComponent<UILabel>();
 			summon.Cards.Add(card);
 		}
-		summon.ReSummon_Btn = Child(panel, "ReSummon_Btn");
-		summon.Cofirm_Btn = Child(panel, "Cofirm_Btn");
+		summon.ReSummon_Btn = Button(Child(panel, "ReSummon_Btn"), summon, "OnReSummonClick");
+		summon.Cofirm_Btn = Button(Child(panel, "Cofirm_Btn"), summon, "OnConfimClick");
 		panel.SetActive(false);
 		return panel;
 	}
@@ -176,6 +294,7 @@ public static class GameScene {
 		BossGauge(gauge);
 		items._perPrefabPoolOptions.Add(new PrefabPool(gauge.transform));
 		Asset("Particles/IngameItem").AddComponent<UGoldGetEffect>();
+		Asset("Prefabs/Player/AI_Player").AddComponent<PlayerAI>();
 
 		SpawnPool sounds = Asset("Pool/GameSound").AddComponent<SpawnPool>();
 		foreach (string name in new[] { "Rage_Alarm", "Player_Handicap_Firepillar", "BGM_Game", "BGM_Game_Fury" }) {

@@ -164,6 +164,7 @@ public static class LobbyScene {
 		{ "CharacterListPanel/SymbolPanel", typeof(UCharacterListSymbol) }, { "CharacterListPanel/SymbolPanel/SymbolEquip", typeof(USymbolEquip) },
 		{ "CharacterListPanel/SymbolPanel/SymbolInven", typeof(USymbolInven) }, { "CharacterListPanel/WeaponPanel", typeof(UCharacterListWeapon) },
 		{ "CharacterListPanel/WeaponPanel/WeaponEquipPanel", typeof(UWeaponEquip) }, { "CharacterListPanel/WeaponPanel/WeaponInven", typeof(UWeaponInven) },
+		{ "RewardPanel", typeof(URewardBtnMng) },
 	};
 
 	// The cell script of each list box, by the list box's field name.
@@ -232,6 +233,12 @@ public static class LobbyScene {
 			rank.AddComponent<TweenPosition>().enabled = false;
 			rank.AddComponent<TweenRotation>().enabled = false;
 		}
+		// the reward pop-up's buttons: confirm, and equip for a weapon
+		URewardBtnMng rewardButtons = panels["RewardPanel"].GetComponent<URewardBtnMng>();
+		foreach (GameObject button in new[] { rewardButtons.Confirm_Btn, rewardButtons.Equip_Btn })
+			Child(button, "Label").AddComponent<UILabel>();
+		rewardButtons.Confirm_Btn.AddComponent<UIButton>().onClick.Add(new EventDelegate(panels["RewardPanel"].GetComponent<URewardLobby>(), "OnClick"));
+		rewardButtons.Equip_Btn.AddComponent<UIButton>().onClick.Add(new EventDelegate(panels["RewardPanel"].GetComponent<URewardLobby>(), "OnEquipClick"));
 		foreach (string opener in OpenButtons) {
 			string[] parts = opener.Split(':');
 			GameObject button = Path(root, parts[0]);
@@ -561,7 +568,7 @@ public static class LobbyScene {
 	static GameObject StageItem(GameObject map, int index, Type script) {
 		GameObject item = Child(map, "StageItem" + index);
 		foreach (string mark in new[] { "ClearObject", "OpenObject", "LockObject" })
-			Child(item, mark);
+			Child(item, mark).AddComponent<UISprite>().spriteName = "Stage_" + mark.Replace("Object", "");
 		item.AddComponent(script);
 		return item;
 	}

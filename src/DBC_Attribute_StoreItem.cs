@@ -21,6 +21,7 @@ public class DBC_Attribute_StoreItem {
 	public int Price_Type { get; set; }
 	public string IOS_Script { get; set; }
 	public int Contime { get; set; }
+	public int Skill_ID { get; set; }
 	
 	/// <summary>
 	/// Returns the row with this id (cached), or null.

@@ -16,11 +16,21 @@ public class GameAttributeInfo
 	/// <summary>The store items the player took into the stage (ID 3 is the fence).</summary>
 	public List<EquipItemAttribute> EquipStoreItems = new List<EquipItemAttribute>();
 
+	/// <summary>The friend saved to help on the stage; its helper comes with the Friend Call item (store item 1).</summary>
+	public ClientFriendData Help_Friend = null;
+
 	public int HP = 0;
 	public int MaxHP = 0;
 
 	// Hearts already given their count; UHeart.Init adds its sliders again on each call.
 	List<UHeart> Init_Hearts = new List<UHeart>();
+
+	/// <summary>The stage's start as the server took it: the store items taken in and the friend who helps.</summary>
+	public void SetStart(List<int> store_items, ClientFriendData help_friend)
+	{
+		EquipStoreItems = store_items.ConvertAll(id => new EquipItemAttribute(DBC_Attribute_StoreItem.GetById(id)));
+		Help_Friend = help_friend;
+	}
 
 	/// <summary>Heals (or hurts, if negative) the player within 0..MaxHP and shows it.</summary>
 	public void SetHPPlus(int value)
@@ -70,6 +80,9 @@ public class GameAttributeInfo
 				obj.transform.position = start.transform.position;
 		}
 
+		// a relay's character takes the place of the one that fell
+		if (relay && null != player)
+			Object.Destroy(player.gameObject);
 		player = actor;
 		player.Is_Relay_Player = relay;
 

@@ -146,10 +146,21 @@ public class GameNetSendWrapperManager : MonoBehaviour
             case "RES_FriendHelp":
                 player.ReqFriends.Add((string)reply["FriendID"]);
                 break;
+            case "RES_StageStart":
+                Global.AttributeInfo.SetStart(reply["Items"].ToObject<List<int>>(), reply["HelpFriend"].ToObject<ClientFriendData>());
+                break;
+            case "RES_StageResult":
+                Global.FinishRewards = reply["Rewards"].ToObject<List<RewardItem>>();
+                break;
+            case "RES_StageSummonItem":
+                Global.FinishRewards.Add(reply["Reward"].ToObject<RewardItem>());
+                break;
         }
         SceneGame game = Global.GetSceneGame();
         if (game != null && packet == "RES_StageSummon")
             game.OnSummon(reply["SummonItems"].ToObject<List<GameStageSummonItem>>());
+        if (game != null && packet == "RES_StageResult")
+            game.OnStageResult();
         if (lobby == null)
             return;
 
@@ -172,6 +183,7 @@ public class GameNetSendWrapperManager : MonoBehaviour
             case "RES_MessageList": lobby.OnRefreshMessageList(); break;
             case "RES_DailySign": lobby.OnUpdateDailySign(); break;
             case "RES_TreasureBox": lobby.OpenStoryActStageList(); break;
+            case "RES_StageStart": GameFrameManager.Get.ChangeFrame(eFrame.FRAME_GAME, eScene.SCENE_LOAD); break;
             case "RES_ActivityPage":
                 UTaskViewManager.huoyuedu = (int)reply["Activity"];
                 foreach (UTaskHuoyueLingqu view in lobby.TaskStagePanel.GetComponentsInChildren<UTaskHuoyueLingqu>(true))
@@ -278,4 +290,11 @@ public class GameNetSendWrapperManager : MonoBehaviour
     public void SendNick(string nickName) { Send(PacketType.REQ_NICK, new { NickName = nickName }); }
     public void SendReview() { Send(PacketType.REQ_REVIEW, null); }
     public void SendRelay() { Send(PacketType.REQ_RELAY, null); }
+    /// <summary>A stage's start, with the ready-store items (Attribute_StoreItem IDs) taken in.</summary>
+    public void SendStageStart(int stageId, List<int> items) { Send(PacketType.REQ_STAGE_START, new { StageID = stageId, Items = items }); }
+    /// <summary>A stage's end: cleared or not, its score, gold, stars, runes (count by rune type) and keys.</summary>
+    public void SendStageResult(int stageId, bool clear, int score, int gold, int star, Dictionary<int, int> runes, int keys)
+    {
+        Send(PacketType.REQ_STAGE_RESULT, new { StageID = stageId, Clear = clear, Score = score, Gold = gold, Star = star, Runes = runes, Keys = keys });
+    }
 }

@@ -86,6 +86,9 @@ public class GameResult
         Rune_Count[rune_type] = count + 1;
     }
 
+    /// <summary>The runes picked up, a count by rune kind (Type_Item).</summary>
+    public Dictionary<int, int> GetRuneCount() { return new Dictionary<int, int>(Rune_Count); }
+
     public void AddKeyCount() { Key_Count++; }
 
     public int GetKeyCount() { return Key_Count; }

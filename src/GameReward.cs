@@ -18,6 +18,12 @@ public class GameReward
         GameObject label = Global.GetChild(lobby.RewardPanel, "ItemNameLabel");
         if (label != null)
             Global.UISetLabelText(label.GetComponent<UILabel>(), string.Format("{0} x{1}", row != null ? row.Item_Name : item.ItemType.ToString(), item.Count));
+        // a weapon can be equipped from the pop-up; anything else is only confirmed
+        URewardBtnMng buttons = lobby.RewardPanel.GetComponent<URewardBtnMng>();
+        if (buttons != null && item.ItemType == Type_Item.Weapon)
+            buttons.OnTwoBtnEnable();
+        else if (buttons != null)
+            buttons.OnOnlyConfirmBtn();
         return true;
     }
 

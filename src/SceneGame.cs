@@ -18,7 +18,10 @@ public class SceneGame : MonoBehaviour
 	public GameObject Intrusion_Message = null;
 	public GameObject Danger_Message = null;
 
-	/// <summary>The result: children "Clear" and "Fail", UILabels "ResultScore" and "ResultGold".</summary>
+	/// <summary>
+	/// The result: children "Clear" and "Fail", UILabels "ResultScore", "ResultGold" and
+	/// "ResultRank", and the stars "Star1".."Star3".
+	/// </summary>
 	public GameObject Result_Panel = null;
 
 	// After a clear: the card summon and the box game, and the player's rank.
@@ -34,6 +37,13 @@ public class SceneGame : MonoBehaviour
 
 	DBC_Attribute_Stage Stage = null;
 	List<NPCSpawnData> Spawn_List = new List<NPCSpawnData>();
+
+	// The result as sent to the server: its stars (the hearts of HP kept), and the player's rank
+	// among the friends on the stage before and after it.
+	bool Result_Sent = false;
+	int Stars = 0;
+	int Old_Rank = 0;
+	int New_Rank = 0;
 
 	void Start()
 	{
@@ -108,6 +118,36 @@ public class SceneGame : MonoBehaviour
 		stage_mng.PlayBGM();
 		StartCount();
 		InitPoint();
+		UseStoreItems();
+	}
+
+	/// <summary>
+	/// The ready-store items taken into the stage act as their rows give: an item's skill
+	/// (Skill_ID) goes on the player (a potion's HP on top of the full HP), and the Friend Call item
+	/// (1) offers the helper of the friend saved for the stage.
+	/// </summary>
+	void UseStoreItems()
+	{
+		GameAttributeInfo info = Global.AttributeInfo;
+		PlayerSkill skill = (null != info.player) ? info.player.GetComponent<PlayerSkill>() : null;
+		foreach (EquipItemAttribute item in info.EquipStoreItems)
+		{
+			DBC_Attribute_Skill row = DBC_Attribute_Skill.GetById(item.Attribute.Skill_ID);
+			if (null == row || null == skill)
+				continue;
+			if (row.Skill_Factor == (int)Type_SkillFactor.Hp)
+				info.MaxHP += (int)row.SkillEffect_Value;
+			skill.OnSkill(row.ID, info.player.transform.position);
+		}
+
+		GameObject root = GameObject.Find("UIGameRoot");
+		UCallFriend call = (null != root) ? root.GetComponentInChildren<UCallFriend>(true) : null;
+		if (null == call || null == info.Help_Friend || false == info.EquipStoreItems.Exists(i => i.Attribute.ID == 1))
+			return;
+		call.AI_Character_ID = info.Help_Friend.CurrentChar;
+		call.Frined_ID = info.Help_Friend.FriendID;
+		call.Friend_Name = info.Help_Friend.szName;
+		call.SetEnable(true);
 	}
 
 	/// <summary>The player's equipped character, pet and weapon; the first character when there is none.</summary>
@@ -211,10 +251,41 @@ public class SceneGame : MonoBehaviour
 		}
 	}
 
-	/// <summary>The player is down: time stops and the continue dialog (UContinue) asks.</summary>
+	/// <summary>
+	/// The player is down: time stops and the continue dialog (UContinue) asks. In a party stage the
+	/// relay pick (UCharacterSelect) brings on the next character instead, and with none left to
+	/// play the stage is over.
+	/// </summary>
 	public void OnPlayerDie()
 	{
-		ShowDialog<UContinue>();
+		GameSpecialManager special = (null != GameStageManager.Get) ? GameStageManager.Get.SpecialMng : null;
+		if (null == special)
+		{
+			ShowDialog<UContinue>();
+			return;
+		}
+
+		GameObject root = GameObject.Find("UIGameRoot");
+		UCharacterSelect relay = (null != root) ? root.GetComponentInChildren<UCharacterSelect>(true) : null;
+		if (null == relay || special.UseCount() >= Global.PARTY_PLAYER_MAX || false == HasRelay(special))
+		{
+			GameClearManager.Get.StageEnd(true);
+			return;
+		}
+		ShowDialog<UCharacterSelect>();
+		relay.SetInfo();
+	}
+
+	/// <summary>Whether the player owns a character of a class the party stage has not used.</summary>
+	bool HasRelay(GameSpecialManager special)
+	{
+		foreach (int id in Global.PlayerInfo.CharInfoData.CharDataList.Keys)
+		{
+			ClientCharacterData character = Global.PlayerInfo.GetClientCharacterDataID(id);
+			if (null != character && false == special.IsUseCharacter((Type_Class)character.AttributeChar.Class))
+				return true;
+		}
+		return false;
 	}
 
 	/// <summary>The pause button: time stops and the pause dialog (UPauseDlg) shows.</summary>
@@ -269,12 +340,13 @@ public class SceneGame : MonoBehaviour
 		NGUITools.SetActive(Danger_Message, false);
 	}
 
-	/// <summary>The server's summon items (a key used): the box game when the scene has it, else the card draw.</summary>
+	/// <summary>The server's summon items (a key used): the box game after a party stage, else the card draw.</summary>
 	public void OnSummon(List<Protocol.GameStageSummonItem> items)
 	{
 		Global.SummonItems = items;
 		Global.Result.UseKey();
-		UGamebleMng boxes = null != Gamble_Panel ? Gamble_Panel.GetComponent<UGamebleMng>() : null;
+		bool party = null != GameStageManager.Get && null != GameStageManager.Get.SpecialMng;
+		UGamebleMng boxes = (party && null != Gamble_Panel) ? Gamble_Panel.GetComponent<UGamebleMng>() : null;
 		if (null != boxes)
 		{
 			NGUITools.SetActive(Gamble_Panel, true);
@@ -308,10 +380,45 @@ public class SceneGame : MonoBehaviour
 		Invoke("ShowStageResult", 2.0f);
 	}
 
+	/// <summary>
+	/// The stage's result goes to the server (its stars: one a third of the HP kept, at least one
+	/// for a clear); OnStageResult goes on when it has it.
+	/// </summary>
 	void ShowStageResult()
 	{
 		GameClearManager clear = GameClearManager.Get;
-		// Keys won open the post-stage summon first; its confirm leads on to the result.
+		GameAttributeInfo info = Global.AttributeInfo;
+		Stars = clear.bGameSuccess ? Mathf.Clamp(Mathf.CeilToInt(3.0f * info.HP / Mathf.Max(1, info.MaxHP)), 1, 3) : 0;
+		SendResult(clear.bGameSuccess, clear.ScoreAdd, clear.GoldAdd);
+	}
+
+	void SendResult(bool success, int score, int gold)
+	{
+		if (Result_Sent)
+			return;
+		Result_Sent = true;
+		int stage_id = (null != Stage) ? Stage.ID : Global.PlayerInfo.CurrentStageID;
+		Old_Rank = Rank();
+		GameNetSendWrapperManager.Get.SendStageResult(stage_id, success, score, gold, Stars, Global.Result.GetRuneCount(), Global.Result.GetKeyCount());
+	}
+
+	/// <summary>The player's rank among the friends who played the stage (the ready panel's stage rank).</summary>
+	int Rank()
+	{
+		GamePlayerListManager.Get.RefreshRankData();
+		return GamePlayerListManager.Get.GetRank(Global.PlayerInfo.UserID);
+	}
+
+	/// <summary>
+	/// The server has the result (its rewards wait for the lobby): a clear's best score counts in
+	/// the rank; keys won open the post-stage summon first, whose confirm leads on to the result.
+	/// </summary>
+	public void OnStageResult()
+	{
+		GameClearManager clear = GameClearManager.Get;
+		if (clear.bGameSuccess)
+			Global.PlayerInfo.HightStageScore = Mathf.Max(Global.PlayerInfo.HightStageScore, clear.ScoreAdd);
+		New_Rank = Rank();
 		if (clear.bGameSuccess && Global.Result.GetKeyCount() > 0)
 		{
 			NetSendManager.Get.Send_StageSummon(new Protocol.REQ_StageSummon { StageID = clear.Stage_Data.ID });
@@ -364,6 +471,36 @@ public class SceneGame : MonoBehaviour
 		GameObject gold_label = Global.GetChild(Result_Panel, "ResultGold");
 		if (null != gold_label)
 			Global.UISetLabelText(gold_label.GetComponent<UILabel>(), Global.IntToComaString(gold));
+
+		for (int i = 1; i <= 3; i++)
+			NGUITools.SetActive(Global.GetChild(Result_Panel, "Star" + i), i <= Stars);
+		GameObject rank_label = Global.GetChild(Result_Panel, "ResultRank");
+		if (null != rank_label)
+			Global.UISetLabelText(rank_label.GetComponent<UILabel>(), New_Rank.ToString());
+		ShowRankSelf();
+	}
+
+	/// <summary>
+	/// The rank panel over the result: the player's row and the friend's next to it (the one just
+	/// passed when the rank rose, with the up and down marks, else the one just ahead).
+	/// </summary>
+	void ShowRankSelf()
+	{
+		URankSelfPanel panel = (null != RankSelf_Panel) ? RankSelf_Panel.GetComponent<URankSelfPanel>() : null;
+		ClientUserScoreInfo me = GamePlayerListManager.Get.Find(Global.PlayerInfo.UserID);
+		if (null == panel || null == me)
+			return;
+		NGUITools.SetActive(RankSelf_Panel, true);
+		panel.init();
+		panel.obMy.GetComponent<UResulKakaoSet>().SetKakaoData(me.friend, me.friend.Rank, me.score.HighScore);
+
+		bool up = 0 < New_Rank && New_Rank < Old_Rank;
+		ClientUserScoreInfo other = GamePlayerListManager.Get.GetUserData(up ? New_Rank + 1 : New_Rank - 1);
+		NGUITools.SetActive(panel.obOther, null != other);
+		if (null != other)
+			panel.obOther.GetComponent<UResulKakaoSet>().SetKakaoData(other.friend.FriendID, other.friend.Rank, other.score.HighScore);
+		if (up)
+			panel.onShowUpDown();
 	}
 
 	/// <summary>The result's button: back to the lobby, which takes the saved result.</summary>

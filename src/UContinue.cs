@@ -50,12 +50,9 @@ public class UContinue : MonoBehaviour {
 
     void GameResultUI()
     {
-        // Giving up ends the stage as a failure, with what was gained so far.
-        SceneGame scene = Global.GetSceneGame();
-        if (null != scene)
-        {
-            scene.OnMissionResult(false, Global.Result.GetCurrentScore(), Global.Result.GetCurrentGold());
-        }
+        // Giving up ends the stage as a failure, with what was gained so far (its result goes to
+        // the server, then shows).
+        GameClearManager.Get.StageEnd(false);
     }
     
 	// Update is called once per frame

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -36,22 +37,32 @@ public class UReadyStore : MonoBehaviour
 		}
 	}
 
-	// A slot was picked: only its toggle stays on.
+	// A slot was picked: its item is taken into the stage or left out again (its toggle); one the
+	// player holds none of stays out.
 	public void OnCheck(GameObject slot)
 	{
 		SelectSlot = slot != null ? slot.GetComponent<UBuySlotItem>() : null;
+		UIToggle toggle = slot != null ? slot.GetComponent<UIToggle>() : null;
+		if (SelectSlot != null && toggle != null)
+			toggle.value = !toggle.value && GetItemCount(SelectSlot.SlotIndex) > 0;
+	}
+
+	// The GameStartButton: the stage picked (Global.PlayerInfo.CurrentStageID) starts through the
+	// server with the items taken (a heart spent), and loads on its reply; with none picked nothing
+	// starts.
+	public void OnGameStart()
+	{
+		int stage = Global.PlayerInfo.CurrentStageID;
+		if (DBC_Attribute_Stage.GetById(stage) == null)
+			return;
+		List<int> items = new List<int>();
 		for (int i = 0; i < SlotList.Length; i++)
 		{
 			UIToggle toggle = SlotList[i].GetComponent<UIToggle>();
-			if (toggle != null)
-				toggle.value = (SlotList[i].gameObject == slot);
+			if (toggle != null && toggle.value)
+				items.Add(SlotList[i].SlotIndex);
 		}
-	}
-
-	// The GameStartButton: the stage picked (Global.PlayerInfo.CurrentStageID) loads.
-	public void OnGameStart()
-	{
-		GameFrameManager.Get.ChangeFrame(eFrame.FRAME_GAME, eScene.SCENE_LOAD);
+		GameNetSendWrapperManager.Get.SendStageStart(stage, items);
 	}
 
 	// The owned count a slot shows, as UBuySlotItem picks it by SlotIndex.

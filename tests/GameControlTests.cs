@@ -153,7 +153,7 @@ public class GameControlTests : GameTest {
 		Assert.NotEmpty(Actors.GetAllActors());
 		Assert.All(Actors.GetAllActors(), a => Assert.Equal(eState.NONE, a.GetCurrentState()));
 		Assert.All(Actors.GetAllActors(), a => Assert.Null(MiniMap.GetActor(a)));
-		RunSeconds(2.1f);
+		Assert.True(RunUntil(() => Scene.Result_Panel.activeSelf, 5));
 		Assert.True(Global.GetChild(Scene.Result_Panel, "Fail").activeSelf);
 		Assert.Equal("10", Label(Scene.Result_Panel, "ResultGold"));
 	}

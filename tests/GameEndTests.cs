@@ -1,3 +1,4 @@
+using System.Linq;
 using Protocol;
 using UnityEngine;
 using Xunit;
@@ -8,12 +9,12 @@ public class GameEndTests : GameTest {
 		return Server.Requests.FindAll(r => r == request).Count;
 	}
 
-	/// <summary>The running stage ends cleared with that many keys; the first key's summon comes from the server.</summary>
+	/// <summary>The running stage ends cleared with that many keys; its result, then the first key's summon, go through the server.</summary>
 	void ClearWithKeys(int keys) {
 		for (int i = 0; i < keys; i++)
 			Global.Result.AddKeyCount();
 		GameClearManager.Get.StageEnd(true);
-		RunSeconds(2.2f);
+		Assert.True(RunUntil(() => Scene.Summon_Panel.activeSelf || Scene.Gamble_Panel.activeSelf, 5));
 	}
 
 	static T Part<T>(GameObject parent, string name) where T : Component {
@@ -26,6 +27,8 @@ public class GameEndTests : GameTest {
 		ClearWithKeys(1);
 		Assert.True(Scene.Summon_Panel.activeSelf);
 		Assert.Equal(1, Sent("REQ_STAGE_SUMMON"));
+		Assert.True(Server.Requests.IndexOf("REQ_STAGE_RESULT") < Server.Requests.IndexOf("REQ_STAGE_SUMMON"));
+		Assert.Equal(0, Server.Player.SummonKeys);
 		UCardSummonMng summon = Scene.Summon_Panel.GetComponent<UCardSummonMng>();
 		RunSeconds(3.6f);
 
@@ -34,59 +37,38 @@ public class GameEndTests : GameTest {
 		RunSeconds(0.6f);
 		Assert.Equal(DBC_Attribute_Weapon.GetById(Global.SummonItems[0].WeaponID).NameKOR, summon.Cards[0].ItemLabel.text);
 		Assert.True(summon.ReSummon_Btn.activeSelf);
-		summon.OnReSummonClick();
+		summon.ReSummon_Btn.SendMessage("OnClick");
 		summon.Cards[1].SendMessage("OnClick");
 		RunSeconds(0.6f);
 		Assert.Equal(DBC_Attribute_Weapon.GetById(Global.SummonItems[1].WeaponID).NameKOR, summon.Cards[1].ItemLabel.text);
 		Assert.Equal(2, Sent("REQ_STAGE_SUMMON_ITEM"));
 
-		summon.OnConfimClick();
+		summon.Cofirm_Btn.SendMessage("OnClick");
 		Assert.False(Scene.Summon_Panel.activeSelf);
 		Assert.True(Scene.Result_Panel.activeSelf);
 	}
 
 	[Fact]
-	public void TheBoxGameShowsTheServersFirstItemInThePickedBoxAndAKeyLeftSummonsAgain() {
-		StartStage(1001);
-		GameObject panel = Child(UI, "Gamble");
-		UGamebleMng game = panel.AddComponent<UGamebleMng>();
-		game.ReSummon_Btn = Child(panel, "ReSummon_Btn");
-		Part<UILabel>(game.ReSummon_Btn, "SummonLabel");
-		game.Cofirm_Btn = Child(panel, "Cofirm_Btn");
-		Part<UILabel>(game.Cofirm_Btn, "Label");
-		game.Ment_Obj = Part<UILabel>(panel, "Ment").gameObject;
-		game.Key_Count_Obj = Part<UILabel>(panel, "KeyCount").gameObject;
-		for (int i = 1; i <= 3; i++) {
-			GameObject boxObject = Child(panel, "Box" + i);
-			boxObject.AddComponent<BoxCollider>();
-			boxObject.AddComponent<TweenPosition>();
-			UGamebleBox box = boxObject.AddComponent<UGamebleBox>();
-			box.OpenItem_Obj = Child(boxObject, "OpenItem");
-			box.GamebleItem = Part<UGamebleItem>(boxObject, "Item");
-			box.GamebleItem.ItemSpriteObj = Part<UISprite>(boxObject, "Sprite").gameObject;
-			box.GamebleItem.ItemGradeObj = Part<UISprite>(boxObject, "Grade").gameObject;
-			box.GamebleItem.ItemNameObj = Part<UILabel>(boxObject, "Name").gameObject;
-			box.GamebleItem.ItemLabelObj = Part<UILabel>(boxObject, "Class").gameObject;
-			game.GamebleBox_List.Add(box);
-		}
-		panel.SetActive(false);
-		Scene.Gamble_Panel = panel;
-
+	public void AfterAPartyStageTheBoxGameShowsTheServersFirstItemInThePickedBoxAndAKeyLeftSummonsAgain() {
+		StartStage(2111);
+		GameObject panel = Scene.Gamble_Panel;
+		UGamebleMng game = panel.GetComponent<UGamebleMng>();
 		ClearWithKeys(2);
 		Assert.True(panel.activeSelf);
 		Assert.False(Scene.Summon_Panel.activeSelf);
+		Assert.Equal("Keys: 2", Global.GetChild(game.Key_Count_Obj, "Label").GetComponent<UILabel>().text);
 		UGamebleBox picked = game.GamebleBox_List[1];
 		RunSeconds(3.8f);
 		Assert.True(picked.collider.enabled);
 
-		game.OnBoxClick(picked.gameObject);
+		picked.SendMessage("OnClick");
 		RunSeconds(1.3f);
 		Assert.Equal(DBC_Attribute_Weapon.GetById(Global.SummonItems[0].WeaponID).Icon_Name, picked.GamebleItem.ItemSpriteObj.GetComponent<UISprite>().spriteName);
 		Assert.True(picked.OpenItem_Obj.activeSelf);
 		Assert.True(game.Cofirm_Btn.activeSelf);
 		Assert.Equal(1, Sent("REQ_STAGE_SUMMON_ITEM"));
 
-		game.OnConfimClick();
+		game.Cofirm_Btn.SendMessage("OnClick");
 		EngineLoop.Frame(0.1f);
 		Assert.Equal(2, Sent("REQ_STAGE_SUMMON"));
 		Assert.True(panel.activeSelf);
@@ -94,58 +76,49 @@ public class GameEndTests : GameTest {
 	}
 
 	[Fact]
-	public void TheRelayListsTheOwnedCharactersAndTheOneChosenTakesOver() {
+	public void AFallenPlayerOfAPartyStagePicksTheNextCharacterAndWithNoneLeftTheStageEnds() {
 		Global.PlayerInfo.CharInfoData.CharDataList[2] = new CharacterData { ID = 2, EquipWeaponDetail = 1 };
 		Global.PlayerInfo.RefreshChar();
 		StartStage(2111);
-		GameObject dialog = Child(UI, "CharacterSelect");
-		dialog.SetActive(false);
-		GameObject item = Child(dialog, "CharacterSelectItem");
-		item.SetActive(false);
-		UCharacterSelectItem itemScript = item.AddComponent<UCharacterSelectItem>();
-		Part<UISprite>(item, "CharSprite");
-		itemScript.SelectButtonObject = Child(item, "SelectButton");
-		itemScript.SelectButtonObject.AddComponent<BoxCollider>();
-		itemScript.SelectButtonObject.AddComponent<UIButton>();
-		Part<UILabel>(itemScript.SelectButtonObject, "SelectButtonLabel");
-		itemScript.CurrentCharacterObject = Child(item, "Current");
-		UCharacterSelect select = dialog.AddComponent<UCharacterSelect>();
-		select.CharacterSelectGrid = Child(dialog, "Grid");
-		select.CharacterSelectGrid.AddComponent<UIGrid>();
-		select.CharacterSelectItem = item;
-		dialog.SetActive(true);
+		GameObject dialog = Global.GetChild(UI, "CharacterSelect");
+		PlayerActor hunter = Global.PlayerActor();
+		hunter.OnDamage(1000);
+		Assert.True(dialog.activeSelf);
+		Assert.Equal(0, Time.timeScale);
 
-		select.SetInfo();
-		UCharacterSelectItem[] items = select.CharacterSelectGrid.GetComponentsInChildren<UCharacterSelectItem>();
+		UCharacterSelectItem[] items = dialog.GetComponentsInChildren<UCharacterSelectItem>();
 		Assert.Equal(new[] { 1, 2 }, System.Array.ConvertAll(items, i => i.CurrentCharacterData.AttributeChar.ID));
 		Assert.Equal(Color.gray, Global.GetChild(items[0].gameObject, "CharSprite").GetComponent<UISprite>().color);
 		Assert.False(items[0].GetComponentInChildren<UIButton>().collider.enabled);
 		Assert.True(items[1].GetComponentInChildren<UIButton>().collider.enabled);
 
-		Time.timeScale = 0;
-		items[1].OnSelectClick();
-		select.OnClickRelay();
-		Assert.Equal(2, Global.AttributeInfo.Selected_Character_Attribute.ID);
+		Global.GetChild(items[1].gameObject, "SelectButton").SendMessage("OnClick");
+		Assert.Equal("Playing", Global.GetChild(items[1].gameObject, "CurrentButtonLabel").GetComponent<UILabel>().text);
+		Global.GetChild(dialog, "RelayButton").SendMessage("OnClick");
+		EngineLoop.Frame(0.1f);
 		Assert.Equal(2, Global.PlayerActor().Attribute.ID);
+		Assert.True(hunter == null);
 		Assert.True(GameStageManager.Get.SpecialMng.IsUseCharacter((Type_Class)2));
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(dialog.activeSelf);
+
+		// the Gunner falls too: no character is left, and the party stage ends as a clear
+		Global.PlayerActor().OnDamage(1000);
+		Assert.False(dialog.activeSelf);
+		Assert.True(RunUntil(() => Scene.Result_Panel.activeSelf, 5));
+		Assert.True(Global.GetChild(Scene.Result_Panel, "Clear").activeSelf);
 	}
 
 	[Fact]
 	public void TheFriendsHelperComesForItsTimeButNotWhileThePlayerIsHeld() {
-		GameObject prefab = new GameObject("AI_Player");
-		prefab.AddComponent<PlayerAI>();
-		EngineLoop.RegisterResource("Prefabs/Player/AI_Player", prefab);
+		// the start takes the friend call in, with Ann saved to help on the stage
+		Server.Player.HelpFriends[1001] = "friend-1";
+		GameNetSendWrapperManager.Get.SendStageStart(1001, new System.Collections.Generic.List<int> { 1 });
+		EngineLoop.Run(2, 0.03f);
 		StartStage(1001);
-		GameObject button = Child(UI, "CallFriend");
-		button.AddComponent<BoxCollider>();
-		UCallFriend call = button.AddComponent<UCallFriend>();
-		call.BackSprite = Part<UISprite>(button, "Back");
-		call.AI_Character_ID = 2;
-		call.Frined_ID = "friend-1";
-		call.Friend_Name = "Ann";
-		call.SetEnable(true);
+		GameObject button = Global.GetChild(UI, "CallFriend");
+		Assert.True(button.collider.enabled);
+		Assert.True(Global.GetChild(button, "Back").activeSelf);
 
 		Global.PlayerActor().MoveSkip = true;
 		button.SendMessage("OnClick");
@@ -184,25 +157,30 @@ public class GameEndTests : GameTest {
 	}
 
 	[Fact]
-	public void TheRankPanelTheResultRowAndAnInformationLabelHandOnAndGo() {
-		StartStage(1001);
-		Scene.RankSelf_Panel = Child(UI, "RankSelf");
-		URankSelfPanel rank = Scene.RankSelf_Panel.AddComponent<URankSelfPanel>();
-		GameClearManager.Get.bGameSuccess = true;
-		GameClearManager.Get.ScoreAdd = 1200;
-		GameClearManager.Get.GoldAdd = 300;
-		rank.onBtnOk();
-		Assert.False(Scene.RankSelf_Panel.activeSelf);
-		Assert.True(Global.GetChild(Scene.Result_Panel, "Clear").activeInHierarchy);
-		Assert.Equal("1,200", Global.GetChild(Scene.Result_Panel, "ResultScore").GetComponent<UILabel>().text);
-		Assert.Equal("300", Global.GetChild(Scene.Result_Panel, "ResultGold").GetComponent<UILabel>().text);
+	public void TheResultShowsItsStarsAndRankAndTheRankPanelTheFriendJustPassed() {
+		// as the ready panel left them: Ann's 400 on the stage and the player's best, 300
+		Global.PlayerInfo.FriendInfo.FriendDataList["friend-1"] = new ClientFriendData { FriendID = "friend-1", szName = "Ann" };
+		Global.PlayerInfo.SetHighScore("friend-1", 400);
+		Global.PlayerInfo.HightStageScore = 300;
+		StartStage(1003);
+		Global.AttributeInfo.SetHPPlus(-50);
+		for (int i = 0; i < 12; i++)
+			Global.Result.ScoreItemPlus(2);
+		GameClearManager.Get.StageEnd(true);
+		Assert.True(RunUntil(() => Scene.Result_Panel.activeSelf, 5));
 
-		GameObject row = Child(UI, "ResultRow");
-		foreach (string name in new[] { "Name", "Order", "Score" })
-			Part<UILabel>(row, name);
-		Part<UITexture>(row, "Photo");
-		row.AddComponent<UResulKakaoSet>().SetKakaoData(new ClientFriendData { szName = "Ann" }, 2, 12345);
-		Assert.Equal(new[] { "Ann", "2", "12,345" }, System.Array.ConvertAll(row.GetComponentsInChildren<UILabel>(), l => l.text));
+		// half the HP kept: two stars; 1,200 passes Ann
+		Assert.Equal(new[] { true, true, false }, new[] { "Star1", "Star2", "Star3" }.Select(s => Global.GetChild(Scene.Result_Panel, s).activeSelf));
+		Assert.Equal("1,200", Label(Scene.Result_Panel, "ResultScore"));
+		Assert.Equal("1", Label(Scene.Result_Panel, "ResultRank"));
+		URankSelfPanel rank = Scene.RankSelf_Panel.GetComponent<URankSelfPanel>();
+		Assert.True(Scene.RankSelf_Panel.activeSelf);
+		Assert.Equal(new[] { "Player", "1", "1,200" }, System.Array.ConvertAll(rank.obMy.GetComponentsInChildren<UILabel>(), l => l.text));
+		Assert.Equal(new[] { "Ann", "2", "400" }, System.Array.ConvertAll(rank.obOther.GetComponentsInChildren<UILabel>(), l => l.text));
+		Assert.True(rank.obUp.activeSelf);
+		Global.GetChild(Scene.RankSelf_Panel, "OkButton").SendMessage("OnClick");
+		Assert.False(Scene.RankSelf_Panel.activeSelf);
+		Assert.True(Scene.Result_Panel.activeSelf);
 
 		GameObject labelPrefab = new GameObject("InfoLabel");
 		labelPrefab.AddComponent<UInfoLabel>();

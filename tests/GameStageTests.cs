@@ -140,11 +140,13 @@ public class GameStageTests : GameTest {
 		Assert.Equal(10, bat.CurrentHP);
 		Assert.Equal(95, Global.AttributeInfo.HP);
 
-		// the ones on the way hurry until the stage's fury time is over
+		// the ones on the way hurry until the stage's fury time is over, under the danger banner
 		Assert.True(Actors.bFuryMode);
+		Assert.True(Scene.Danger_Message.activeSelf);
 		Assert.Equal(2, Enemy(10015).GetComponent<Animator>().speed);
 		RunSeconds(2.1f);
 		Assert.False(Actors.bFuryMode);
+		Assert.False(Scene.Danger_Message.activeSelf);
 
 		// all five get in: 5 + 10 + 5 + 10 + 5
 		Assert.True(RunUntil(() => Scene.Result_Panel.activeSelf));
@@ -221,8 +223,10 @@ public class GameStageTests : GameTest {
 		Assert.True(Global.PlayerActor().imortal);
 		Assert.True(GameStageManager.Get.Pet_Actor.SkipUpdate);
 		Assert.Equal("GaugePos", boss.Boss_UI.transform.parent.name);
+		Assert.True(Scene.Intrusion_Message.activeSelf);
 
 		RunSeconds(3.1f);
+		Assert.False(Scene.Intrusion_Message.activeSelf);
 		Assert.All(Actors.GetAllActors(), a => Assert.False(a.bSkipFSM));
 		Assert.False(Global.PlayerActor().imortal);
 		Assert.False(GameStageManager.Get.Pet_Actor.SkipUpdate);

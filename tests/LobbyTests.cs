@@ -49,16 +49,29 @@ public class LobbyTests : LobbyTest {
 	}
 
 	[Fact]
-	public void TheReadyPanelsStartButtonLoadsThePickedStage() {
+	public void TheReadyPanelsStartSpendsAHeartAndTheItemsTakenWhichActInThePickedStage() {
 		Host.RegisterScenes();
+		Server.Player.HelpFriends[1002] = "friend-1";
 		Global.PlayerInfo.CurrentStageID = 1002;
 		Lobby.OnReadyOpen();
+		// the friend call and the potion go in; the fence, of which the player has none, stays out
+		foreach (string slot in new[] { "Slot1", "Slot2", "Slot3" })
+			Global.GetChild(Lobby.ReadyStorePanel, slot).SendMessage("OnSelectItem");
+		Assert.False(Global.GetChild(Lobby.ReadyStorePanel, "Slot3").GetComponent<UIToggle>().value);
 		Lobby.ReadyStorePanel.SendMessage("OnGameStart");
-		EngineLoop.Run(2, 0.03f);
+		EngineLoop.Run(4, 0.03f);
 
 		Assert.Null(GameObject.Find("LobbyScene"));
 		Assert.Equal(1002, GameClearManager.Get.Stage_Data.ID);
-		Assert.NotNull(Global.PlayerActor());
+		Assert.Equal(4, Server.Player.UserInfoData.Heart);
+		Assert.Equal(new[] { 0, 0 }, new[] { Server.Player.UserInfoData.ItemCount_CallFriend, Server.Player.UserInfoData.ItemCount_HP });
+		Assert.Equal(new[] { 1, 2 }, Global.AttributeInfo.EquipStoreItems.ConvertAll(i => i.Attribute.ID));
+		// the potion's 50 HP on top of the Hunter's 100, and Ann's helper offered
+		Assert.Equal(new[] { 150, 150 }, new[] { Global.AttributeInfo.MaxHP, Global.AttributeInfo.HP });
+		UCallFriend call = GameObject.Find("UIGameRoot").GetComponentInChildren<UCallFriend>();
+		Assert.True(call.BackSprite.gameObject.activeSelf);
+		Assert.Equal("Ann", call.Friend_Name);
+		Assert.Equal(2, call.AI_Character_ID);
 	}
 
 	[Fact]

@@ -11,6 +11,7 @@ public abstract class ServerTest : IDisposable {
 		SetUpPlayer(Server.Player);
 		Environment.SetEnvironmentVariable(GameNetSendWrapperManager.ServerUrlSetting, Server.Url);
 		Global.PlayerInfo = new PlayerInfo();
+		Global.FinishRewards.Clear();
 		new GameObject("GameManager").AddComponent<GameManager>();
 		EngineLoop.Frame(0.03f);
 	}

@@ -19,6 +19,8 @@ public class GameServer {
 	const int RealMoneyItem = 3004;
 	/// <summary>The symbol slots a player has; the oops points for which a failed molder sends a summon key.</summary>
 	const int SymbolSlots = 3, OopsTicket = 100;
+	/// <summary>The hearts the heart clock fills up to.</summary>
+	const int MaxHeart = 5;
 
 	readonly HttpListener listener = new HttpListener();
 
@@ -83,9 +85,13 @@ public class GameServer {
 				}
 			}
 			byte[] bytes = Encoding.UTF8.GetBytes(reply.ToString(Formatting.None));
-			context.Response.ContentType = "application/json";
-			context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-			context.Response.Close();
+			try {
+				context.Response.ContentType = "application/json";
+				context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+				context.Response.Close();
+			} catch (ObjectDisposedException) {
+				return; // stopped while answering
+			}
 		}
 	}
 
@@ -101,7 +107,7 @@ public class GameServer {
 				init.Remove(own);
 			return Reply("RES_Init", init);
 		case PacketType.REQ_TICK:
-			return Reply("RES_Tick", new JObject { ["NextHeartSec"] = Player.NextHeartSec });
+			return Tick();
 		case PacketType.REQ_STAGE:
 			return Reply("RES_Stage", new JObject { ["StageList"] = JArray.FromObject(Player.StageList) });
 		case PacketType.REQ_WORLD_INFO:
@@ -161,6 +167,7 @@ public class GameServer {
 		case PacketType.REQ_LOTTERY_RUNE:
 			return LotteryRune((int)request["LotteryID"]);
 		case PacketType.REQ_SAVE_FRIEND_HELP:
+			Player.HelpFriends[(int)request["StageID"]] = (string)request["FriendID"];
 			return Reply("RES_FriendHelp", new JObject { ["FriendID"] = request["FriendID"] });
 		case PacketType.REQ_TASK:
 			return Reply("RES_ActivityPage", new JObject {
@@ -173,7 +180,14 @@ public class GameServer {
 			return Reply("RES_Nick", new JObject { ["UserInfoData"] = JObject.FromObject(Player.UserInfoData) });
 		case PacketType.REQ_COUPON:
 			return Fail(Unknown, "no such coupon");
+		case PacketType.REQ_STAGE_START:
+			return StageStart((int)request["StageID"], request["Items"].ToObject<List<int>>());
+		case PacketType.REQ_STAGE_RESULT:
+			return StageResult(request);
 		case PacketType.REQ_STAGE_SUMMON:
+			if (Player.SummonKeys <= 0)
+				return Fail(Unknown, "no key left");
+			Player.SummonKeys--;
 			return StageSummon();
 		case PacketType.REQ_STAGE_SUMMON_ITEM:
 			return StageSummonItem();
@@ -283,6 +297,83 @@ public class GameServer {
 		return rewards;
 	}
 
+	/// <summary>
+	/// The heart clock: below MaxHeart, a heart comes back every HeartRefresh seconds from
+	/// HeartUseTime (the clock starts at the first tick that finds it unset); NextHeartSec is the
+	/// time to the next one.
+	/// </summary>
+	JObject Tick() {
+		UserInfo user = Player.UserInfoData;
+		if (user.Heart < MaxHeart && Player.HeartRefresh > 0) {
+			if (user.HeartUseTime == DateTime.MinValue)
+				user.HeartUseTime = DateTime.Now;
+			int due = Math.Min((int)((DateTime.Now - user.HeartUseTime).TotalSeconds / Player.HeartRefresh), MaxHeart - user.Heart);
+			user.Heart += due;
+			user.HeartUseTime = user.HeartUseTime.AddSeconds(due * Player.HeartRefresh);
+			Player.NextHeartSec = user.Heart < MaxHeart ? Player.HeartRefresh - (int)(DateTime.Now - user.HeartUseTime).TotalSeconds : Player.HeartRefresh;
+		}
+		return Reply("RES_Tick", new JObject { ["NextHeartSec"] = Player.NextHeartSec, ["UserInfoData"] = JObject.FromObject(user) });
+	}
+
+	/// <summary>
+	/// A stage started: a heart spent (the heart clock starts when they were full) and one of each
+	/// ready-store item taken in; the friend saved to help on that stage comes with the reply.
+	/// </summary>
+	JObject StageStart(int stageId, List<int> items) {
+		UserInfo user = Player.UserInfoData;
+		if (DBC_Attribute_Stage.GetById(stageId) == null)
+			return Fail(Unknown, "no stage " + stageId);
+		if (user.Heart <= 0)
+			return Fail(NotEnough, "no heart left");
+		if (items.Exists(id => AddStoreItem(id, 0) < items.FindAll(i => i == id).Count))
+			return Fail(NotEnough, "not enough items");
+		if (user.Heart >= MaxHeart)
+			user.HeartUseTime = DateTime.Now;
+		user.Heart--;
+		items.ForEach(id => AddStoreItem(id, -1));
+		string helper;
+		Friend friend = Player.HelpFriends.TryGetValue(stageId, out helper) ? Player.Friends.Find(f => f.ID == helper) : null;
+		return Reply("RES_StageStart", new JObject {
+			["StageID"] = stageId, ["Items"] = JArray.FromObject(items), ["UserInfoData"] = JObject.FromObject(user),
+			["HelpFriend"] = friend == null ? null : new JObject { ["FriendID"] = friend.ID, ["szName"] = friend.Name, ["CurrentChar"] = friend.CurrentChar } });
+	}
+
+	/// <summary>
+	/// A stage's end: its gold and runes are added and are the rewards; a clear goes into the stage
+	/// list (the most stars kept) with the best score, and its keys are what the summons after it
+	/// may spend.
+	/// </summary>
+	JObject StageResult(JObject request) {
+		int stageId = (int)request["StageID"], score = (int)request["Score"], gold = (int)request["Gold"];
+		bool clear = (bool)request["Clear"];
+		if (DBC_Attribute_Stage.GetById(stageId) == null)
+			return Fail(Unknown, "no stage " + stageId);
+		List<RewardItem> rewards = new List<RewardItem>();
+		if (gold > 0)
+			rewards.Add(new RewardItem { ItemType = Type_Item.Gold, ItemID = ItemOf(Type_Item.Gold), Count = gold });
+		foreach (KeyValuePair<int, int> rune in request["Runes"].ToObject<Dictionary<int, int>>())
+			rewards.Add(new RewardItem { ItemType = (Type_Item)rune.Key, ItemID = ItemOf((Type_Item)rune.Key), Count = rune.Value });
+		rewards.ForEach(r => Add(r.ItemType, r.Count));
+		Player.SummonKeys = clear ? (int)request["Keys"] : 0;
+		if (clear) {
+			Protocol.StageData cleared = Player.StageList.Find(s => s.StageID == stageId);
+			if (cleared == null)
+				Player.StageList.Add(cleared = new Protocol.StageData { StageID = stageId });
+			cleared.Star = Math.Max(cleared.Star, (int)request["Star"]);
+			int best;
+			Player.StageScores.TryGetValue(stageId, out best);
+			Player.StageScores[stageId] = Math.Max(best, score);
+		}
+		return Reply("RES_StageResult", new JObject {
+			["Rewards"] = JArray.FromObject(rewards), ["UserInfoData"] = JObject.FromObject(Player.UserInfoData), ["StageList"] = JArray.FromObject(Player.StageList) });
+	}
+
+	/// <summary>The item row of that kind (the first), as rewards name it; 0 for none.</summary>
+	static int ItemOf(Type_Item kind) {
+		DBC_Item row = DBC_Item.First(i => i.Item_Type == (int)kind);
+		return row != null ? row.ID : 0;
+	}
+
 	/// <summary>A post-stage summon: three different weapons drawn from the gold lottery rows by their chances.</summary>
 	JObject StageSummon() {
 		List<DBC_Weapon_lottery_Gold> rows = DBC_Weapon_lottery_Gold.Select();
@@ -307,7 +398,9 @@ public class GameServer {
 		if (item.WeaponID != 0)
 			AddWeapon(item.WeaponID);
 		Player.UserInfoData.Gold += item.Gold;
-		return Reply("RES_StageSummonItem", new JObject {
+		RewardItem reward = item.WeaponID != 0 ? new RewardItem { ItemType = Type_Item.Weapon, ItemID = item.WeaponID, Count = 1 }
+			: new RewardItem { ItemType = Type_Item.Gold, ItemID = ItemOf(Type_Item.Gold), Count = item.Gold };
+		return Reply("RES_StageSummonItem", new JObject { ["Reward"] = JObject.FromObject(reward),
 			["UserInfoData"] = JObject.FromObject(Player.UserInfoData), ["WeaponInfoData"] = JObject.FromObject(Player.WeaponInfoData) });
 	}
 
@@ -384,16 +477,22 @@ public class GameServer {
 			return Fail(Unknown, "no store item " + itemId);
 		if (!Pay(row.Price_Type, row.Price))
 			return Fail(NotEnough, "not enough");
+		AddStoreItem(row.ID, 1);
+		return Reply("RES_BuyStoreItem", new JObject { ["UserInfoData"] = JObject.FromObject(Player.UserInfoData) });
+	}
+
+	/// <summary>Adds count of a ready-store item (Attribute_StoreItem ID) to the player's; the count held after.</summary>
+	int AddStoreItem(int storeItemId, int count) {
 		UserInfo user = Player.UserInfoData;
-		switch (row.ID) {
-		case 1: user.ItemCount_CallFriend++; break;
-		case 2: user.ItemCount_HP++; break;
-		case 3: user.ItemCount_FenceUp++; break;
-		case 4: user.ItemCount_Special++; break;
-		case 5: user.ItemCount_Magnetic++; break;
-		case 6: user.ItemCount_Atk++; break;
+		switch (storeItemId) {
+		case 1: return user.ItemCount_CallFriend += count;
+		case 2: return user.ItemCount_HP += count;
+		case 3: return user.ItemCount_FenceUp += count;
+		case 4: return user.ItemCount_Special += count;
+		case 5: return user.ItemCount_Magnetic += count;
+		case 6: return user.ItemCount_Atk += count;
 		}
-		return Reply("RES_BuyStoreItem", new JObject { ["UserInfoData"] = JObject.FromObject(user) });
+		return 0;
 	}
 
 	/// <summary>A character by its purchase item: its price taken, the character owned with its basic weapon.</summary>

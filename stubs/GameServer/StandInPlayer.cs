@@ -21,6 +21,10 @@ public class StandInPlayer : RES_Init {
 	public List<int> ActivityTaken = new List<int>();
 	/// <summary>The items of the post-stage summon not yet opened.</summary>
 	public List<GameStageSummonItem> SummonItems = new List<GameStageSummonItem>();
+	/// <summary>The keys of the last stage's clear that summons may still spend.</summary>
+	public int SummonKeys;
+	/// <summary>The friend saved to help on each stage (REQ_SAVE_FRIEND_HELP), by stage.</summary>
+	public Dictionary<int, string> HelpFriends = new Dictionary<int, string>();
 	/// <summary>The oops points of failed symbol molders, toward a summon key.</summary>
 	public int OopsPoint;
 }
