@@ -40,7 +40,6 @@ public class SceneGame : MonoBehaviour
 
 	// The result as sent to the server: its stars (the hearts of HP kept), and the player's rank
 	// among the friends on the stage before and after it.
-	bool Result_Sent = false;
 	int Stars = 0;
 	int Old_Rank = 0;
 	int New_Rank = 0;
@@ -389,17 +388,9 @@ public class SceneGame : MonoBehaviour
 		GameClearManager clear = GameClearManager.Get;
 		GameAttributeInfo info = Global.AttributeInfo;
 		Stars = clear.bGameSuccess ? Mathf.Clamp(Mathf.CeilToInt(3.0f * info.HP / Mathf.Max(1, info.MaxHP)), 1, 3) : 0;
-		SendResult(clear.bGameSuccess, clear.ScoreAdd, clear.GoldAdd);
-	}
-
-	void SendResult(bool success, int score, int gold)
-	{
-		if (Result_Sent)
-			return;
-		Result_Sent = true;
-		int stage_id = (null != Stage) ? Stage.ID : Global.PlayerInfo.CurrentStageID;
 		Old_Rank = Rank();
-		GameNetSendWrapperManager.Get.SendStageResult(stage_id, success, score, gold, Stars, Global.Result.GetRuneCount(), Global.Result.GetKeyCount());
+		int stage_id = (null != Stage) ? Stage.ID : Global.PlayerInfo.CurrentStageID;
+		GameNetSendWrapperManager.Get.SendStageResult(stage_id, clear.bGameSuccess, clear.ScoreAdd, clear.GoldAdd, Stars, Global.Result.GetRuneCount(), Global.Result.GetKeyCount());
 	}
 
 	/// <summary>The player's rank among the friends who played the stage (the ready panel's stage rank).</summary>

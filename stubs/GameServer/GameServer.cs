@@ -334,7 +334,7 @@ public class GameServer {
 		string helper;
 		Friend friend = Player.HelpFriends.TryGetValue(stageId, out helper) ? Player.Friends.Find(f => f.ID == helper) : null;
 		return Reply("RES_StageStart", new JObject {
-			["StageID"] = stageId, ["Items"] = JArray.FromObject(items), ["UserInfoData"] = JObject.FromObject(user),
+			["Items"] = JArray.FromObject(items), ["UserInfoData"] = JObject.FromObject(user),
 			["HelpFriend"] = friend == null ? null : new JObject { ["FriendID"] = friend.ID, ["szName"] = friend.Name, ["CurrentChar"] = friend.CurrentChar } });
 	}
 
