@@ -294,7 +294,7 @@ public static class GameScene {
 		BossGauge(gauge);
 		items._perPrefabPoolOptions.Add(new PrefabPool(gauge.transform));
 		Asset("Particles/IngameItem").AddComponent<UGoldGetEffect>();
-		Asset("Prefabs/Player/AI_Player").AddComponent<PlayerAI>();
+		Sprite(Asset("Prefabs/Player/AI_Player"), "Friend_Helper").AddComponent<PlayerAI>();
 
 		SpawnPool sounds = Asset("Pool/GameSound").AddComponent<SpawnPool>();
 		foreach (string name in new[] { "Rage_Alarm", "Player_Handicap_Firepillar", "BGM_Game", "BGM_Game_Fury" }) {
