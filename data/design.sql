@@ -188,7 +188,7 @@ INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Descr
 INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (28, 1, 'Best score {0}', '', '', '', '', '');
 INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (29, 1, '{0} characters', '', '', '', '', '');
 INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (30, 1, 'Tease {0}?', '', '', '', '', '');
-INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (33, 1, 'Help {0}?', '', '', '', '', '');
+INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (33, 1, '{0}', '', '', '', '', '');
 INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (35, 1, 'Send a heart to {0}?', '', '', '', '', '');
 INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (36, 1, 'Buy {0}?', '', '', '', '', '');
 INSERT INTO Message_UI (ID, UIType, Context, Select01, Select02, Select03, Description, Title) VALUES (53, 1, 'Open the rune box for {0}?', '', '', '', '', '');

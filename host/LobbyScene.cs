@@ -54,7 +54,7 @@ public static class LobbyScene {
 	// The buttons a panel's scene places ("button path:panel opened"), which activate that panel.
 	static readonly string[] OpenButtons = {
 		"StoreListPanel/RubyListPanel/CouponButtonObject:CouponEventPanel", "UserInfoPanel/NickNameButton:NickNamePanel",
-		"SetupPanel/TermsButton:TermsWebViewPanel",
+		"UserInfoPanel/TermsButton:TermsWebViewPanel",
 	};
 
 	// The buttons of the list cells ("button:method"), as the cell prefabs wire their clicks; the
@@ -66,11 +66,16 @@ public static class LobbyScene {
 		{ typeof(UHeartStoreItem), "BuyButton:OnBuy" },
 	};
 
-	// The friend cells of the friend lists: their widgets, and the button that sends the list a message with it.
+	// The cells of the friend and mail lists: their widgets, and the buttons that send the list a message with themselves.
 	static readonly Dictionary<string, string> FriendCells = new Dictionary<string, string> {
-		{ "HeartGiftFriendListListBox", "NameLabel PhotoTexture HeartButton:OnHeartSend" },
+		{ "HeartGiftFriendListListBox", "NameLabel PhotoTexture:OnFriendInfo HeartButton:OnHeartSend" },
 		{ "RubyGiftFriendListListBox", "NameLabel PhotoTexture" },
+		{ "HelpFriendListListBox", "NameLabel PhotoTexture:OnFriendInfo" },
+		{ "MailListBox", "SenderLabel MessageLabel RewardSprite RewardLabel AcceptButton:OnAccept DeleteButton:OnDelete" },
 	};
+
+	// The friend profile's buttons, each with its label.
+	static readonly string[] FriendInfoButtons = { "GiftButtonObject:GiftLabel", "TeaseButtonObject:TeaseLabel", "HelpButtonObject:HelpLabel", "HeartButtonObject:HeartLabel" };
 
 	// Children that the lobby's start path and its panels look up by name.
 	static readonly string[] Children = {
@@ -194,6 +199,14 @@ public static class LobbyScene {
 		UDayofWeekStage dayStages = panels["DayofWeekStagePanel"].GetComponent<UDayofWeekStage>();
 		for (int i = 0; i < 2; i++)
 			dayStages.StageList.Add(StageItem(panels["DayofWeekStagePanel"], i, typeof(UDayofWeekStageItem)).GetComponent<UDayofWeekStageItem>());
+		UBroadcastMessageList broadcasts = panels["BroadcastMessageListPanel"].GetComponent<UBroadcastMessageList>();
+		broadcasts.ScrollRangePanel = Child(broadcasts.gameObject, "ScrollRangePanel");
+		broadcasts.ScrollRangePanel.AddComponent<UIPanel>().baseClipRegion = new Vector4(0, 0, 400, 400);
+		broadcasts.ScrollGrid = Child(broadcasts.ScrollRangePanel, "Grid");
+		broadcasts.ScrollGrid.AddComponent<UIGrid>().cellHeight = 100;
+		broadcasts.ListBoxItem = new GameObject("BroadcastMessageItem");
+		Child(broadcasts.ListBoxItem, "MessageLabel").AddComponent<UILabel>();
+		EngineLoop.RegisterResource("UI/Lobby/BroadcastMessageItem", broadcasts.ListBoxItem);
 		UEventStore eventStore = panels["EventStorePanel"].GetComponent<UEventStore>();
 		eventStore.PackObjects = Objects(panels["EventStorePanel"], "Pack", 3);
 		foreach (GameObject pack in eventStore.PackObjects)
@@ -212,6 +225,25 @@ public static class LobbyScene {
 			button.AddComponent<UIButtonActivate>().target = panels[parts[1]];
 		}
 		Global.GetChild(panels["StoreListPanel"], "CouponButtonLabel").transform.parent = Path(root, "StoreListPanel/RubyListPanel/CouponButtonObject").transform;
+		foreach (string button in FriendInfoButtons) {
+			string[] parts = button.Split(':');
+			Global.GetChild(panels["FriendInfoPanel"], parts[1]).transform.parent = Global.GetChild(panels["FriendInfoPanel"], parts[0]).transform;
+		}
+		// the terms page: its asset, the button's second message, and the UI camera its insets are measured with
+		UIButtonMessage terms = Path(root, "UserInfoPanel/TermsButton").AddComponent<UIButtonMessage>();
+		terms.target = panels["TermsWebViewPanel"];
+		terms.functionName = "ActivateWebView";
+		panels["TermsWebViewPanel"].GetComponent<UTermsWebView>().Url = "terms.html";
+		Path(root, "Camera").AddComponent<Camera>();
+		Path(root, "Camera").tag = "GUICamera";
+		// the start tutorial's highlights of the story button and the story map
+		panels["RuneHoldPanel"].GetComponent<URuneHold>().StartTutorial.AddComponent<UISprite>().spriteName = "TutorialHighlight";
+		panels["StoryActStageListPanel"].GetComponent<UStoryActStageList>().StartTutorial.AddComponent<UISprite>().spriteName = "TutorialHighlight";
+		// the story hints' hands, hidden until a hint shows them
+		foreach (string hint in new[] { "RuneHoldPanel/ButtonOption/StoryDungeonButton/nhSprite", "ReadyStorePanel/GameStartButton/nhSprite" }) {
+			Path(root, hint).AddComponent<UISprite>().spriteName = "Hand";
+			Path(root, hint).SetActive(false);
+		}
 		// A streak reward row: its state sprite, a sprite and a count label a reward, after its title.
 		foreach (UCountAward award in root.GetComponentsInChildren<UCountAward>(true)) {
 			foreach (GameObject row in new[] { award.item1, award.item2, award.item3 }) {
@@ -399,6 +431,8 @@ public static class LobbyScene {
 		foreach (string name in names.Split(' ')) {
 			string[] parts = name.Split(':');
 			AddWidgets(cell, parts[0]);
+			if (parts[0].EndsWith("Button"))
+				Global.GetChild(cell, parts[0]).AddComponent<UISprite>().spriteName = parts[0];
 			if (parts.Length > 1) {
 				UIButtonMessage message = Global.GetChild(cell, parts[0]).AddComponent<UIButtonMessage>();
 				message.target = list;
@@ -436,6 +470,10 @@ public static class LobbyScene {
 		view.lingquok = Objects(view.gameObject, "CanTake", 3);
 		view.lingqunotok = Objects(view.gameObject, "NotYet", 3);
 		view.lingquguole = Objects(view.gameObject, "Taken", 3);
+		foreach (GameObject[] marks in new[] { view.lingquok, view.lingqunotok, view.lingquguole }) {
+			foreach (GameObject mark in marks)
+				mark.AddComponent<UISprite>().spriteName = mark.name.Substring(0, mark.name.Length - 1);
+		}
 		view.numlabel = new UILabel[9];
 		view.spriteicon = new UISprite[9];
 		for (int i = 0; i < 9; i++) {

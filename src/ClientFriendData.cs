@@ -15,6 +15,8 @@ public class ClientFriendData
     /// <summary>When the player last teased this friend.</summary>
     public System.DateTime TeaseTime { get; set; }
     public bool bKakaoMessageBlocked { get; set; }
+    /// <summary>Whether the player has sent this friend a heart lately (sent list reply, or a heart sent since).</summary>
+    public bool HeartSent { get; set; }
     /// <summary>Whether the friend's device runs the game, so it can be asked for help.</summary>
     public bool bSupportedDevice { get; set; }
 

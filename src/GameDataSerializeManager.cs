@@ -41,6 +41,11 @@ public static class GameDataSerializeManager
         PlayerPrefs.SetInt(UserKey(key), value);
     }
 
+    public static string GetStringUserID(string key, string defaultValue = "")
+    {
+        return PlayerPrefs.GetString(UserKey(key), defaultValue);
+    }
+
     public static void SetStringUserID(string key, string value)
     {
         PlayerPrefs.SetString(UserKey(key), value);

@@ -133,8 +133,7 @@ public class GameNetSendWrapperManager : MonoBehaviour
                 player.SetFriends(reply["Friends"].ToObject<List<JObject>>(), reply["InviteFriends"].ToObject<List<JObject>>());
                 break;
             case "RES_MessageList":
-                player.MailIDList = reply["MailList"].ToObject<List<string>>();
-                player.InitMailPageList();
+                player.SetMails(reply["MailList"].ToObject<List<MailData>>());
                 break;
             case "RES_DailySign":
                 Global.dayRewards = reply["DayRewards"].ToObject<List<DayRewards>>();
@@ -144,6 +143,11 @@ public class GameNetSendWrapperManager : MonoBehaviour
                 break;
             case "RES_FriendHelp":
                 player.ReqFriends.Add((string)reply["FriendID"]);
+                break;
+            case "RES_Heart":
+                ClientFriendData friend = player.GetClientFriendData((string)reply["FriendID"]);
+                if (friend != null)
+                    friend.HeartSent = true;
                 break;
         }
         SceneGame game = Global.GetSceneGame();
@@ -164,13 +168,16 @@ public class GameNetSendWrapperManager : MonoBehaviour
             case "RES_Rank": lobby.RankDungeonScript.RefreshReward(); break;
             case "RES_StoreList": lobby.StoreListPanelScript.DefaultChangePostion(); break;
             case "RES_SentList": lobby.ServerSentList(); break;
+            case "RES_Heart": lobby.ServerSentList(); break;
             case "RES_MessageList": lobby.OnRefreshMessageList(); break;
+            case "RES_MessageAccept":
+            case "RES_MessageDelete": lobby.DeleteMessage((string)reply["ID"]); break;
+            case "RES_Nick": NGUITools.SetActive(lobby.UILobbyRoot.GetComponentInChildren<UNickName>(true).gameObject, false); break;
+            case "RES_Notice": ShowNotices(lobby, reply); break;
             case "RES_DailySign": lobby.OnUpdateDailySign(); break;
             case "RES_TreasureBox": lobby.OpenStoryActStageList(); break;
             case "RES_ActivityPage":
-                UTaskViewManager.huoyuedu = (int)reply["Activity"];
-                foreach (UTaskHuoyueLingqu view in lobby.TaskStagePanel.GetComponentsInChildren<UTaskHuoyueLingqu>(true))
-                    view.InitData(reply.ToObject<RES_ActivityPage>());
+                lobby.taskViewManagerscript.ShowActivity(reply.ToObject<RES_ActivityPage>(), (int)reply["Activity"]);
                 break;
             case "RES_TaskGet":
                 foreach (UTaskLingquOK popup in lobby.TaskStagePanel.GetComponentsInChildren<UTaskLingquOK>(true))
@@ -225,17 +232,58 @@ public class GameNetSendWrapperManager : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// The notices at the lobby's entry: the first notice not seen today, the invite reward the
+    /// invited friends reach, today's attendance card until the player has taken it, and the line
+    /// notices.
+    /// </summary>
+    static void ShowNotices(SceneLobby lobby, JObject reply)
+    {
+        foreach (NoticeInfo info in reply["NoticeList"].ToObject<List<NoticeInfo>>())
+        {
+            if (GameDataSerializeManager.GetStringUserID("NoticeEventPopup" + info.ID) == string.Format("{0:d}", DateTime.Now))
+                continue;
+            UNoticeEvent notice = lobby.UILobbyRoot.GetComponentInChildren<UNoticeEvent>(true);
+            NGUITools.SetActive(notice.gameObject, true);
+            notice.ShowPopup(info, true);
+            break;
+        }
+        DBC_Invitation_Reward inviteReward = DBC_Invitation_Reward.GetById((int)reply["InviteCount"]);
+        if (inviteReward != null)
+        {
+            UNoticeEventInvite invite = lobby.UILobbyRoot.GetComponentInChildren<UNoticeEventInvite>(true);
+            NGUITools.SetActive(invite.gameObject, true);
+            invite.SetInfo(inviteReward, (int)reply["InviteCount"]);
+        }
+        if (!(bool)reply["CheckInDone"])
+        {
+            UNoticeAttendanceCardEvent card = lobby.UILobbyRoot.GetComponentInChildren<UNoticeAttendanceCardEvent>(true);
+            NGUITools.SetActive(card.gameObject, true);
+            card.SetInfo((int)reply["CheckInResult"], (int)reply["CheckInKeep"]);
+        }
+        List<LineNotice> lines = reply["LineNotices"].ToObject<List<LineNotice>>();
+        if (lines.Count > 0)
+        {
+            NGUITools.SetActive(lobby.BroadcastMessageListPanel, true);
+            lobby.BroadcastMessageListScript.SetInfo(lines);
+        }
+    }
+
     public void SendTick() { Send(PacketType.REQ_TICK, null); }
     public void SendStage() { Send(PacketType.REQ_STAGE, null); }
     public void SendMessageCount() { Send(PacketType.REQ_MESSAGE_COUNT, null); }
     public void SendOption() { Send(PacketType.REQ_OPTION, null); }
     public void SendCheck() { Send(PacketType.REQ_CHECK, null); }
+    public void SendNotice() { Send(PacketType.REQ_NOTICE, null); }
+    public void SendCheckIn() { Send(PacketType.REQ_CHECK_IN, null); }
     public void SendWorldInfo(int act) { Send(PacketType.REQ_WORLD_INFO, new { Act = act }); }
     public void SendRank() { Send(PacketType.REQ_RANK, null); }
     public void SendStoreList() { Send(PacketType.REQ_STORE_LIST, null); }
     public void SendStageRank(int stageId) { Send(PacketType.REQ_STAGE_RANK, new { StageID = stageId }); }
     public void SendSentList() { Send(PacketType.REQ_SENT_LIST, null); }
     public void SendMessageList() { Send(PacketType.REQ_MESSAGE_LIST, null); }
+    public void SendMessageAccept(string id) { Send(PacketType.REQ_MESSAGE_ACCEPT, new { ID = id }); }
+    public void SendMessageDelete(string id) { Send(PacketType.REQ_MESSAGE_DELETE, new { ID = id }); }
     public void SendDailySign(int kind, int day) { Send(PacketType.REQ_DAILY_SIGN, new { Kind = kind, Day = day }); }
     public void SendTask() { Send(PacketType.REQ_TASK, null); }
     public void SendTaskGet(int kind, int id) { Send(PacketType.REQ_TASK_GET, new { Kind = kind, ID = id }); }
@@ -251,6 +299,7 @@ public class GameNetSendWrapperManager : MonoBehaviour
     public void SendHeart(string friendId) { Send(PacketType.REQ_HEART, new { FriendID = friendId }); }
     public void SendRequest(string friendId) { Send(PacketType.REQ_REQUEST, new { FriendID = friendId }); }
     public void SendStageUnLock(PacketType type, int stageId, string friendId) { Send(type, new { StageID = stageId, FriendID = friendId }); }
+    public void SendUserDetail(string friendId) { Send(PacketType.REQ_USER_DETAIL, new { FriendID = friendId }); }
     public void SendCoupon(string code) { Send(PacketType.REQ_COUPON, new { Code = code }); }
     public void SendNick(string nickName) { Send(PacketType.REQ_NICK, new { NickName = nickName }); }
     public void SendReview() { Send(PacketType.REQ_REVIEW, null); }

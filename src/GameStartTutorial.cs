@@ -36,6 +36,11 @@ public class GameStartTutorial : MonoBehaviour {
         InitBalloon();
     }
 
+    // A new player's tutorial starts with the lobby.
+    void Start() {
+        StarTutorial();
+    }
+
     void InitBalloon() {
         if( TutorialLabel == null ) {
             

@@ -82,12 +82,14 @@ public class NewTask : MonoBehaviour
         return OpenSteps.TryGetValue(id, out current) && current == step ? NTCK_OK : NTCK_NO;
     }
 
-    /// <summary>Shows the hand at a world position over target.</summary>
+    /// <summary>Shows the hand over target (it goes along with it), at a world position.</summary>
     public void SetNewHandSprite(int id, int step, GameObject target, Vector3 position)
     {
         OpenSteps[id] = step;
         if (Hand == null)
             return;
+        if (target != null)
+            Hand.transform.parent = target.transform;
         Hand.transform.position = position;
         NGUITools.SetActive(Hand, true);
     }

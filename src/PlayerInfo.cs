@@ -53,8 +53,9 @@ public class PlayerInfo
     /// <summary>The friends already asked to help unlock a stage.</summary>
     public List<string> ReqFriends = new List<string>();
 
-    /// <summary>The ids of the player's mails, and their pages as the mail list shows them.</summary>
+    /// <summary>The ids of the player's mails, each mail by its id, and their pages as the mail list shows them.</summary>
     public List<string> MailIDList = new List<string>();
+    public Dictionary<string, MailData> MailDataList = new Dictionary<string, MailData>();
     public List<MessagePageInfo> MailPageList = new List<MessagePageInfo>();
     const int MailPageSize = 4;
 
@@ -276,6 +277,23 @@ public class PlayerInfo
         return stars;
     }
 
+    /// <summary>The player's mails (message list reply).</summary>
+    public void SetMails(List<MailData> mails)
+    {
+        MailIDList = mails.ConvertAll(m => m.ID);
+        MailDataList.Clear();
+        foreach (MailData mail in mails)
+            MailDataList[mail.ID] = mail;
+        InitMailPageList();
+    }
+
+    /// <summary>The mail at a place of the mail list; null past the end.</summary>
+    public MailData GetMailData(int index)
+    {
+        MailData mail;
+        return index >= 0 && index < MailIDList.Count && MailDataList.TryGetValue(MailIDList[index], out mail) ? mail : null;
+    }
+
     public void DeleteMail(string id)
     {
         MailIDList.Remove(id);
@@ -336,6 +354,7 @@ public class PlayerInfo
         data.bSupportedDevice = (bool?)friend["SupportedDevice"] ?? false;
         data.bKakaoMessageBlocked = (bool?)friend["MessageBlocked"] ?? false;
         data.CurrentChar = (int?)friend["CurrentChar"] ?? 0;
+        data.HeartSent = (bool?)friend["HeartSent"] ?? false;
         return data;
     }
 

@@ -242,6 +242,7 @@ public class SceneLobby : BaseScene
 		GameNetSendWrapperManager.Get.SendStage();
 		GameNetSendWrapperManager.Get.SendMessageCount();
 		GameNetSendWrapperManager.Get.SendOption();
+		GameNetSendWrapperManager.Get.SendNotice();
 		
 		//fps 셋팅
 		QualitySettings.vSyncCount = 0;	// VSync를 비활성화
@@ -440,6 +441,9 @@ public class SceneLobby : BaseScene
 		{
 			if(GameDataSerializeManager.GetIntUserID("TutorialStateStep", 0) < 3)
 			{
+				// the balloon of the story step
+				GameDataSerializeManager.SetIntUserID("TutorialStateStep", 2);
+				GameStartTutorial.Get.StarTutorial();
 			}
 		}
 	}
@@ -888,6 +892,7 @@ public class SceneLobby : BaseScene
 	
 	public void OnFriendHelpListOpen()
 	{
+		GameNetSendWrapperManager.Get.SendSentList();
 		Global.SetUIActive(HelpFriendListPanel, true);
 	}
 	
@@ -1695,6 +1700,7 @@ public class SceneLobby : BaseScene
 	{
 		if(MailListPanelScript != null)
 		{
+			MailListPanelScript.Refresh();
 		}
 	}
 	

@@ -3,8 +3,9 @@ using UnityEngine;
 
 /// <summary>
 /// Heart-gift screen: the player's friends, one cell each (child "NameLabel" and the photo
-/// "PhotoTexture"), with a button that sends the friend a heart. SceneLobby.ServerSentList
-/// refreshes it when the sent list arrives.
+/// "PhotoTexture"), with a button that sends the friend a heart, shown while no heart was sent
+/// lately; a tap on the photo asks for the friend's profile. SceneLobby.ServerSentList refreshes it
+/// when the sent list arrives and after a heart is sent.
 /// </summary>
 public class UHeartGiftFriendList : MonoBehaviour
 {
@@ -22,7 +23,7 @@ public class UHeartGiftFriendList : MonoBehaviour
 	}
 
 	// The friend shown at a list index, in the order of the friend list; null past the end.
-	static ClientFriendData GetFriendData(int index)
+	public static ClientFriendData GetFriendData(int index)
 	{
 		List<ClientFriendData> friends = new List<ClientFriendData>(Global.PlayerInfo.FriendInfo.FriendDataList.Values);
 		if (index < 0 || index >= friends.Count)
@@ -52,26 +53,42 @@ public class UHeartGiftFriendList : MonoBehaviour
 			if (photo != null)
 				photo.mainTexture = friend.KakaoImage;
 		}
+
+		GameObject heartButton = Global.GetChild(itemObject, "HeartButton");
+		if (heartButton != null)
+			NGUITools.SetActive(heartButton, !friend.HeartSent);
 		return true;
 	}
 
 	// Heart button of a cell (UIButtonMessage passes the button): sends that cell's friend a heart.
 	public void OnHeartSend(GameObject button)
 	{
-		Dictionary<int, GameObject> cells = HeartGiftFriendListListBox.GetGridHelper().GetDrawContainer();
-		for (Transform t = button != null ? button.transform : null; t != null; t = t.parent)
+		ClientFriendData friend = GetFriendData(CellIndex(HeartGiftFriendListListBox, button));
+		if (friend != null)
+			GameNetSendWrapperManager.Get.SendHeart(friend.FriendID);
+	}
+
+	// Photo of a cell: asks for that cell's friend's profile (SceneLobby.ServerUserDetail shows it).
+	public void OnFriendInfo(GameObject button)
+	{
+		ClientFriendData friend = GetFriendData(CellIndex(HeartGiftFriendListListBox, button));
+		if (friend != null)
+			GameNetSendWrapperManager.Get.SendUserDetail(friend.FriendID);
+	}
+
+	/// <summary>The list index of the drawn cell that holds the object; -1 when none does.</summary>
+	public static int CellIndex(URubyStoreListBox listBox, GameObject child)
+	{
+		Dictionary<int, GameObject> cells = listBox.GetGridHelper().GetDrawContainer();
+		for (Transform t = child != null ? child.transform : null; t != null; t = t.parent)
 		{
 			foreach (KeyValuePair<int, GameObject> cell in cells)
 			{
 				if (cell.Value != null && cell.Value.transform == t)
-				{
-					ClientFriendData friend = GetFriendData(cell.Key);
-					if (friend != null)
-						GameNetSendWrapperManager.Get.SendHeart(friend.FriendID);
-					return;
-				}
+					return cell.Key;
 			}
 		}
+		return -1;
 	}
 
 	public void OnClose()

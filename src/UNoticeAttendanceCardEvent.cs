@@ -129,6 +129,8 @@ public class UNoticeAttendanceCardEvent : UNoticePopup {
     private void AttendanceCardEvent()
     {
         NGUITools.SetActive(this.gameObject, false);
+        // the server credits the day's reward of the card drawn
+        GameNetSendWrapperManager.Get.SendCheckIn();
 
         SceneLobby scene_lobby = Global.GetLobbyScene();
         if (scene_lobby != null)

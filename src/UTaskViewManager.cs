@@ -1,8 +1,9 @@
+using Protocol;
 using UnityEngine;
 
 /// <summary>
 /// Task view (SceneLobby.OpenTaskStage). It keeps the player's activity points and the claim being
-/// sent, and goes back to the rune hold.
+/// sent, shows the activity view with each task page, and goes back to the rune hold.
 /// </summary>
 public class UTaskViewManager : MonoBehaviour
 {
@@ -12,6 +13,17 @@ public class UTaskViewManager : MonoBehaviour
 	// The claim last sent (type 0 = activity milestone) and its id, to match the reply to it.
 	public int lingquType;
 	public int lingquID;
+
+	// The activity milestones' view; a claim hides it until the next task page.
+	public UTaskHuoyueLingqu ActivityView;
+
+	/// <summary>A task page (the reply to SendTask): the activity view shows each milestone's state.</summary>
+	public void ShowActivity(RES_ActivityPage page, int activity)
+	{
+		huoyuedu = activity;
+		NGUITools.SetActive(ActivityView.gameObject, true);
+		ActivityView.InitData(page);
+	}
 
 	// Back button (and SceneLobby.closeTaskView): the rune hold comes back and this view leaves.
 	public void OnBackButton()

@@ -156,27 +156,43 @@ public class LobbyServerTests : LobbyTest {
 
 	[Fact]
 	public void FriendInfoSendsAHeartATeaseOnceAMinuteAndAHelpRequest() {
-		Lobby.OnFriendInviteOpen();
+		Lobby.OnHeartGiftOpen();
 		EngineLoop.Frame(0.03f);
 		UFriendInfo info = Lobby.FriendInfoPanelScript;
 		UCommonMessageBoxTypeA box = UCommonMessageBoxTypeA.Get;
-		System.Action open = () => { Lobby.ServerUserDetail(new RES_UserDetail { HelloGhostID = "friend-1" }); };
+		System.Action open = () => {
+			InputLine.Lookup("PhotoTexture#1").SendMessage("OnClick");
+			EngineLoop.Frame(0.03f);
+		};
+		System.Action ok = () => {
+			box.MBOkButton.SendMessage("OnClick");
+			EngineLoop.Frame(0.03f);
+		};
 
+		open();
+		Assert.Equal("Ann", Label(Lobby.FriendInfoPanel, "NameLabel"));
+		Assert.Equal("Best score 1500", Label(Lobby.FriendInfoPanel, "HighScoreLabel"));
+		info.OnHeart();
+		ok();
 		open();
 		info.OnHeart();
-		box.MBOkButton.SendMessage("OnClick");
+		ok();
+		Assert.Equal("already sent to Ann", Label(box.gameObject, "Message"));
 		open();
 		info.OnTease();
-		box.MBOkButton.SendMessage("OnClick");
+		ok();
 		open();
 		info.OnTease();
-		box.MBOkButton.SendMessage("OnClick");
-		open();
-		info.OnHelp();
-		box.MBOkButton.SendMessage("OnClick");
+		ok();
+		Lobby.OnFriendHelpListOpen();
 		EngineLoop.Frame(0.03f);
+		open();
+		Assert.True(info.HelpButtonObject.activeSelf);
+		Assert.False(info.HeartButtonObject.activeSelf);
+		info.OnHelp();
+		ok();
 
-		Assert.Equal(1, Count("REQ_HEART"));
+		Assert.Equal(2, Count("REQ_HEART"));
 		Assert.Equal(1, Count("REQ_REQUEST"));
 		Assert.Equal(1, Count("REQ_SAVE_FRIEND_HELP"));
 		Assert.Contains("friend-1", Global.PlayerInfo.ReqFriends);
@@ -187,9 +203,17 @@ public class LobbyServerTests : LobbyTest {
 	public void MailAndDailySignIn() {
 		Lobby.OnMailListOpen();
 		EngineLoop.Frame(0.03f);
-		Assert.Equal(Server.Player.Mails, Global.PlayerInfo.MailIDList);
-		Lobby.DeleteMessage("mail-2");
-		Assert.DoesNotContain("mail-2", Global.PlayerInfo.MailIDList);
+		Assert.Equal(new List<string> { "Ann", "Bob", "Bob" }, Texts(Lobby.MailListPanel, "SenderLabel"));
+		int hearts = Global.PlayerInfo.UserInfoData.Heart;
+		InputLine.Lookup("AcceptButton#1").SendMessage("OnClick");
+		EngineLoop.Frame(0.03f);
+		InputLine.Lookup("DeleteButton#1").SendMessage("OnClick");
+		EngineLoop.Frame(0.03f);
+		Lobby.OnMailListOpen();
+		EngineLoop.Frame(0.03f);
+		Assert.Equal(new List<string> { "mail-3" }, Global.PlayerInfo.MailIDList);
+		Assert.Equal(new List<string> { "sent you a heart." }, Texts(Lobby.MailListPanel, "MessageLabel"));
+		Assert.Equal(hearts + 1, Global.PlayerInfo.UserInfoData.Heart);
 
 		int gold = Global.PlayerInfo.UserInfoData.Gold;
 		Lobby.OnEveryDayLoginOpen();

@@ -17,6 +17,8 @@ using Protocol;
 public class GameServer {
 	public const int Ok = 0, NotEnough = 1, NotPaid = 2, Unknown = 3;
 	const int RealMoneyItem = 3004;
+	/// <summary>Seconds before a friend can be teased again, as the client's friend profile waits.</summary>
+	const int TeaseDelay = 60;
 
 	readonly HttpListener listener = new HttpListener();
 
@@ -95,7 +97,7 @@ public class GameServer {
 		switch (type) {
 		case PacketType.REQ_INIT:
 			JObject init = JObject.FromObject(Player);
-			foreach (string own in new[] { "Friends", "InviteFriends", "StageScores", "RankScore", "Mails", "SignCount", "TakenStreaks", "ActivityPoint", "ActivityTaken", "SummonItems" })
+			foreach (string own in new[] { "Friends", "InviteFriends", "StageScores", "RankScore", "Mails", "Coupons", "Notices", "LineNotices", "InviteCount", "CheckInResult", "SignCount", "TakenStreaks", "ActivityPoint", "ActivityTaken", "SummonItems" })
 				init.Remove(own);
 			return Reply("RES_Init", init);
 		case PacketType.REQ_TICK:
@@ -111,9 +113,43 @@ public class GameServer {
 		case PacketType.REQ_STORE_LIST:
 			return Reply("RES_StoreList", new JObject { ["StoreList"] = JArray.FromObject(DBC_Store_List.Select(row => row.Enable).ConvertAll(row => row.ID)) });
 		case PacketType.REQ_SENT_LIST:
-			return Reply("RES_SentList", new JObject { ["Friends"] = JArray.FromObject(Player.Friends), ["InviteFriends"] = JArray.FromObject(Player.InviteFriends) });
+			JArray friends = JArray.FromObject(Player.Friends);
+			foreach (JObject friend in friends)
+				friend["HeartSent"] = Recent(Player.Friends.Find(f => f.ID == (string)friend["ID"]), PacketType.REQ_HEART);
+			return Reply("RES_SentList", new JObject { ["Friends"] = friends, ["InviteFriends"] = JArray.FromObject(Player.InviteFriends) });
+		case PacketType.REQ_USER_DETAIL:
+			return UserDetail((string)request["FriendID"]);
+		case PacketType.REQ_HEART:
+			return FriendAction("RES_Heart", type, (string)request["FriendID"]);
+		case PacketType.REQ_REQUEST:
+			return FriendAction("RES_Request", type, (string)request["FriendID"]);
 		case PacketType.REQ_MESSAGE_LIST:
 			return Reply("RES_MessageList", new JObject { ["MailList"] = JArray.FromObject(Player.Mails) });
+		case PacketType.REQ_MESSAGE_COUNT:
+			return Reply("RES_MessageCount", new JObject { ["Count"] = Player.Mails.Count });
+		case PacketType.REQ_MESSAGE_ACCEPT:
+		case PacketType.REQ_MESSAGE_DELETE:
+			return TakeMail((string)request["ID"], type == PacketType.REQ_MESSAGE_ACCEPT);
+		case PacketType.REQ_OPTION:
+			if (request["OptionInfoData"] != null)
+				Player.OptionInfoData = request["OptionInfoData"].ToObject<OptionInfo>();
+			return Reply("RES_Option", new JObject { ["OptionInfoData"] = JObject.FromObject(Player.OptionInfoData ?? new OptionInfo()) });
+		case PacketType.REQ_CHECK:
+			return Reply("RES_Check", new JObject { ["UserInfoData"] = JObject.FromObject(user) });
+		case PacketType.REQ_NOTICE:
+			return Notices();
+		case PacketType.REQ_CHECK_IN:
+			return CheckIn();
+		case PacketType.REQ_REVIEW:
+			if (user.IsRewardReview)
+				return Fail(Unknown, "already reviewed");
+			user.IsRewardReview = true;
+			return Reply("RES_Review", new JObject { ["UserInfoData"] = JObject.FromObject(user) });
+		case PacketType.REQ_RELAY:
+			if (!CashPaid)
+				return Fail(NotPaid, "not paid");
+			user.relayNum++;
+			return Reply("RES_Relay", new JObject { ["UserInfoData"] = JObject.FromObject(user) });
 		case PacketType.REQ_DAILY_SIGN:
 			return DailySign((int)request["Kind"], (int)request["Day"]);
 		case PacketType.REQ_BUY_HEART:
@@ -142,7 +178,7 @@ public class GameServer {
 		case PacketType.REQ_LOTTERY_RUNE:
 			return LotteryRune((int)request["LotteryID"]);
 		case PacketType.REQ_SAVE_FRIEND_HELP:
-			return Reply("RES_FriendHelp", new JObject { ["FriendID"] = request["FriendID"] });
+			return FriendAction("RES_FriendHelp", type, (string)request["FriendID"]);
 		case PacketType.REQ_TASK:
 			return Reply("RES_ActivityPage", new JObject {
 				["ActivitiesSum"] = JArray.FromObject(DBC_ActivitySum.Select().ConvertAll(a => new ActivitySumData { ActivityId = a.ID, HasGet = Player.ActivityTaken.Contains(a.ID) })),
@@ -150,10 +186,13 @@ public class GameServer {
 		case PacketType.REQ_TASK_GET:
 			return TaskGet((int)request["ID"]);
 		case PacketType.REQ_NICK:
-			Player.UserInfoData.NickName = (string)request["NickName"];
+			string nick = (string)request["NickName"];
+			if (string.IsNullOrEmpty(nick) || DBC_Forbidden_List.Select().Exists(f => !string.IsNullOrEmpty(f.FoName) && nick.Contains(f.FoName)))
+				return Fail(Unknown, "nickname not allowed");
+			Player.UserInfoData.NickName = nick;
 			return Reply("RES_Nick", new JObject { ["UserInfoData"] = JObject.FromObject(Player.UserInfoData) });
 		case PacketType.REQ_COUPON:
-			return Fail(Unknown, "no such coupon");
+			return RedeemCoupon((string)request["Code"]);
 		case PacketType.REQ_STAGE_SUMMON:
 			return StageSummon();
 		case PacketType.REQ_STAGE_SUMMON_ITEM:
@@ -163,6 +202,90 @@ public class GameServer {
 		default:
 			return Reply(type.ToString().Replace("REQ_", "RES_"), new JObject());
 		}
+	}
+
+	/// <summary>Whether the player sent the friend that request within its delay (a help request stands for good).</summary>
+	bool Recent(Friend friend, PacketType type) {
+		DateTime sent;
+		double delay = type == PacketType.REQ_HEART ? Player.HeartSendDelay : type == PacketType.REQ_REQUEST ? TeaseDelay : double.MaxValue;
+		return friend != null && friend.Sent.TryGetValue(type.ToString(), out sent) && (DateTime.Now - sent).TotalSeconds < delay;
+	}
+
+	/// <summary>A heart, a tease or a help request to a friend: recorded with its time, refused when repeated within its delay.</summary>
+	JObject FriendAction(string reply, PacketType type, string friendId) {
+		Friend friend = Player.Friends.Find(f => f.ID == friendId);
+		if (friend == null)
+			return Fail(Unknown, "no such friend");
+		if (Recent(friend, type))
+			return Fail(Unknown, "already sent to " + friend.Name);
+		friend.Sent[type.ToString()] = DateTime.Now;
+		return Reply(reply, new JObject { ["FriendID"] = friendId });
+	}
+
+	/// <summary>A friend's profile: the best score, the characters held and whether crystals can be gifted.</summary>
+	JObject UserDetail(string friendId) {
+		Friend friend = Player.Friends.Find(f => f.ID == friendId);
+		if (friend == null)
+			return Fail(Unknown, "no such friend");
+		int best = 0;
+		foreach (int score in friend.StageScores.Values)
+			best = Math.Max(best, score);
+		return Reply("RES_UserDetail", new JObject {
+			["HelloGhostID"] = friend.ID, ["GiftCrystal"] = Player.GiftEnable && friend.SupportedDevice, ["HighScore"] = best, ["CharacterCount"] = friend.CharacterCount });
+	}
+
+	/// <summary>A mail taken out of the box: accepted, its item is added first.</summary>
+	JObject TakeMail(string id, bool accept) {
+		MailData mail = Player.Mails.Find(m => m.ID == id);
+		if (mail == null)
+			return Fail(Unknown, "no such mail");
+		Player.Mails.Remove(mail);
+		if (accept)
+			AddGoods(mail.ItemID, mail.Count);
+		return Reply(accept ? "RES_MessageAccept" : "RES_MessageDelete", new JObject { ["ID"] = id, ["UserInfoData"] = JObject.FromObject(Player.UserInfoData) });
+	}
+
+	/// <summary>A coupon of the player's, by its code: its item added, once.</summary>
+	JObject RedeemCoupon(string code) {
+		Coupon coupon = Player.Coupons.Find(c => string.Equals(c.Code, code, StringComparison.OrdinalIgnoreCase));
+		if (coupon == null)
+			return Fail(Unknown, "no such coupon");
+		if (coupon.Used)
+			return Fail(Unknown, "coupon already used");
+		coupon.Used = true;
+		AddGoods(coupon.ItemID, coupon.Count);
+		return Reply("RES_Coupon", new JObject { ["UserInfoData"] = JObject.FromObject(Player.UserInfoData) });
+	}
+
+	/// <summary>
+	/// The lobby's notices: the notices, the line notices, the friends invited and, until the player
+	/// has checked in today, the day of the streak and the card drawn for it.
+	/// </summary>
+	JObject Notices() {
+		UserInfo user = Player.UserInfoData;
+		if (!user.CheckInDone && Player.CheckInResult < 0)
+			Player.CheckInResult = random.Next(2);
+		return Reply("RES_Notice", new JObject {
+			["NoticeList"] = JArray.FromObject(Player.Notices), ["LineNotices"] = JArray.FromObject(Player.LineNotices),
+			["InviteCount"] = Player.InviteCount, ["CheckInDone"] = user.CheckInDone,
+			["CheckInResult"] = Player.CheckInResult, ["CheckInKeep"] = user.CheckInKeep % 7 + 1 });
+	}
+
+	/// <summary>Today's attendance card taken: the day's reward of the card drawn (Daily_Present), once a day.</summary>
+	JObject CheckIn() {
+		UserInfo user = Player.UserInfoData;
+		if (user.CheckInDone || Player.CheckInResult < 0)
+			return Fail(Unknown, "already checked in today");
+		int day = user.CheckInKeep % 7 + 1, cardType = Player.CheckInResult == 1 ? 2 : 1;
+		DBC_Daily_Present reward = DBC_Daily_Present.First(d => d.Daily_Count == day && d.CardType == cardType);
+		user.CheckInDone = true;
+		user.CheckInKeep = day;
+		Player.CheckInResult = -1;
+		if (reward != null) {
+			AddGoods(reward.ItemID01, reward.Count01);
+			AddGoods(reward.ItemID02, reward.Count02);
+		}
+		return Reply("RES_CheckIn", new JObject { ["UserInfoData"] = JObject.FromObject(user) });
 	}
 
 	/// <summary>The highest level the player and each friend reached in an act.</summary>

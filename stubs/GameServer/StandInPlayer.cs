@@ -1,5 +1,6 @@
 // Part of the game server's stand-in: the one player it keeps, the start-up reply's parts and what
-// the server keeps besides (friends, scores, mails, sign-in, activity).
+// the server keeps besides (friends, scores, mails, coupons, notices, sign-in, activity).
+using System;
 using System.Collections.Generic;
 using Protocol;
 
@@ -10,7 +11,15 @@ public class StandInPlayer : RES_Init {
 	/// <summary>The player's best score on each stage played.</summary>
 	public Dictionary<int, int> StageScores = new Dictionary<int, int>();
 	public int RankScore;
-	public List<string> Mails = new List<string>();
+	public List<MailData> Mails = new List<MailData>();
+	/// <summary>The coupons the player may redeem, each once.</summary>
+	public List<Coupon> Coupons = new List<Coupon>();
+	/// <summary>The notices, the line notices and the friends the player has invited.</summary>
+	public List<NoticeInfo> Notices = new List<NoticeInfo>();
+	public List<LineNotice> LineNotices = new List<LineNotice>();
+	public int InviteCount;
+	/// <summary>Today's attendance card (1 Cupid, 0 Cat), drawn when the notices are asked; -1 before.</summary>
+	public int CheckInResult = -1;
 	/// <summary>Days signed in; the streak bonuses taken.</summary>
 	public int SignCount;
 	public List<int> TakenStreaks = new List<int>();
@@ -29,4 +38,14 @@ public class Friend {
 	public Dictionary<int, int> StageScores = new Dictionary<int, int>();
 	public int RankScore;
 	public int CurrentChar;
+	public int CharacterCount;
+	/// <summary>When the player last sent this friend a heart, a tease or a help request, by request.</summary>
+	public Dictionary<string, DateTime> Sent = new Dictionary<string, DateTime>();
+}
+
+public class Coupon {
+	public string Code;
+	public int ItemID;
+	public int Count;
+	public bool Used;
 }

@@ -1,9 +1,11 @@
 // Stand-in for the UniWebView plug-in (a web view over the game): it reads the page the url
 // names (an app asset, "file:///android_asset/NAME", is the file data/web/NAME) and reports the
 // load as the plug-in does; a message from the page ("uniwebview://PATH") is raised by
-// ReceiveMessage, which stands for the page's link being followed. Nothing is drawn.
+// ReceiveMessage, which stands for the page's link being followed. Nothing is drawn: Show writes the
+// page's text to the log, and Hide that it went.
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 public class UniWebView : MonoBehaviour {
@@ -38,10 +40,12 @@ public class UniWebView : MonoBehaviour {
 
 	public void Show() {
 		Visible = true;
+		Debug.Log("Web view " + url + ": " + Regex.Replace(Regex.Replace(Page ?? "", "<[^>]*>", " "), "\\s+", " ").Trim());
 	}
 
 	public void Hide() {
 		Visible = false;
+		Debug.Log("Web view " + url + " hidden");
 	}
 
 	/// <summary>No script engine: the script is written to the log and no result is reported.</summary>
