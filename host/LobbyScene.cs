@@ -234,8 +234,9 @@ public static class LobbyScene {
 		terms.target = panels["TermsWebViewPanel"];
 		terms.functionName = "ActivateWebView";
 		panels["TermsWebViewPanel"].GetComponent<UTermsWebView>().Url = "terms.html";
-		Path(root, "Camera").AddComponent<Camera>();
-		Path(root, "Camera").tag = "GUICamera";
+		GameObject camera = Path(root, "Camera");
+		camera.AddComponent<Camera>();
+		camera.tag = "GUICamera";
 		// the start tutorial's highlights of the story button and the story map
 		panels["RuneHoldPanel"].GetComponent<URuneHold>().StartTutorial.AddComponent<UISprite>().spriteName = "TutorialHighlight";
 		panels["StoryActStageListPanel"].GetComponent<UStoryActStageList>().StartTutorial.AddComponent<UISprite>().spriteName = "TutorialHighlight";
