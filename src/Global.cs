@@ -140,8 +140,16 @@ public static class Global {
 
 	/// <summary>The list index of the drawn cell that holds this button (or is it); -1 when none does.</summary>
 	public static int GetCellIndex(UCharacterListSelectListBox listBox, GameObject button) {
+		return GetCellIndex(listBox.GetGridHelper().GetDrawContainer(), button);
+	}
+
+	public static int GetCellIndex(URubyStoreListBox listBox, GameObject button) {
+		return GetCellIndex(listBox.GetGridHelper().GetDrawContainer(), button);
+	}
+
+	static int GetCellIndex(Dictionary<int, GameObject> cells, GameObject button) {
 		for (Transform t = button != null ? button.transform : null; t != null; t = t.parent) {
-			foreach (KeyValuePair<int, GameObject> cell in listBox.GetGridHelper().GetDrawContainer()) {
+			foreach (KeyValuePair<int, GameObject> cell in cells) {
 				if (cell.Value != null && cell.Value.transform == t)
 					return cell.Key;
 			}

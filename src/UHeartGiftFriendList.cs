@@ -63,7 +63,7 @@ public class UHeartGiftFriendList : MonoBehaviour
 	// Heart button of a cell (UIButtonMessage passes the button): sends that cell's friend a heart.
 	public void OnHeartSend(GameObject button)
 	{
-		ClientFriendData friend = GetFriendData(CellIndex(HeartGiftFriendListListBox, button));
+		ClientFriendData friend = GetFriendData(Global.GetCellIndex(HeartGiftFriendListListBox, button));
 		if (friend != null)
 			GameNetSendWrapperManager.Get.SendHeart(friend.FriendID);
 	}
@@ -71,24 +71,9 @@ public class UHeartGiftFriendList : MonoBehaviour
 	// Photo of a cell: asks for that cell's friend's profile (SceneLobby.ServerUserDetail shows it).
 	public void OnFriendInfo(GameObject button)
 	{
-		ClientFriendData friend = GetFriendData(CellIndex(HeartGiftFriendListListBox, button));
+		ClientFriendData friend = GetFriendData(Global.GetCellIndex(HeartGiftFriendListListBox, button));
 		if (friend != null)
 			GameNetSendWrapperManager.Get.SendUserDetail(friend.FriendID);
-	}
-
-	/// <summary>The list index of the drawn cell that holds the object; -1 when none does.</summary>
-	public static int CellIndex(URubyStoreListBox listBox, GameObject child)
-	{
-		Dictionary<int, GameObject> cells = listBox.GetGridHelper().GetDrawContainer();
-		for (Transform t = child != null ? child.transform : null; t != null; t = t.parent)
-		{
-			foreach (KeyValuePair<int, GameObject> cell in cells)
-			{
-				if (cell.Value != null && cell.Value.transform == t)
-					return cell.Key;
-			}
-		}
-		return -1;
 	}
 
 	public void OnClose()

@@ -21,7 +21,7 @@ public class UHelpFriendList : MonoBehaviour
 
 	public void OnFriendInfo(GameObject button)
 	{
-		ClientFriendData friend = UHeartGiftFriendList.GetFriendData(UHeartGiftFriendList.CellIndex(HelpFriendListListBox, button));
+		ClientFriendData friend = UHeartGiftFriendList.GetFriendData(Global.GetCellIndex(HelpFriendListListBox, button));
 		if (friend != null)
 			GameNetSendWrapperManager.Get.SendUserDetail(friend.FriendID);
 	}

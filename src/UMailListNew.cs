@@ -51,14 +51,14 @@ public class UMailListNew : MonoBehaviour
 	// A cell's accept button (UIButtonMessage passes the button).
 	public void OnAccept(GameObject button)
 	{
-		MailData mail = Global.PlayerInfo.GetMailData(UHeartGiftFriendList.CellIndex(MailListBox, button));
+		MailData mail = Global.PlayerInfo.GetMailData(Global.GetCellIndex(MailListBox, button));
 		if (mail != null)
 			GameNetSendWrapperManager.Get.SendMessageAccept(mail.ID);
 	}
 
 	public void OnDelete(GameObject button)
 	{
-		MailData mail = Global.PlayerInfo.GetMailData(UHeartGiftFriendList.CellIndex(MailListBox, button));
+		MailData mail = Global.PlayerInfo.GetMailData(Global.GetCellIndex(MailListBox, button));
 		if (mail != null)
 			GameNetSendWrapperManager.Get.SendMessageDelete(mail.ID);
 	}

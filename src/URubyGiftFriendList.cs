@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -52,15 +51,12 @@ public class URubyGiftFriendList : MonoBehaviour
 	public void OnGive(GameObject button)
 	{
 		SceneLobby sceneLobby = Global.GetLobbyScene();
-		List<ClientFriendData> friends = new List<ClientFriendData>(Global.PlayerInfo.FriendInfo.FriendDataList.Values);
-		foreach (KeyValuePair<int, GameObject> cell in RubyGiftFriendListListBox.GetGridHelper().GetDrawContainer())
-		{
-			if (sceneLobby == null || GiftData == null || button == null || cell.Key >= friends.Count || !button.transform.IsChildOf(cell.Value.transform))
-				continue;
-			Global.PlayerInfo.GiftFriendID = friends[cell.Key].FriendID;
-			sceneLobby.buyID = GiftData.AttributeStore.ID;
-			sceneLobby.buytype = 2;
-		}
+		ClientFriendData friend = UHeartGiftFriendList.GetFriendData(Global.GetCellIndex(RubyGiftFriendListListBox, button));
+		if (sceneLobby == null || GiftData == null || friend == null)
+			return;
+		Global.PlayerInfo.GiftFriendID = friend.FriendID;
+		sceneLobby.buyID = GiftData.AttributeStore.ID;
+		sceneLobby.buytype = 2;
 	}
 
 	public void OnClose()
