@@ -58,6 +58,7 @@ public static class GameScene {
 		Point(ui);
 		Controls(ui);
 		Relay(ui);
+		CallFriend(ui);
 
 		GameObject pool = new GameObject("GamePool");
 		pool.AddComponent<SpawnPool>();
@@ -183,8 +184,10 @@ public static class GameScene {
 		Child(relay, "RelayBtnLabel").AddComponent<UILabel>();
 		dialog.SetActive(true);
 		dialog.SetActive(false);
+	}
 
-		// the friend's call: hidden until a friend is offered
+	/// <summary>The friend's call: its button, hidden until a friend's helper is offered.</summary>
+	static void CallFriend(GameObject ui) {
 		GameObject call = Child(ui, "CallFriend");
 		call.SetActive(false);
 		call.AddComponent<BoxCollider>();
