@@ -352,7 +352,7 @@ public static class LobbyScene {
 	/// What the scene sets on a script: its sub-panel fields (the child of that name, or the script
 	/// found under it), toggles, and its list boxes (scroll panel, grid and cell prefab).
 	/// </summary>
-	public static void Wire(MonoBehaviour script) {
+	static void Wire(MonoBehaviour script) {
 		AddWidgets(script);
 		foreach (FieldInfo field in script.GetType().GetFields()) {
 			object value = field.GetValue(script);

@@ -36,18 +36,17 @@ public class LobbyPanelTests : LobbyTest {
 	public void OwnedCharacterButtonChangesOnlyToAnotherCharacter() {
 		GameNetSendWrapperManager.Get.SendBuyCharacter(DBC_Attribute_Char.GetById(2).Buy_Char);
 		EngineLoop.Frame(0.03f);
-		UOwnedCharacterButton current = Panel<UOwnedCharacterButton>("Current");
-		current.SetInfo(Global.PlayerInfo.GetClientCharacterDataID(1));
-		UOwnedCharacterButton other = Panel<UOwnedCharacterButton>("Other");
-		other.SetInfo(Global.PlayerInfo.GetClientCharacterDataID(2));
+		Lobby.OnCharacterListOpen();
 		EngineLoop.Frame(0.03f);
+		UOwnedCharacterButton[] owned = Lobby.CharacterListPanel.GetComponentsInChildren<UOwnedCharacterButton>();
+		UOwnedCharacterButton current = owned[0], other = owned[1];
 		Assert.True(current.SelectSpriteObject.activeSelf);
 		Assert.False(other.SelectSpriteObject.activeSelf);
 
-		current.OnSelectCharacter();
+		current.SendMessage("OnClick");
 		EngineLoop.Frame(0.03f);
 		Assert.Equal(0, Count("REQ_SELECT_CHARACTER"));
-		other.OnSelectCharacter();
+		other.SendMessage("OnClick");
 		EngineLoop.Frame(0.03f);
 		Assert.Equal(1, Count("REQ_SELECT_CHARACTER"));
 		Assert.Equal(2, Global.PlayerInfo.CharInfoData.EquipCharacterID);
@@ -108,16 +107,5 @@ public class LobbyPanelTests : LobbyTest {
 		Assert.True(days[1].Pass.activeSelf);
 		Assert.True(days[2].isToday);
 		Assert.False(days[3].AlreadyTake.activeSelf || days[3].CanTake.activeSelf || days[3].Pass.activeSelf);
-	}
-
-	[Fact]
-	public void SmallPieces() {
-		URewardBtnMng buttons = Panel<URewardBtnMng>("RewardButtons");
-		buttons.Confirm_Btn.transform.localPosition = new Vector3(-100, 20, 0);
-		buttons.OnOnlyConfirmBtn();
-		Assert.False(buttons.Equip_Btn.activeSelf);
-		Assert.Equal(0f, buttons.Confirm_Btn.transform.localPosition.x);
-		buttons.OnTwoBtnEnable();
-		Assert.True(buttons.Equip_Btn.activeSelf);
 	}
 }

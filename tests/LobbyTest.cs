@@ -27,16 +27,6 @@ public abstract class LobbyTest : ServerTest {
 		EngineLoop.Run(2, 0.03f);
 	}
 
-	/// <summary>A scene object with one script, its widgets and fields set as the scene sets them, awake.</summary>
-	protected static T Panel<T>(string name) where T : MonoBehaviour {
-		GameObject panel = new GameObject(name);
-		panel.SetActive(false);
-		T script = panel.AddComponent<T>();
-		LobbyScene.Wire(script);
-		panel.SetActive(true);
-		return script;
-	}
-
 	/// <summary>The texts of the active labels of that name under an object, in scene order.</summary>
 	protected static List<string> Texts(GameObject under, string name) {
 		List<string> texts = new List<string>();
