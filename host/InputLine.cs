@@ -14,6 +14,9 @@ using System.Reflection;
 using UnityEngine;
 
 public static class InputLine {
+	/// <summary>An argument that is not of the method's parameter type: nothing is sent.</summary>
+	static readonly object NotConverted = new object();
+
 	/// <summary>Carries out one line; false when it only looked at the screen.</summary>
 	public static bool Run(string line) {
 		string[] words = line.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
@@ -38,7 +41,9 @@ public static class InputLine {
 			if (label != null)
 				label.text = words.Length > 2 ? words[2] : "";
 		} else {
-			target.SendMessage(words[1], words.Length > 2 ? Argument(target, words[1], words[2]) : null);
+			object argument = words.Length > 2 ? Argument(target, words[1], words[2]) : null;
+			if (argument != NotConverted)
+				target.SendMessage(words[1], argument);
 		}
 		return true;
 	}
@@ -106,6 +111,7 @@ public static class InputLine {
 			}
 		} catch (Exception) {
 			Debug.LogError("Not a " + type.Name + ": " + text);
+			return NotConverted;
 		}
 		if (type == typeof(GameObject))
 			return Lookup(text);
