@@ -89,7 +89,27 @@ public static class GameScene {
 		scene.Gamble_Panel = GamblePanel(Child(ui, "Gamble"));
 		scene.Intrusion_Message = Sprite(Child(ui, "IntrusionMessage"), "Boss_Intrusion");
 		scene.Danger_Message = Sprite(Child(ui, "DangerMessage"), "Danger_Alarm");
+		scene.Daily_Event = DailyEvent(Child(ui, "DailyEvent"));
 		return scene;
+	}
+
+	/// <summary>
+	/// Today's event banner: its icon, mark and text, hidden until shown; it fades in over the
+	/// countdown's 3 s, and the fade's end clears it.
+	/// </summary>
+	static UDailyEvent DailyEvent(GameObject banner) {
+		UDailyEvent daily = banner.AddComponent<UDailyEvent>();
+		daily.ItemSprite = Child(banner, "Item").AddComponent<UISprite>();
+		daily.MarkSprite = Sprite(Child(banner, "Mark"), "Event_Mark").GetComponent<UISprite>();
+		daily.MentLabel = Child(banner, "Ment").AddComponent<UILabel>();
+		daily.ItemSprite.enabled = daily.MarkSprite.enabled = false;
+		banner.AddComponent<UIPanel>();
+		TweenAlpha fade = banner.AddComponent<TweenAlpha>();
+		fade.from = 0f;
+		fade.duration = 3f;
+		fade.enabled = false;
+		fade.onFinished.Add(new EventDelegate(daily, "OnEndShow"));
+		return daily;
 	}
 
 	/// <summary>

@@ -67,6 +67,7 @@ public static class LobbyScene {
 	// The buttons of the panels ("button path:method"), wired to the panel's script.
 	static readonly string[] PanelButtons = {
 		"CharacterUpgradeDlgPanel/Upgrade/RightRune:OnUpgradeButton", "RankDungeonPanel/RewardButton:OnRewardButton",
+		"DailyRewardPanel/CloseButton:OnClose",
 	};
 
 	// The buttons of the list cells ("button:method"), as the cell prefabs wire their clicks; the

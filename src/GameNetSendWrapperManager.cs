@@ -154,6 +154,9 @@ public class GameNetSendWrapperManager : MonoBehaviour
             case "RES_StageSummonItem":
                 Global.FinishRewards.Add(reply["Reward"].ToObject<RewardItem>());
                 break;
+            case "RES_Notice":
+                Global.EventRewards = reply["EventRewards"].ToObject<List<RewardData>>();
+                break;
             case "RES_Heart":
                 ClientFriendData friend = player.GetClientFriendData((string)reply["FriendID"]);
                 if (friend != null)
@@ -172,9 +175,7 @@ public class GameNetSendWrapperManager : MonoBehaviour
         {
             case "RES_Tick": lobby.ServerHeartTick((int)reply["NextHeartSec"]); break;
             case "RES_Stage":
-                // the lobby's entry replies are in: its pop-up queue starts
                 lobby.updateGameSystemLock();
-                PopupManager.Get.ShowPopup();
                 break;
             case "RES_WorldInfo": lobby.ServerWorldInfo(reply.ToObject<RES_WorldInfo>()); break;
             case "RES_StageRank":
@@ -189,7 +190,11 @@ public class GameNetSendWrapperManager : MonoBehaviour
             case "RES_MessageAccept":
             case "RES_MessageDelete": lobby.DeleteMessage((string)reply["ID"]); break;
             case "RES_Nick": NGUITools.SetActive(lobby.UILobbyRoot.GetComponentInChildren<UNickName>(true).gameObject, false); break;
-            case "RES_Notice": ShowNotices(lobby, reply); break;
+            case "RES_Notice":
+                // the last of the lobby's entry replies is in (today's event rewards with it): its pop-up queue starts
+                ShowNotices(lobby, reply);
+                PopupManager.Get.ShowPopup();
+                break;
             case "RES_DailySign": lobby.OnUpdateDailySign(); break;
             case "RES_TreasureBox": lobby.OpenStoryActStageList(); break;
             case "RES_StageStart": GameFrameManager.Get.ChangeFrame(eFrame.FRAME_GAME, eScene.SCENE_LOAD); break;

@@ -17,6 +17,8 @@ public class SceneGame : MonoBehaviour
 	// Banners: a boss breaking in, and the danger (rage or boss) alarm.
 	public GameObject Intrusion_Message = null;
 	public GameObject Danger_Message = null;
+	/// <summary>Today's event banner, shown at the start on an event day.</summary>
+	public UDailyEvent Daily_Event = null;
 
 	/// <summary>
 	/// The result: children "Clear" and "Fail", UILabels "ResultScore", "ResultGold" and
@@ -112,10 +114,12 @@ public class SceneGame : MonoBehaviour
 		stage_mng.WaveMng.InitWave(Stage, Spawn_List);
 		stage_mng.WaveMng.UpdateSpawnUI();
 
-		// 5. UI, BGM and the countdown
+		// 5. UI, BGM, the countdown and today's event banner
 		Global.AttributeInfo.UpdateHP();
 		stage_mng.PlayBGM();
 		StartCount();
+		if (0 != Global.DailyEvent && null != Daily_Event)
+			Daily_Event.OnShow();
 		InitPoint();
 		UseStoreItems();
 	}

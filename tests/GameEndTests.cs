@@ -17,10 +17,6 @@ public class GameEndTests : GameTest {
 		Assert.True(RunUntil(() => Scene.Summon_Panel.activeSelf || Scene.Gamble_Panel.activeSelf, 5));
 	}
 
-	static T Part<T>(GameObject parent, string name) where T : Component {
-		return Child(parent, name).AddComponent<T>();
-	}
-
 	[Fact]
 	public void AKeyOpensTheCardDrawWhosePicksShowTheServersItemsInOrder() {
 		StartStage(1001);
@@ -136,17 +132,29 @@ public class GameEndTests : GameTest {
 	}
 
 	[Fact]
-	public void TheDailyEventBannerAndTheHighlightShowAndGo() {
+	public void TodaysEventBannerShowsAtTheStartUntilTheCountdownEndsAndNotWithoutAnEvent() {
 		StartStage(1001);
-		UDailyEvent banner = Child(UI, "DailyEvent").AddComponent<UDailyEvent>();
-		banner.ItemSprite = Part<UISprite>(banner.gameObject, "Item");
-		banner.MarkSprite = Part<UISprite>(banner.gameObject, "Mark");
-		banner.MentLabel = Part<UILabel>(banner.gameObject, "Ment");
-		Global.DailyEvent = Type_DailyEvent.FriendShipDay;
-		banner.OnShow();
-		Assert.Equal("Friendship day: friend calls last longer.", banner.MentLabel.text);
-		Assert.Equal("Event_Friend", banner.ItemSprite.spriteName);
+		Assert.Equal("", Scene.Daily_Event.MentLabel.text);
+		Assert.False(Scene.Daily_Event.MarkSprite.enabled);
 
+		// logged in again, on a friendship day
+		Server.Player.DailyEvent = Type_DailyEvent.FriendShipDay;
+		EngineLoop.Reset();
+		new GameObject("GameManager").AddComponent<GameManager>();
+		EngineLoop.Frame(0.03f);
+		Global.AttributeInfo = new GameAttributeInfo();
+		Build(1001);
+		RunSeconds(2.5f);
+		Assert.Equal("Friendship day: friend calls last longer.", Scene.Daily_Event.MentLabel.text);
+		Assert.Equal("Event_Friend", Scene.Daily_Event.ItemSprite.spriteName);
+		RunSeconds(1f);
+		Assert.Equal("", Scene.Daily_Event.MentLabel.text);
+		Assert.False(Scene.Daily_Event.ItemSprite.enabled);
+	}
+
+	[Fact]
+	public void TheHighlightShowsAndGoes() {
+		StartStage(1001);
 		UHighlightEvent highlight = Child(UI, "Highlight").AddComponent<UHighlightEvent>();
 		highlight.Highlight_Effect = new GameObject("Effect");
 		GameObject door = Global.GetChild(Scene.Map, "Door02");

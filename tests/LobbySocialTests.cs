@@ -80,6 +80,28 @@ public class LobbySocialTests : LobbyTest {
 	}
 
 	[Fact]
+	public void TodaysEventRewardsComeWithTheNoticesAndShowEachOnceADay() {
+		Assert.Null(Find("DailyRewardPanel"));
+		Reenter(p => {
+			p.DailyEvent = Type_DailyEvent.HealthUpItemDay;
+			foreach (Type_Item kind in new[] { Type_Item.Gold, Type_Item.Crystal })
+				p.EventRewards.Add(new Protocol.RewardData { EventType = p.DailyEvent, Items = new List<Protocol.RewardItem> { new Protocol.RewardItem { ItemType = kind, ItemID = 3001 + kind - Type_Item.Gold, Count = 10 } } });
+		});
+		Assert.Equal("Health day: a free Potion in every stage.", Text("DailyRewardPanel/MentLabel"));
+		Assert.Equal("Game_Coin", Find("DailyRewardPanel/ItemSprite").GetComponent<UISprite>().spriteName);
+		Input("DailyRewardPanel/CloseButton OnClick");
+		Assert.Equal("Icon_sendbox_crystal2", Find("DailyRewardPanel/ItemSprite").GetComponent<UISprite>().spriteName);
+		Input("DailyRewardPanel/CloseButton OnClick");
+		Assert.Null(Find("DailyRewardPanel"));
+		Assert.Equal(5010, Global.PlayerInfo.UserInfoData.Gold);
+		Assert.Equal(40, Global.PlayerInfo.UserInfoData.Crystal);
+
+		Reenter(p => { });
+		Assert.Null(Find("DailyRewardPanel"));
+		Assert.Equal(5010, Global.PlayerInfo.UserInfoData.Gold);
+	}
+
+	[Fact]
 	public void AttendanceCardShowsTheDaysRewardOfTheCardDrawnAndIsTakenOnce() {
 		Assert.Equal("1", Text("NoticeAttendanceCardEventPanel/DayLabel"));
 		int cardType = Server.Player.CheckInResult == 1 ? 2 : 1;

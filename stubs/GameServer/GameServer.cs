@@ -105,7 +105,7 @@ public class GameServer {
 		switch (type) {
 		case PacketType.REQ_INIT:
 			JObject init = JObject.FromObject(Player);
-			foreach (string own in new[] { "Friends", "InviteFriends", "StageScores", "RankScore", "Mails", "Coupons", "Notices", "LineNotices", "InviteCount", "CheckInResult", "SignCount", "TakenStreaks", "ActivityPoint", "ActivityTaken", "SummonItems", "RankRewardTaken", "OopsPoint", "SummonKeys", "HelpFriends" })
+			foreach (string own in new[] { "Friends", "InviteFriends", "StageScores", "RankScore", "Mails", "Coupons", "Notices", "LineNotices", "InviteCount", "CheckInResult", "SignCount", "TakenStreaks", "ActivityPoint", "ActivityTaken", "SummonItems", "RankRewardTaken", "OopsPoint", "SummonKeys", "HelpFriends", "EventRewards" })
 				init.Remove(own);
 			return Reply("RES_Init", init);
 		case PacketType.REQ_TICK:
@@ -295,16 +295,24 @@ public class GameServer {
 
 	/// <summary>
 	/// The lobby's notices: the notices, the line notices, the friends invited and, until the player
-	/// has checked in today, the day of the streak and the card drawn for it.
+	/// has checked in today, the day of the streak and the card drawn for it; today's event rewards
+	/// (the player file's of today's event), given once.
 	/// </summary>
 	JObject Notices() {
 		UserInfo user = Player.UserInfoData;
 		if (!user.CheckInDone && Player.CheckInResult < 0)
 			Player.CheckInResult = random.Next(2);
+		List<RewardData> eventRewards = Player.IsDoneDailyEvent ? new List<RewardData>() : Player.EventRewards.FindAll(r => r.EventType == Player.DailyEvent);
+		foreach (RewardData reward in eventRewards) {
+			Player.IsDoneDailyEvent = true;
+			foreach (RewardItem item in reward.Items)
+				Add(item.ItemType, item.Count);
+		}
 		return Reply("RES_Notice", new JObject {
 			["NoticeList"] = JArray.FromObject(Player.Notices), ["LineNotices"] = JArray.FromObject(Player.LineNotices),
 			["InviteCount"] = Player.InviteCount, ["CheckInDone"] = user.CheckInDone,
-			["CheckInResult"] = Player.CheckInResult, ["CheckInKeep"] = user.CheckInKeep % 7 + 1 });
+			["CheckInResult"] = Player.CheckInResult, ["CheckInKeep"] = user.CheckInKeep % 7 + 1,
+			["EventRewards"] = JArray.FromObject(eventRewards), ["UserInfoData"] = JObject.FromObject(user) });
 	}
 
 	/// <summary>Today's attendance card taken: the day's reward of the card drawn (Daily_Present), once a day.</summary>

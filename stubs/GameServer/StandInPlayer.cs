@@ -36,6 +36,8 @@ public class StandInPlayer : RES_Init {
 	public Dictionary<int, string> HelpFriends = new Dictionary<int, string>();
 	/// <summary>The oops points of failed symbol molders, toward a summon key.</summary>
 	public int OopsPoint;
+	/// <summary>The daily events' rewards; today's (DailyEvent) are given once (IsDoneDailyEvent).</summary>
+	public List<RewardData> EventRewards = new List<RewardData>();
 }
 
 public class Friend {
