@@ -58,15 +58,18 @@ public static class LobbyScene {
 		"CharacterListPanel/SymbolPanel/MolderButton:SymbolMolderDlg",
 	};
 
-	// The character panel's buttons ("button path:SceneLobby method"), which open the lists.
+	// The character panel's buttons ("button path:SceneLobby method"), which open the lists, and the
+	// upgrade hand's next steps after a panel button's own method.
 	static readonly string[] LobbyButtons = {
 		"CharacterStatePanel/CharacterButton:OnCharacterListOpen", "CharacterStatePanel/PetButton:OnPetListOpen",
 		"CharacterStatePanel/SymbolButton:OnSymbolListOpen", "CharacterStatePanel/WeaponButton:OnWeaponListOpen",
+		"CharacterLevelUpResult/OKButton:Role_UpLevel_Newtask_Step4", "CharacterUpgradeDlgPanel/CloseButton:Role_UpLevel_Newtask_Step5",
 	};
 
 	// The buttons of the panels ("button path:method"), wired to the panel's script.
 	static readonly string[] PanelButtons = {
 		"CharacterUpgradeDlgPanel/Upgrade/RightRune:OnUpgradeButton", "RankDungeonPanel/RewardButton:OnRewardButton",
+		"CharacterLevelUpResult/OKButton:OnOKButton", "CharacterUpgradeDlgPanel/CloseButton:OnClose",
 	};
 
 	// The buttons of the list cells ("button:method"), as the cell prefabs wire their clicks; the

@@ -127,6 +127,10 @@ public class LobbyTests : LobbyTest {
 		Assert.True(Lobby.CharacterLevelUpResult.activeSelf);
 		Assert.Equal("Lv.2", Label(Lobby.CharacterLevelUpResult, "LevelLabel"));
 		Assert.Equal(4000, Global.PlayerInfo.UserInfoData.Gold);
+		// the result's OK closes it and the upgrade hand goes on to the dialog's close button
+		Global.GetChild(Lobby.CharacterLevelUpResult, "OKButton").SendMessage("OnClick");
+		Assert.False(Lobby.CharacterLevelUpResult.activeSelf);
+		Assert.Equal(Global.GetChild(Lobby.CharacterUpgradeDlgPanel, "CloseButton").transform, NewTask.Get.Hand.transform.parent);
 
 		button.SendMessage("OnClick");
 		EngineLoop.Frame(0.03f);
@@ -140,6 +144,10 @@ public class LobbyTests : LobbyTest {
 		EngineLoop.Frame(0.03f);
 		Assert.Equal("cannot upgrade character 7", Label(UCommonMessageBoxTypeA.Get.gameObject, "Message"));
 		Assert.Equal(2500, Server.Player.UserInfoData.Gold);
+		// closing the dialog takes the hand on to the character list's close button
+		Global.GetChild(Lobby.CharacterUpgradeDlgPanel, "CloseButton").SendMessage("OnClick");
+		Assert.False(Lobby.CharacterUpgradeDlgPanel.activeSelf);
+		Assert.Equal(Global.GetChild(Lobby.CharacterListPanel, "CloseButton").transform, NewTask.Get.Hand.transform.parent);
 	}
 
 	[Fact]
