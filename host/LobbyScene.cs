@@ -118,11 +118,11 @@ public static class LobbyScene {
 		{ typeof(UBuySlotItem), "ItemSprite BuyPriceItemSprite ItemCountLabel ItemNameLabel ItemDesLabel BuyPriceLabel" },
 		{ typeof(UCharBuyDlg), "BuyDescLabel PriceLabel BuyButtonLabel CancelButtonLabel CharBuyDescLabel LevelLabel CharBuyDlgTitleLabel CharSprite PriceItemSprite" },
 		{ typeof(UCharChangePopup), "CharChangePopupDescLabel CharChangePopupTitleLabel CharSprite" },
-		{ typeof(UCharacterBuyResult), "CharNameLabel OkLabel CharHPLabel CharAttackLabel01 CharAttackLabel02 PetAttack PetOption CharSprite OptionSprite02 OptionSprite03" },
+		{ typeof(UCharacterBuyResult), "CharNameLabel OkLabel AttributeChar/CharHPLabel AttributeChar/CharAttackLabel01 AttributeChar/CharAttackLabel02 AttributePet/PetAttack AttributePet/PetOption CharSprite AttributeChar/OptionSprite02 AttributeChar/OptionSprite03" },
 		{ typeof(UCharacterLevelUpResult), "NameLabel LevelLabel AttackLabel RewardNameLabel IconSprite RewardSprite" },
 		{ typeof(UCharacterListSelect), "CharDescLabel CharStarCountLabel" },
 		{ typeof(UCharacterState), "CharNameLabel CharLevelLabel CharHPLabel CharAttackLabel PetNameLabel PetLevelLabel PetAttackLabel WeaponNameLabel CharSprite PetSprite WeaponSprite" },
-		{ typeof(UCharacterUpgradeDlg), "CharNameLabel CurrentLevelLabel CurrentHPLabel CurrentAttackLabel NextLevelLabel NextHPLabel NextAttackLabel CharSprite" },
+		{ typeof(UCharacterUpgradeDlg), "CharNameLabel CurrentLevelLabel CurrentHPLabel CurrentAttackLabel NextLevelLabel NextHPLabel NextAttackLabel CharSprite Upgrade/PriceLabel Upgrade/PriceItemSprite" },
 		{ typeof(UCommonMessageBoxTypeA), "EmptyMessageBoxTitle MBCancelButtonLabel MBOKButtonLabel MessageBoxTitle OKButtonLabel" },
 		{ typeof(UConditionUpgrade), "CloseLabel OKLabel DescLabel RuneSummonTitleLabel" },
 		{ typeof(UCountAward), "lingqu items" },
@@ -138,8 +138,8 @@ public static class LobbyScene {
 		{ typeof(UNoticeAttendanceCardEventResult), "CloseLabel AttendanceCardResultTitleLabel DescLabel ItemCount01 ItemCount02 ItemCount03 ItemDescLabel01 ItemDescLabel02 DayLabel ItemSprite01 ItemSprite02 ItemSprite03" },
 		{ typeof(UNoticeEvent), "NoticeLabel CloseButtonLabel OkButtonLabel TitleLabel" },
 		{ typeof(UNoticeEventInvite), "CloseButtonLabel TitleLabel InviteCountDescLabel" },
-		{ typeof(UPetListSelectItem), "BuyButtonLable ReinforcementButtonLable UseRuneEquipLabel SelectButtonLabel InvateButtonLabel EventLabel UpgradeButtonLabel BuyPriceLabel UnLockCharacterDescLabel NameLabel AttackLabel ShotLabel LevelLabel StarCountLabel PetSprite BuyItemSprite BackGround TopLeftBorder TopRightBorder BottomBorder bottomLeft bottomright QualitySprite ReinforcementProgressBar" },
-		{ typeof(UPetUpgradeDlg), "PetSelectDescLabel BuyButtonLabel InvateButtonLabel PetUpgradeDlgLabel EnhanceProgressLabel LeftCurrentRuneLabel RightCurrentRuneLabel PriceLabel CurrentOptionLabel CurrentAttackDescLabel CurrentLevelLabel NextLevelLabel LastUpgradeLabel NextOptionLabel NextAttackDescLabel PetDescLabel SpecialAttackLabel RightRuneLabel Label_name Label_level Label_skillname Label_getAttack EnhanceProgressBar PetSprite LeftRuneSprite RightRuneSprite PriceItemSprite RuneSprite RightRuneIconSprite Sprite_level Sprite_people" },
+		{ typeof(UPetListSelectItem), "BuyButtonLable ReinforcementButtonLable UseRuneEquipLabel SelectButtonLabel InvateButtonLabel EventLabel UpgradeButtonLabel BuyButton/BuyPriceLabel UnLockCharacterDescLabel NameLabel AttackLabel ShotLabel LevelLabel StarCountLabel PetSprite BuyButton/BuyItemSprite BackGround TopLeftBorder TopRightBorder BottomBorder bottomLeft bottomright QualitySprite ReinforcementProgressBar" },
+		{ typeof(UPetUpgradeDlg), "PetSelectDescLabel BuyButtonLabel InvateButtonLabel PetUpgradeDlgLabel EnhanceProgressLabel LeftCurrentRuneLabel RightCurrentRuneLabel BuyOption/PriceLabel CurrentOptionLabel CurrentAttackDescLabel CurrentLevelLabel NextLevelLabel LastUpgradeLabel NextOptionLabel NextAttackDescLabel PetDescLabel SpecialAttackLabel Upgrade/RightRuneLabel Label_name Label_level Label_skillname Label_getAttack EnhanceProgressBar PetSprite LeftRuneSprite RightRuneSprite BuyOption/PriceItemSprite RuneSprite Upgrade/RightRuneIconSprite Sprite_level Sprite_people" },
 		{ typeof(URankDungeonItem), "NameLabel RankLabel ScoreLabel CharSprite" },
 		{ typeof(URankDungeonList), "MyRankLabel MyRewardLabel" },
 		{ typeof(URankDungeonReward), "OKLabel RankDungeonRewardTitleLabel OtherItemLabel ItemCountLabel ItemNameLabel RankLabel ItemSprite" },
@@ -501,12 +501,12 @@ public static class LobbyScene {
 		}
 	}
 
-	/// <summary>Adds the named widgets under an object, where missing; the kind follows the name.</summary>
+	/// <summary>Adds the named widgets ("parent/name" nested) under an object, where missing; the kind follows the name.</summary>
 	static void AddWidgets(GameObject parent, string names) {
 		foreach (string name in names.Split(' ')) {
-			if (Global.GetChild(parent, name) != null)
+			if (Global.GetChild(parent, name.Substring(name.LastIndexOf('/') + 1)) != null)
 				continue;
-			GameObject widget = Child(parent, name);
+			GameObject widget = Path(parent, name);
 			if (name.EndsWith("ProgressBar"))
 				widget.AddComponent<UISlider>();
 			else if (name.EndsWith("Button") || name.StartsWith("GameDungeonButton"))

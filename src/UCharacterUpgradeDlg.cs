@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Character upgrade dialog: the character's current level row and the next one of its class
 /// ("MAX" when there is none). The "Upgrade" child shows only for an owned character that can
-/// still level up; its button (RightRune) asks the server for the next level.
+/// still level up, with the next level's price; its button (RightRune) asks the server for it.
 /// </summary>
 public class UCharacterUpgradeDlg : MonoBehaviour
 {
@@ -19,7 +19,9 @@ public class UCharacterUpgradeDlg : MonoBehaviour
 	UILabel NextLevelLabel;
 	UILabel NextHPLabel;
 	UILabel NextAttackLabel;
+	UILabel PriceLabel;
 	UISprite CharSprite;
+	UISprite PriceItemSprite;
 	bool bInit = false;
 
 	void Awake()
@@ -45,6 +47,7 @@ public class UCharacterUpgradeDlg : MonoBehaviour
 			case "NextLevelLabel":		NextLevelLabel = labels[i];		break;
 			case "NextHPLabel":			NextHPLabel = labels[i];		break;
 			case "NextAttackLabel":		NextAttackLabel = labels[i];	break;
+			case "PriceLabel":			PriceLabel = labels[i];			break;
 			}
 		}
 
@@ -53,6 +56,8 @@ public class UCharacterUpgradeDlg : MonoBehaviour
 		{
 			if(sprites[i].name == "CharSprite")
 				CharSprite = sprites[i];
+			else if(sprites[i].name == "PriceItemSprite")
+				PriceItemSprite = sprites[i];
 		}
 	}
 
@@ -94,6 +99,12 @@ public class UCharacterUpgradeDlg : MonoBehaviour
 			Global.UISetLabelText(NextLevelLabel, string.Format("Lv.{0}", next.Level));
 			Global.UISetLabelText(NextHPLabel, next.MaxHP.ToString());
 			Global.UISetLabelText(NextAttackLabel, next.Damage.ToString());
+			DBC_Item item = DBC_Item.GetById(next.PriceType);
+			if(item != null)
+			{
+				Global.UISetLabelText(PriceLabel, next.Price.ToString());
+				Global.UISetSprite(PriceItemSprite, item.Icon);
+			}
 		}
 		else
 		{

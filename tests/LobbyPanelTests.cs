@@ -72,6 +72,7 @@ public class LobbyPanelTests : LobbyTest {
 		Assert.Equal(1, Count("REQ_SELECT_PET"));
 		Assert.Equal(1, Count("REQ_BUY_PET"));
 		Assert.True(Global.PlayerInfo.IsOwnedPet(2));
+		Assert.False(Global.GetChild(fox.gameObject, "BuyPriceLabel").activeInHierarchy);
 	}
 
 	[Fact]

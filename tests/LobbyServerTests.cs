@@ -122,6 +122,10 @@ public class LobbyServerTests : LobbyTest {
 		EngineLoop.Frame(0.03f);
 		Assert.True(Global.PlayerInfo.IsOwnedPet(2));
 		Assert.True(Lobby.CharacterBuyResult.activeSelf);
+		// the pet's attributes show after the reveal, without a character's
+		EngineLoop.Run(60, 0.03f);
+		Assert.Equal(new List<string> { "Attack 15" }, Texts(Lobby.CharacterBuyResult, "PetAttack"));
+		Assert.Empty(Texts(Lobby.CharacterBuyResult, "CharHPLabel"));
 
 		// the open dialog follows the upgraded pet, so it upgrades again
 		ClientPetData owl = Global.PlayerInfo.GetPetStoreDataID(1);
@@ -136,6 +140,7 @@ public class LobbyServerTests : LobbyTest {
 		EngineLoop.Frame(0.03f);
 		Assert.True(Global.PlayerInfo.IsOwnedPet(7));
 		Assert.Equal(5000 - 1000 - 1500, Global.PlayerInfo.UserInfoData.Gold);
+		Assert.False(Global.GetChild(Lobby.PetUpgradeDlgPanel, "RightRuneLabel").activeInHierarchy);
 		List<string> owls = new List<string>();
 		foreach (UPetListSelectItem pet in Lobby.CharacterListPanel.GetComponentsInChildren<UPetListSelectItem>())
 			if (Label(pet.gameObject, "NameLabel") == "Owl")

@@ -121,6 +121,7 @@ public class LobbyTests : LobbyTest {
 		Lobby.OnCharacterUpgradeDlgOpen();
 		Assert.Equal("Lv.2", Label(Lobby.CharacterUpgradeDlgPanel, "NextLevelLabel"));
 		Assert.Equal("120", Label(Lobby.CharacterUpgradeDlgPanel, "NextHPLabel"));
+		Assert.Equal("1000", Label(Lobby.CharacterUpgradeDlgPanel, "PriceLabel"));
 		GameObject button = Global.GetChild(Lobby.CharacterUpgradeDlgPanel, "RightRune");
 		button.SendMessage("OnClick");
 		EngineLoop.Frame(0.03f);
@@ -131,12 +132,14 @@ public class LobbyTests : LobbyTest {
 		Global.GetChild(Lobby.CharacterLevelUpResult, "OKButton").SendMessage("OnClick");
 		Assert.False(Lobby.CharacterLevelUpResult.activeSelf);
 		Assert.Equal(Global.GetChild(Lobby.CharacterUpgradeDlgPanel, "CloseButton").transform, NewTask.Get.Hand.transform.parent);
+		Assert.Equal("1500", Label(Lobby.CharacterUpgradeDlgPanel, "PriceLabel"));
 
 		button.SendMessage("OnClick");
 		EngineLoop.Frame(0.03f);
 		Assert.Equal("Lv.3", Label(Lobby.CharacterUpgradeDlgPanel, "CurrentLevelLabel"));
 		Assert.Equal("MAX", Label(Lobby.CharacterUpgradeDlgPanel, "NextLevelLabel"));
 		Assert.False(button.activeInHierarchy);
+		Assert.False(Global.GetChild(Lobby.CharacterUpgradeDlgPanel, "PriceLabel").activeInHierarchy);
 		Assert.Equal(7, Global.PlayerInfo.CharInfoData.EquipCharacterID);
 
 		// at the last level the server refuses
