@@ -195,8 +195,14 @@ public class LobbyTests : LobbyTest {
 		Lobby.OnSetupOpen();
 		Lobby.OnConditionUpgradeOpen();
 		Lobby.OnThanksgivingDayOpen();
+		EngineLoop.Frame(0.03f);
 		Assert.True(Lobby.UserInfoPanel.activeSelf);
 		Assert.True(Lobby.ThanksgivingDayPanel.activeSelf);
+		// every UI text shown is its row's, with the callers' values in its places
+		foreach (UILabel label in Lobby.UILobbyRoot.GetComponentsInChildren<UILabel>())
+			Assert.False(System.Enum.IsDefined(typeof(Type_UIText), label.text), label.text);
+		Assert.Equal("Collect 30 cakes", Label(Lobby.ThanksgivingDayPanel, "RewardItemDescLabel_02"));
+		Assert.Contains(Global.ThankgivigEndTime.Year + "-", Label(Lobby.ThanksgivingDayPanel, "PeriodDescLabel"));
 	}
 
 	[Fact]
