@@ -121,18 +121,25 @@ public class LobbyTests : LobbyTest {
 		Lobby.OnCharacterUpgradeDlgOpen();
 		Assert.Equal("Lv.2", Label(Lobby.CharacterUpgradeDlgPanel, "NextLevelLabel"));
 		Assert.Equal("120", Label(Lobby.CharacterUpgradeDlgPanel, "NextHPLabel"));
+		Assert.Equal("1000", Label(Lobby.CharacterUpgradeDlgPanel, "PriceLabel"));
 		GameObject button = Global.GetChild(Lobby.CharacterUpgradeDlgPanel, "RightRune");
 		button.SendMessage("OnClick");
 		EngineLoop.Frame(0.03f);
 		Assert.True(Lobby.CharacterLevelUpResult.activeSelf);
 		Assert.Equal("Lv.2", Label(Lobby.CharacterLevelUpResult, "LevelLabel"));
 		Assert.Equal(4000, Global.PlayerInfo.UserInfoData.Gold);
+		// the result's OK closes it and the upgrade hand goes on to the dialog's close button
+		Global.GetChild(Lobby.CharacterLevelUpResult, "OKButton").SendMessage("OnClick");
+		Assert.False(Lobby.CharacterLevelUpResult.activeSelf);
+		Assert.Equal(Global.GetChild(Lobby.CharacterUpgradeDlgPanel, "CloseButton").transform, NewTask.Get.Hand.transform.parent);
+		Assert.Equal("1500", Label(Lobby.CharacterUpgradeDlgPanel, "PriceLabel"));
 
 		button.SendMessage("OnClick");
 		EngineLoop.Frame(0.03f);
 		Assert.Equal("Lv.3", Label(Lobby.CharacterUpgradeDlgPanel, "CurrentLevelLabel"));
 		Assert.Equal("MAX", Label(Lobby.CharacterUpgradeDlgPanel, "NextLevelLabel"));
 		Assert.False(button.activeInHierarchy);
+		Assert.False(Global.GetChild(Lobby.CharacterUpgradeDlgPanel, "PriceLabel").activeInHierarchy);
 		Assert.Equal(7, Global.PlayerInfo.CharInfoData.EquipCharacterID);
 
 		// at the last level the server refuses
@@ -140,6 +147,10 @@ public class LobbyTests : LobbyTest {
 		EngineLoop.Frame(0.03f);
 		Assert.Equal("cannot upgrade character 7", Label(UCommonMessageBoxTypeA.Get.gameObject, "Message"));
 		Assert.Equal(2500, Server.Player.UserInfoData.Gold);
+		// closing the dialog takes the hand on to the character list's close button
+		Global.GetChild(Lobby.CharacterUpgradeDlgPanel, "CloseButton").SendMessage("OnClick");
+		Assert.False(Lobby.CharacterUpgradeDlgPanel.activeSelf);
+		Assert.Equal(Global.GetChild(Lobby.CharacterListPanel, "CloseButton").transform, NewTask.Get.Hand.transform.parent);
 	}
 
 	[Fact]
@@ -184,8 +195,14 @@ public class LobbyTests : LobbyTest {
 		Lobby.OnSetupOpen();
 		Lobby.OnConditionUpgradeOpen();
 		Lobby.OnThanksgivingDayOpen();
+		EngineLoop.Frame(0.03f);
 		Assert.True(Lobby.UserInfoPanel.activeSelf);
 		Assert.True(Lobby.ThanksgivingDayPanel.activeSelf);
+		// every UI text shown is its row's, with the callers' values in its places
+		foreach (UILabel label in Lobby.UILobbyRoot.GetComponentsInChildren<UILabel>())
+			Assert.False(System.Enum.IsDefined(typeof(Type_UIText), label.text), label.text);
+		Assert.Equal("Collect 30 cakes", Label(Lobby.ThanksgivingDayPanel, "RewardItemDescLabel_02"));
+		Assert.Contains(Global.ThankgivigEndTime.Year + "-", Label(Lobby.ThanksgivingDayPanel, "PeriodDescLabel"));
 	}
 
 	[Fact]
