@@ -48,11 +48,6 @@ public class GameAttributeInfo
 	public void InstanceCharacter(bool relay = true)
 	{
 		DBC_Attribute_Char attribute = Selected_Character_Attribute;
-		if (null == attribute)
-		{
-			Debug.LogError("InstanceCharacter: no character selected");
-			return;
-		}
 
 		string prefab_name = attribute.Name;
 		DBC_Type_Class class_type = DBC_Type_Class.GetById(attribute.Class);

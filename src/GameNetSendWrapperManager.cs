@@ -60,16 +60,17 @@ public class GameNetSendWrapperManager : MonoBehaviour
         Pending pending = new Pending();
         pending.Type = type;
         pending.Frame = Time.frameCount;
-        pending.Reply = PostAsync(ServerUrl + "/" + type, body);
+        string url = ServerUrl + "/" + type;
+        pending.Reply = Task.Run(() => Post(url, body));
         PendingList.Add(pending);
         WaitNetworkManager.Get.Show();
     }
 
-    static async Task<string> PostAsync(string url, string body)
+    static string Post(string url, string body)
     {
-        HttpResponseMessage response = await Http.PostAsync(url, new StringContent(body, Encoding.UTF8, "application/json"));
+        HttpResponseMessage response = Http.PostAsync(url, new StringContent(body, Encoding.UTF8, "application/json")).Result;
         response.EnsureSuccessStatusCode();
-        return await response.Content.ReadAsStringAsync();
+        return response.Content.ReadAsStringAsync().Result;
     }
 
     void Update()

@@ -36,7 +36,8 @@ public static class Global {
 			if (type.GetCustomAttribute<TableAttribute>() != null)
 				db.CreateTable(type);
 		}
-		SQLitePCL.raw.sqlite3_exec(db.Handle, File.ReadAllText(rows), out string error);
+		string error;
+		SQLitePCL.raw.sqlite3_exec(db.Handle, File.ReadAllText(rows), out error);
 		if (error != null)
 			throw SQLiteException.New(SQLite3.Result.Error, error);
 

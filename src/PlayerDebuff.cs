@@ -46,16 +46,4 @@ public class PlayerDebuff
 		debuff.Value = value;
 		debuff.Remain_Time = skill.Skill_ContinueTime;
 	}
-
-	/// <summary>The sum of the running debuffs of that factor, 0 for none.</summary>
-	public float GetDebuffValue(Type_SkillFactor factor)
-	{
-		float ret = 0;
-		foreach (Debuff debuff in Debuff_List)
-		{
-			if ((Type_SkillFactor)debuff.Skill.Skill_Factor == factor)
-				ret += debuff.Value;
-		}
-		return ret;
-	}
 }

@@ -65,17 +65,7 @@ public class SceneGame : MonoBehaviour
 		}
 
 		GameObject map = (null != Map) ? Map : GameObject.Find("Map");
-		if (null == map)
-		{
-			Debug.LogError("Stage " + stage_id + ": the scene holds no map");
-			return;
-		}
-
 		GameStageManager stage_mng = GameStageManager.Get;
-		if (null == stage_mng)
-		{
-			stage_mng = gameObject.AddComponent<GameStageManager>();
-		}
 
 		SelectAttribute();
 		stage_mng.InitStage(Stage);
@@ -91,13 +81,7 @@ public class SceneGame : MonoBehaviour
 		Spawn_List = MakeSpawnList(Stage.ID);
 
 		// 1. Pools and sounds
-		GamePoolManager pool_mng = GamePoolManager.Get;
-		if (null == pool_mng.GameActorPool)
-		{
-			// The actor pool is the SpawnPool beside the pool manager.
-			pool_mng.GameActorPool = pool_mng.gameObject.AddComponent<SpawnPool>();
-		}
-		pool_mng.Init(Spawn_List, Stage);
+		GamePoolManager.Get.Init(Spawn_List, Stage);
 		GameSoundManager.Get.InitSoundPool(Spawn_List, Stage);
 		GameSoundManager.Get.InitPlayerSound(Global.AttributeInfo.Selected_Character_Attribute);
 
@@ -149,7 +133,7 @@ public class SceneGame : MonoBehaviour
 		call.SetEnable(true);
 	}
 
-	/// <summary>The player's equipped character, pet and weapon; the first character when there is none.</summary>
+	/// <summary>The player's equipped character, pet and weapon.</summary>
 	void SelectAttribute()
 	{
 		GameAttributeInfo info = Global.AttributeInfo;
@@ -157,12 +141,6 @@ public class SceneGame : MonoBehaviour
 		ClientCharacterData character = Global.PlayerInfo.GetCurrentCharacter();
 		if (null != character && null != character.AttributeChar)
 			info.Selected_Character_Attribute = character.AttributeChar;
-		if (null == info.Selected_Character_Attribute)
-		{
-			List<DBC_Attribute_Char> chars = DBC_Attribute_Char.Select();
-			if (chars.Count > 0)
-				info.Selected_Character_Attribute = chars[0];
-		}
 
 		ClientPetData pet = Global.PlayerInfo.GetCurrentPet();
 		info.Selected_Pet_Attribute = (null != pet) ? pet.AttributePet : null;

@@ -6,8 +6,6 @@ public class WaitNetworkManager
 
     int WaitCount = 0;
 
-    public bool IsWaiting { get { return WaitCount > 0; } }
-
     public void Show() { WaitCount++; }
 
     public void Hide()

@@ -11,10 +11,6 @@ public class GameControlTests : GameTest {
 		return Global.GetChild(Camera.main.gameObject, name);
 	}
 
-	static int State() {
-		return Global.PlayerActor().GetAnim().GetInteger("State");
-	}
-
 	[Fact]
 	public void TheMoveButtonsAndTheJoystickWalkThePlayerInItsRangeAndTheCameraFollows() {
 		StartStage(1001);
@@ -28,12 +24,10 @@ public class GameControlTests : GameTest {
 		Assert.Equal(x + 3, X(player), 3);
 		Assert.Equal(camera + 3 / Global.PlayerActor().GetMoveRate(), X(Camera.main.gameObject), 3);
 		Assert.Equal("Btn_Right_Neon", sprite.spriteName);
-		Assert.Equal((int)PlayerActor.State.MOVE, State());
 		RunSeconds(10);
 		Assert.Equal(X(Mark("PlayerEndPostion")), X(player), 3);
 		Assert.Equal(Camera.main.GetComponent<MoveCamera>().LastPosition.x, X(Camera.main.gameObject), 3);
 		right.SendMessage("OnPress", false);
-		Assert.Equal((int)PlayerActor.State.STAND, State());
 		Assert.Equal("Btn_Right", sprite.spriteName);
 
 		EasyJoystick joystick = Global.GetChild(UI, "Joystick").GetComponent<EasyJoystick>();

@@ -1,4 +1,6 @@
+using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>Base of the lobby tests: the player logged in on the server stand-in and the lobby scene started.</summary>
@@ -10,7 +12,7 @@ public abstract class LobbyTest : ServerTest {
 		Global.openBianqian = 0;
 		Global.openStage = false;
 		// a fresh install: nothing saved, no tutorial running
-		PlayerPrefs.DeleteAll();
+		((IDictionary)typeof(PlayerPrefs).GetField("values", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
 		GameCharacterTutorial.Get.Reset();
 		Lobby = LobbyScene.Build();
 		EngineLoop.Run(2, 0.03f);

@@ -236,7 +236,7 @@ public class GameServer {
 		case PacketType.REQ_TREASURE_BOX:
 			return Reply("RES_TreasureBox", new JObject { ["TreasureData"] = JArray.FromObject(Player.TreasureData ?? new List<TreasureData>()) });
 		default:
-			return Reply(type.ToString().Replace("REQ_", "RES_"), new JObject());
+			return Fail(Unknown, "unknown request " + type);
 		}
 	}
 

@@ -29,8 +29,8 @@ public static class NGUITools {
 	public static void Destroy(Object obj) {
 		if (obj == null)
 			return;
-		if (obj is GameObject go)
-			go.transform.parent = null;
+		if (obj is GameObject)
+			((GameObject)obj).transform.parent = null;
 		Object.Destroy(obj);
 	}
 

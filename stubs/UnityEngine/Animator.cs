@@ -13,12 +13,6 @@ namespace UnityEngine {
 			integers[name] = value;
 		}
 
-		public int GetInteger(string name) {
-			int value;
-			integers.TryGetValue(name, out value);
-			return value;
-		}
-
 		public void SetFloat(string name, float value) {
 			floats[name] = value;
 		}

@@ -60,7 +60,8 @@ namespace UnityEngine {
 				if (_enabled == value)
 					return;
 				_enabled = value;
-				if (this is MonoBehaviour mb && mb.awoken && gameObject.activeInHierarchy)
+				MonoBehaviour mb = this as MonoBehaviour;
+				if (mb != null && mb.awoken && gameObject.activeInHierarchy)
 					EngineLoop.Call(mb, value ? "OnEnable" : "OnDisable", null);
 			}
 		}

@@ -116,8 +116,8 @@ namespace UnityEngine {
 
 		/// <summary>Registers what Resources.Load gives for path; a GameObject becomes an asset, outside the scene.</summary>
 		public static void RegisterResource(string path, Object asset) {
-			if (asset is GameObject go)
-				MakeAsset(go);
+			if (asset is GameObject)
+				MakeAsset((GameObject)asset);
 			resources[path] = asset;
 		}
 
@@ -154,7 +154,8 @@ namespace UnityEngine {
 				if (go.destroyed || !(inactive || go.activeInHierarchy))
 					continue;
 				foreach (Component c in go.components.ToArray()) {
-					if (c is MonoBehaviour mb && mb.awoken && !mb.destroyed)
+					MonoBehaviour mb = c as MonoBehaviour;
+					if (mb != null && mb.awoken && !mb.destroyed)
 						list.Add(mb);
 				}
 			}
@@ -162,7 +163,8 @@ namespace UnityEngine {
 		}
 
 		internal static void Awaken(Component c) {
-			if (!(c is MonoBehaviour mb) || mb.awoken)
+			MonoBehaviour mb = c as MonoBehaviour;
+			if (mb == null || mb.awoken)
 				return;
 			mb.awoken = true;
 			Call(mb, "Awake", null);
@@ -172,7 +174,8 @@ namespace UnityEngine {
 
 		internal static void ActiveChanged(GameObject go, bool active) {
 			foreach (Component c in go.components.ToArray()) {
-				if (!(c is MonoBehaviour mb) || mb.destroyed)
+				MonoBehaviour mb = c as MonoBehaviour;
+				if (mb == null || mb.destroyed)
 					continue;
 				if (active && !mb.awoken) {
 					Awaken(mb);
@@ -191,7 +194,8 @@ namespace UnityEngine {
 		internal static void DestroyNow(Object obj) {
 			if (obj.destroyed)
 				return;
-			if (obj is GameObject go) {
+			GameObject go = obj as GameObject;
+			if (go != null) {
 				foreach (Transform child in go.transform.Children())
 					DestroyNow(child.gameObject);
 				foreach (Component c in go.components.ToArray())
@@ -199,8 +203,10 @@ namespace UnityEngine {
 				go.destroyed = true;
 				go.transform.SetParent(null);
 				objects.Remove(go);
-			} else if (obj is Component c) {
-				if (c is MonoBehaviour mb && mb.awoken) {
+			} else if (obj is Component) {
+				Component c = (Component)obj;
+				MonoBehaviour mb = c as MonoBehaviour;
+				if (mb != null && mb.awoken) {
 					if (mb.enabled && mb.gameObject.activeInHierarchy)
 						Call(mb, "OnDisable", null);
 					Call(mb, "OnDestroy", null);
@@ -217,7 +223,8 @@ namespace UnityEngine {
 
 		private static MethodInfo Find(Type type, string name) {
 			string key = type.FullName + ":" + name;
-			if (methods.TryGetValue(key, out MethodInfo m))
+			MethodInfo m;
+			if (methods.TryGetValue(key, out m))
 				return m;
 			for (Type t = type; m == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType) {
 				foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
@@ -237,8 +244,8 @@ namespace UnityEngine {
 			if (m == null)
 				return false;
 			object result = Invoke(mb, name, value);
-			if (result is IEnumerator routine && !mb.destroyed)
-				mb.StartCoroutine(routine);
+			if (result is IEnumerator && !mb.destroyed)
+				mb.StartCoroutine((IEnumerator)result);
 			return true;
 		}
 
@@ -280,14 +287,14 @@ namespace UnityEngine {
 					continue;
 				}
 				object current = top.Current;
-				if (current is IEnumerator nested) {
-					co.stack.Push(nested);
+				if (current is IEnumerator) {
+					co.stack.Push((IEnumerator)current);
 					continue;
 				}
-				if (current is WaitForSeconds wait)
-					co.waitUntil = Time.time + wait.seconds;
-				else if (current is Coroutine other)
-					co.waitFor = other;
+				if (current is WaitForSeconds)
+					co.waitUntil = Time.time + ((WaitForSeconds)current).seconds;
+				else if (current is Coroutine)
+					co.waitFor = (Coroutine)current;
 				return;
 			}
 		}

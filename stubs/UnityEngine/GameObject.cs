@@ -89,8 +89,8 @@ namespace UnityEngine {
 		public T[] GetComponents<T>() {
 			List<T> list = new List<T>();
 			foreach (Component c in components) {
-				if (!c.destroyed && c is T t)
-					list.Add(t);
+				if (!c.destroyed && c is T)
+					list.Add((T)(object)c);
 			}
 			return list.ToArray();
 		}
@@ -128,7 +128,8 @@ namespace UnityEngine {
 				return;
 			bool received = false;
 			foreach (Component c in components.ToArray()) {
-				if (c is MonoBehaviour mb && !mb.destroyed && EngineLoop.Call(mb, methodName, value))
+				MonoBehaviour mb = c as MonoBehaviour;
+				if (mb != null && !mb.destroyed && EngineLoop.Call(mb, methodName, value))
 					received = true;
 			}
 			if (!received && options == SendMessageOptions.RequireReceiver)
@@ -171,8 +172,8 @@ namespace UnityEngine {
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
 			GameObject copy = CloneTree(this, null, map);
 			foreach (Object o in map.Values) {
-				if (o is Component c && !(c is Transform))
-					RemapFields(c, map);
+				if (o is Component && !(o is Transform))
+					RemapFields((Component)o, map);
 			}
 			if (copy.activeInHierarchy)
 				EngineLoop.ActiveChanged(copy, true);
@@ -208,18 +209,17 @@ namespace UnityEngine {
 			for (Type t = c.GetType(); t != typeof(Component) && t != null; t = t.BaseType) {
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
 					object v = f.GetValue(c);
-					if (v is Object o && map.TryGetValue(o, out Object mapped)) {
-						f.SetValue(c, mapped);
-					} else if (v is Array arr && !(v is byte[])) {
-						Array a = (Array)arr.Clone();
+					if (v is Object) {
+						f.SetValue(c, Mapped(v, map));
+					} else if (v is Array && !(v is byte[])) {
+						Array a = (Array)((Array)v).Clone();
 						for (int i = 0; i < a.Length; i++)
-							if (a.GetValue(i) is Object e && map.TryGetValue(e, out Object me))
-								a.SetValue(me, i);
+							a.SetValue(Mapped(a.GetValue(i), map), i);
 						f.SetValue(c, a);
-					} else if (v is IList list && f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) {
+					} else if (v is IList && f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) {
 						IList l = (IList)Activator.CreateInstance(f.FieldType);
-						foreach (object e in list)
-							l.Add(e is Object eo ? (map.TryGetValue(eo, out Object me) ? me : e) : CopySerializable(e, map));
+						foreach (object e in (IList)v)
+							l.Add(e is Object ? Mapped(e, map) : CopySerializable(e, map));
 						f.SetValue(c, l);
 					}
 				}
@@ -231,11 +231,17 @@ namespace UnityEngine {
 			if (e == null || e is string || !e.GetType().IsClass || !e.GetType().IsSerializable || e is Delegate)
 				return e;
 			object copy = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(e, null);
-			foreach (FieldInfo f in e.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)) {
-				if (f.GetValue(e) is Object o && map.TryGetValue(o, out Object mapped))
-					f.SetValue(copy, mapped);
-			}
+			foreach (FieldInfo f in e.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+				f.SetValue(copy, Mapped(f.GetValue(e), map));
 			return copy;
+		}
+
+		/// <summary>The copy of a part of the prefab, else the value itself.</summary>
+		private static object Mapped(object v, Dictionary<Object, Object> map) {
+			Object mapped;
+			if (v is Object && map.TryGetValue((Object)v, out mapped))
+				return mapped;
+			return v;
 		}
 	}
 }

@@ -32,7 +32,7 @@ namespace UnityEngine {
 		}
 
 		public override bool Equals(object other) {
-			return other is Object o ? this == o : other == null && destroyed;
+			return other is Object ? this == (Object)other : other == null && destroyed;
 		}
 
 		public override int GetHashCode() {
@@ -45,14 +45,15 @@ namespace UnityEngine {
 
 		/// <summary>Copies a GameObject with its children and components, or a component's GameObject.</summary>
 		public static Object Instantiate(Object original) {
-			if (original is Component c)
+			Component c = original as Component;
+			if (c != null)
 				return ((GameObject)Instantiate(c.gameObject)).GetComponent(c.GetType());
 			return ((GameObject)original).Clone();
 		}
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
 			Object copy = Instantiate(original);
-			Transform t = copy is Component c ? c.transform : ((GameObject)copy).transform;
+			Transform t = copy is Component ? ((Component)copy).transform : ((GameObject)copy).transform;
 			t.position = position;
 			t.rotation = rotation;
 			return copy;
@@ -86,7 +87,7 @@ namespace UnityEngine {
 
 		/// <summary>Keeps the object's root (and all under it) through Application.LoadLevel.</summary>
 		public static void DontDestroyOnLoad(Object target) {
-			GameObject go = target is Component c ? c.gameObject : target as GameObject;
+			GameObject go = target is Component ? ((Component)target).gameObject : target as GameObject;
 			if (go != null)
 				go.transform.root.gameObject.dontDestroyOnLoad = true;
 		}

@@ -6,7 +6,8 @@ namespace UnityEngine {
 		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
 		public static int GetInt(string key, int defaultValue = 0) {
-			return values.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
+			object v;
+			return values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue;
 		}
 
 		public static void SetInt(string key, int value) {
@@ -14,15 +15,12 @@ namespace UnityEngine {
 		}
 
 		public static string GetString(string key, string defaultValue = "") {
-			return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
+			object v;
+			return values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue;
 		}
 
 		public static void SetString(string key, string value) {
 			values[key] = value;
-		}
-
-		public static void DeleteAll() {
-			values.Clear();
 		}
 	}
 }

@@ -36,7 +36,8 @@ namespace UnityEngine {
 	public static class Resources {
 		/// <summary>What was registered under path (EngineLoop.RegisterResource), else a blank placeholder named after it.</summary>
 		public static Object Load(string path) {
-			if (EngineLoop.resources.TryGetValue(path, out Object asset))
+			Object asset;
+			if (EngineLoop.resources.TryGetValue(path, out asset))
 				return asset;
 			GameObject placeholder = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
 			EngineLoop.RegisterResource(path, placeholder);
