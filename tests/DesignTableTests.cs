@@ -19,7 +19,7 @@ public class DesignTableTests {
 			Assert.Same(five, DBC_Type_Card.GetById("5"));
 
 			Assert.Null(DBC_Type_Card.GetById(7));
-			DesignTableLoader.Instance.Connection.Execute("INSERT INTO Type_Card (ID, Name) VALUES (7, 'Seven')");
+			DesignTableLoader.Instance.Connection.Execute("INSERT INTO Type_Card (ID, Name) VALUES (?, ?)", 7, "Seven");
 			Assert.Null(DBC_Type_Card.GetById(7));
 
 			Assert.Equal("Six", DBC_Type_Card.First(c => c.ID > 5).Name);

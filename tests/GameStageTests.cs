@@ -71,6 +71,8 @@ public class GameStageTests : GameTest {
 		Rooms.KnockDoor(3, 1000);
 		Assert.Equal(3, Rooms.GetNearKnockDoor(Vector3.zero));
 		Assert.Equal(2, Rooms.GetNearDoor(new Vector3(4.6f, 0, 0)));
+		Camera.main.transform.position = new Vector3(4.6f, 0, 0);
+		Assert.Equal(Rooms.GetRoomInfo(2).transform.position, Rooms.GetNearDoorPosition());
 
 		Rooms.MoveCameraToDoor(2);
 		RunSeconds(2);
@@ -79,15 +81,14 @@ public class GameStageTests : GameTest {
 
 	[Fact]
 	public void TheKeyDropEntriesCarryKeysThatTheirDeathCredits() {
-		DBC_Attribute_Stage stage = DBC_Attribute_Stage.GetById(1001);
+		Row(1001).MinLootingCount = Row(1001).MaxLootingCount = 5;
 		StartStage(1001);
 		Assert.True(RunUntil(() => Actors.GetAllActors().Count == 5));
 
-		int carriers = Actors.GetAllActors().FindAll(a => a.IsDropKey).Count;
-		Assert.InRange(carriers, stage.MinLootingCount, stage.MaxLootingCount);
+		Assert.All(Actors.GetAllActors(), a => Assert.True(a.IsDropKey));
 		Actors.OnAllActorDamage(100, false);
 		RunSeconds(0.6f);
-		Assert.Equal(carriers, Global.Result.GetKeyCount());
+		Assert.Equal(5, Global.Result.GetKeyCount());
 	}
 
 	[Fact]
@@ -233,22 +234,16 @@ public class GameStageTests : GameTest {
 	}
 
 	[Fact]
-	public void SlipsMendedThisWeekStayMended() {
-		DBC_Attribute_Stage stage = Row(1001);
-		stage.MinLootingCount = 5;
-		stage.MaxLootingCount = 5;
+	public void AnEntryDueOnASpawnCheckComesAtThatCheck() {
 		StartStage(1001, 0.25f);
-		Assert.Equal("MiniMap", MiniMap.name);
-
 		// the spawn checks fall on 0.75, 1.5, 2.25, 3.0 and 3.75 s: the 3000 ms entry is on a boundary
 		EngineLoop.Run(15, 0.25f);
-		List<GameActor> enemies = Actors.GetAllActors();
-		Assert.Equal(new[] { 10011, 10012 }, enemies.ConvertAll(a => a.SpawnData.ID));
-		Assert.True(enemies[0].IsDropKey);
+		Assert.Equal(new[] { 10011, 10012 }, Actors.GetAllActors().ConvertAll(a => a.SpawnData.ID));
+	}
 
-		Camera.main.transform.position = new Vector3(4.6f, 0, 0);
-		Assert.Equal(Rooms.GetRoomInfo(2).transform.position, Rooms.GetNearDoorPosition());
-
+	[Fact]
+	public void APercentSkillValueIsThatShareOfTheFactor() {
+		StartStage(1001);
 		Global.AttributeInfo.HP = 80;
 		PlayerSkill skill = Global.PlayerActor().GetComponent<PlayerSkill>();
 		Assert.Equal(40, skill.ComputeValue(Type_SkillFactor.Hp, Type_Operator.Percent, 50));

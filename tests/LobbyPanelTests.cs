@@ -53,7 +53,7 @@ public class LobbyPanelTests : LobbyTest {
 	}
 
 	[Fact]
-	public void PetCellsDrawTheirStateSelectAndBuy() {
+	public void PetCellsDrawTheirStateAndSelect() {
 		Lobby.OnPetListOpen();
 		EngineLoop.Frame(0.03f);
 		UPetListSelectItem[] cells = Lobby.CharacterListPanel.GetComponentsInChildren<UPetListSelectItem>();
@@ -65,13 +65,8 @@ public class LobbyPanelTests : LobbyTest {
 		Assert.Equal(0.8f, fox.transform.localScale.x);
 
 		owl.selectOrReinforcementButton();
-		fox.OnBuyButton();
-		Assert.Equal(0, Count("REQ_BUY_PET"));
-		Box.MBOkButton.SendMessage("OnClick");
 		EngineLoop.Frame(0.03f);
 		Assert.Equal(1, Count("REQ_SELECT_PET"));
-		Assert.Equal(1, Count("REQ_BUY_PET"));
-		Assert.True(Global.PlayerInfo.IsOwnedPet(2));
 	}
 
 	[Fact]

@@ -99,6 +99,8 @@ public class LobbyServerTests : LobbyTest {
 		Assert.True(Lobby.CharacterBuyResult.activeSelf);
 		Assert.Equal("Gunner", Label(Lobby.CharacterBuyResult, "CharNameLabel"));
 		Assert.Equal(5000 - gunner.AttributeChar.Price, Global.PlayerInfo.UserInfoData.Gold);
+		Lobby.CharacterBuyResultScript.OnCloseFrame();
+		Assert.Equal("Gunner", Label(Lobby.CharacterLevelUpResult, "NameLabel"));
 
 		Global.PlayerInfo.UserInfoData.Crystal = 0;
 		ClientCharacterData priest = Global.PlayerInfo.GetClientCharacterDataID(3);
@@ -141,14 +143,6 @@ public class LobbyServerTests : LobbyTest {
 			if (Label(pet.gameObject, "NameLabel") == "Owl")
 				owls.Add(Label(pet.gameObject, "LevelLabel"));
 		Assert.Equal(new List<string> { "Lv3" }, owls);
-	}
-
-	[Fact]
-	public void ClosingACharactersPurchaseShowsItsLevelUpResult() {
-		Lobby.ServerBuyChar(1);
-		Lobby.CharacterBuyResultScript.OnCloseFrame();
-		Assert.True(Lobby.CharacterLevelUpResult.activeSelf);
-		Assert.Equal("Hunter", Label(Lobby.CharacterLevelUpResult, "NameLabel"));
 	}
 
 	[Fact]

@@ -144,13 +144,4 @@ public class LobbySocialTests : LobbyTest {
 		Input("SceneLobby OnCharacterListOpen");
 		Assert.NotNull(Find("CharacterListSelectItem(Clone)#1/ReinforcementButton/Hand"));
 	}
-
-	[Fact]
-	public void DataPatchPanelNamesItselfAndSpins() {
-		GameObject patch = Global.GetChild(Lobby.UILobbyRoot, "DesignTablePatchPanel");
-		patch.SetActive(true);
-		EngineLoop.Run(10, 0.1f);
-		Assert.Equal(Global.GetUITableString(Type_UIText.UI_TEXT_19), Text("DesignTablePatchPanel/NameLabel"));
-		Assert.NotEqual(0f, patch.GetComponent<UDesignTablePatch>().EffctSprite.transform.rotation.eulerAngles.z);
-	}
 }

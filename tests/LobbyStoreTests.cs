@@ -8,14 +8,6 @@ public class LobbyStoreTests : LobbyTest {
 		return Global.GetChild(panel, name).GetComponent<UILabel>().text;
 	}
 
-	static List<string> Labels(GameObject panel, string name) {
-		List<string> texts = new List<string>();
-		foreach (UILabel label in panel.GetComponentsInChildren<UILabel>())
-			if (label.name == name)
-				texts.Add(label.text);
-		return texts;
-	}
-
 	UCommonMessageBoxTypeA Box { get { return UCommonMessageBoxTypeA.Get; } }
 	GameObject Platform { get { return GameObject.Find("MessageReceiver"); } }
 
@@ -59,14 +51,14 @@ public class LobbyStoreTests : LobbyTest {
 		GameObject gift = Global.GetChild(Lobby.StoreListPanel, "GiftButtonObject");
 		gift.SendMessage("OnClick");
 		EngineLoop.Frame(0.03f);
-		Assert.Empty(Labels(Lobby.RubyGiftFriendListPanel, "NameLabel"));
+		Assert.Empty(Texts(Lobby.RubyGiftFriendListPanel, "NameLabel"));
 		// opened again once the friends have arrived, it draws them
 		Lobby.RubyGiftFriendListScript.OnClose();
 		Lobby.OnHeartGiftOpen();
 		EngineLoop.Frame(0.03f);
 		gift.SendMessage("OnClick");
 		EngineLoop.Frame(0.03f);
-		Assert.Equal(new List<string> { "Ann", "Bob" }, Labels(Lobby.RubyGiftFriendListPanel, "NameLabel"));
+		Assert.Equal(new List<string> { "Ann", "Bob" }, Texts(Lobby.RubyGiftFriendListPanel, "NameLabel"));
 		UIButtonMessage give = System.Array.Find(Lobby.RubyGiftFriendListPanel.GetComponentsInChildren<UIButtonMessage>(), b => Label(b.transform.parent.gameObject, "NameLabel") == "Bob");
 		give.SendMessage("OnClick");
 		Platform.SendMessage("OnPurchaseSuccessful", "ok");
@@ -87,8 +79,8 @@ public class LobbyStoreTests : LobbyTest {
 	public void RankedDungeonListsThePlayersAndGivesTheRanksRewardOnce() {
 		Lobby.OpenRankDungeon();
 		EngineLoop.Run(3, 0.03f);
-		Assert.Equal(new List<string> { "Ann", "Player", "Bob" }, Labels(Lobby.RankDungeonPanel, "NameLabel"));
-		Assert.Equal(new List<string> { "4000", "3000", "2500" }, Labels(Lobby.RankDungeonPanel, "ScoreLabel"));
+		Assert.Equal(new List<string> { "Ann", "Player", "Bob" }, Texts(Lobby.RankDungeonPanel, "NameLabel"));
+		Assert.Equal(new List<string> { "4000", "3000", "2500" }, Texts(Lobby.RankDungeonPanel, "ScoreLabel"));
 		Assert.Equal("2", Label(Lobby.RankDungeonPanel, "MyRankLabel"));
 		Assert.Equal("第2-10名奖励", Label(Lobby.RankDungeonPanel, "MyRewardLabel"));
 

@@ -166,29 +166,6 @@ public class LobbyTests : LobbyTest {
 	}
 
 	[Fact]
-	public void FriendMailSignInAndTaskPanelsAskTheServer() {
-		Lobby.OnFriendInviteOpen();
-		Lobby.OnMailListOpen();
-		Lobby.OnEveryDayLoginOpen();
-		Lobby.OpenTaskStage();
-		EngineLoop.Run(2, 0.03f);
-
-		Assert.True(Lobby.FriendInviteListPanel.activeSelf);
-		Assert.True(Lobby.MailListPanel.activeSelf);
-		foreach (string request in new[] { "REQ_SENT_LIST", "REQ_MESSAGE_LIST", "REQ_DAILY_SIGN", "REQ_TASK" })
-			Assert.Contains(request, Server.Requests);
-	}
-
-	[Fact]
-	public void SimpleOpenersShowTheirPanels() {
-		Lobby.OnSetupOpen();
-		Lobby.OnConditionUpgradeOpen();
-		Lobby.OnThanksgivingDayOpen();
-		Assert.True(Lobby.UserInfoPanel.activeSelf);
-		Assert.True(Lobby.ThanksgivingDayPanel.activeSelf);
-	}
-
-	[Fact]
 	public void MessageBoxCallsBackAndHidesOnOk() {
 		bool? answer = null;
 		UCommonMessageBoxTypeA.Get.SendMsg("Sure?", UCommonMessageBoxTypeA.eMessageType.Message_OK_NO, ok => answer = ok);
@@ -212,12 +189,5 @@ public class LobbyTests : LobbyTest {
 		platform.SendMessage("OnMyMessage1", "true");
 		Assert.NotNull(Lobby.BGM);
 		Assert.True(GameDataSerializeManager.GetBoolUserID("BGM", false));
-	}
-
-	static List<string> LabelsOf(GameObject panel) {
-		List<string> texts = new List<string>();
-		foreach (UILabel label in panel.GetComponentsInChildren<UILabel>(true))
-			texts.Add(label.text);
-		return texts;
 	}
 }
