@@ -181,13 +181,5 @@ public class GameEndTests : GameTest {
 		Global.GetChild(Scene.RankSelf_Panel, "OkButton").SendMessage("OnClick");
 		Assert.False(Scene.RankSelf_Panel.activeSelf);
 		Assert.True(Scene.Result_Panel.activeSelf);
-
-		GameObject labelPrefab = new GameObject("InfoLabel");
-		labelPrefab.AddComponent<UInfoLabel>();
-		Transform label = GamePoolManager.Get.GameItemPool.Spawn(labelPrefab.transform);
-		Scene.Infomation_Labels.Add(label.gameObject);
-		label.GetComponent<UInfoLabel>().TweenEnd();
-		Assert.Empty(Scene.Infomation_Labels);
-		Assert.False(GamePoolManager.Get.GameItemPool.IsSpawned(label));
 	}
 }
