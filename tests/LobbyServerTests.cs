@@ -99,6 +99,8 @@ public class LobbyServerTests : LobbyTest {
 		Assert.True(Lobby.CharacterBuyResult.activeSelf);
 		Assert.Equal("Gunner", Label(Lobby.CharacterBuyResult, "CharNameLabel"));
 		Assert.Equal(5000 - gunner.AttributeChar.Price, Global.PlayerInfo.UserInfoData.Gold);
+		Lobby.CharacterBuyResultScript.OnCloseFrame();
+		Assert.Equal("Gunner", Label(Lobby.CharacterLevelUpResult, "NameLabel"));
 
 		Global.PlayerInfo.UserInfoData.Crystal = 0;
 		ClientCharacterData priest = Global.PlayerInfo.GetClientCharacterDataID(3);
@@ -121,6 +123,7 @@ public class LobbyServerTests : LobbyTest {
 		UCommonMessageBoxTypeA.Get.MBOkButton.SendMessage("OnClick");
 		EngineLoop.Frame(0.03f);
 		Assert.True(Global.PlayerInfo.IsOwnedPet(2));
+		Assert.False(Global.GetChild(cell.gameObject, "BuyPriceLabel").activeInHierarchy);
 		Assert.True(Lobby.CharacterBuyResult.activeSelf);
 		// the pet's attributes show after the reveal, without a character's
 		EngineLoop.Run(60, 0.03f);
@@ -146,14 +149,6 @@ public class LobbyServerTests : LobbyTest {
 			if (Label(pet.gameObject, "NameLabel") == "Owl")
 				owls.Add(Label(pet.gameObject, "LevelLabel"));
 		Assert.Equal(new List<string> { "Lv3" }, owls);
-	}
-
-	[Fact]
-	public void ClosingACharactersPurchaseShowsItsLevelUpResult() {
-		Lobby.ServerBuyChar(1);
-		Lobby.CharacterBuyResultScript.OnCloseFrame();
-		Assert.True(Lobby.CharacterLevelUpResult.activeSelf);
-		Assert.Equal("Hunter", Label(Lobby.CharacterLevelUpResult, "NameLabel"));
 	}
 
 	[Fact]

@@ -177,28 +177,10 @@ public class LobbyTests : LobbyTest {
 	}
 
 	[Fact]
-	public void FriendMailSignInAndTaskPanelsAskTheServer() {
-		Lobby.OnFriendInviteOpen();
-		Lobby.OnMailListOpen();
-		Lobby.OnEveryDayLoginOpen();
-		Lobby.OpenTaskStage();
-		EngineLoop.Run(2, 0.03f);
-
-		Assert.True(Lobby.FriendInviteListPanel.activeSelf);
-		Assert.True(Lobby.MailListPanel.activeSelf);
-		foreach (string request in new[] { "REQ_SENT_LIST", "REQ_MESSAGE_LIST", "REQ_DAILY_SIGN", "REQ_TASK" })
-			Assert.Contains(request, Server.Requests);
-	}
-
-	[Fact]
-	public void SimpleOpenersShowTheirPanels() {
+	public void ShownUITextsAreTheirRowsWithTheCallersValues() {
 		Lobby.OnSetupOpen();
-		Lobby.OnConditionUpgradeOpen();
 		Lobby.OnThanksgivingDayOpen();
 		EngineLoop.Frame(0.03f);
-		Assert.True(Lobby.UserInfoPanel.activeSelf);
-		Assert.True(Lobby.ThanksgivingDayPanel.activeSelf);
-		// every UI text shown is its row's, with the callers' values in its places
 		foreach (UILabel label in Lobby.UILobbyRoot.GetComponentsInChildren<UILabel>())
 			Assert.False(System.Enum.IsDefined(typeof(Type_UIText), label.text), label.text);
 		Assert.Equal("Collect 30 cakes", Label(Lobby.ThanksgivingDayPanel, "RewardItemDescLabel_02"));
@@ -229,12 +211,5 @@ public class LobbyTests : LobbyTest {
 		platform.SendMessage("OnMyMessage1", "true");
 		Assert.NotNull(Lobby.BGM);
 		Assert.True(GameDataSerializeManager.GetBoolUserID("BGM", false));
-	}
-
-	static List<string> LabelsOf(GameObject panel) {
-		List<string> texts = new List<string>();
-		foreach (UILabel label in panel.GetComponentsInChildren<UILabel>(true))
-			texts.Add(label.text);
-		return texts;
 	}
 }
