@@ -102,7 +102,7 @@ public class SceneGame : MonoBehaviour
 		Global.AttributeInfo.UpdateHP();
 		stage_mng.PlayBGM();
 		StartCount();
-		if (0 != Global.DailyEvent && null != Daily_Event)
+		if (0 != Global.DailyEvent)
 			Daily_Event.OnShow();
 		InitPoint();
 		UseStoreItems();

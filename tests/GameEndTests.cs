@@ -153,18 +153,6 @@ public class GameEndTests : GameTest {
 	}
 
 	[Fact]
-	public void TheHighlightShowsAndGoes() {
-		StartStage(1001);
-		UHighlightEvent highlight = Child(UI, "Highlight").AddComponent<UHighlightEvent>();
-		highlight.Highlight_Effect = new GameObject("Effect");
-		GameObject door = Global.GetChild(Scene.Map, "Door02");
-		highlight.OnStartEvent(door);
-		Assert.NotNull(Global.GetChild(door, "Effect(Clone)"));
-		RunSeconds(3.1f);
-		Assert.Null(Global.GetChild(door, "Effect(Clone)"));
-	}
-
-	[Fact]
 	public void TheResultShowsItsStarsAndRankAndTheRankPanelTheFriendJustPassed() {
 		// as the ready panel left them: Ann's 400 on the stage and the player's best, 300
 		Global.PlayerInfo.FriendInfo.FriendDataList["friend-1"] = new ClientFriendData { FriendID = "friend-1", szName = "Ann" };

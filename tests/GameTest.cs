@@ -116,10 +116,4 @@ public abstract class GameTest : ServerTest, IDisposable {
 	protected static float Slider(GameObject parent, string name) {
 		return Global.GetChild(parent, name).GetComponent<UISlider>().value;
 	}
-
-	protected static GameObject Child(GameObject parent, string name) {
-		GameObject child = new GameObject(name);
-		child.transform.parent = parent.transform;
-		return child;
-	}
 }
