@@ -243,6 +243,7 @@ public class SceneLobby : BaseScene
 		GameNetSendWrapperManager.Get.SendMessageCount();
 		GameNetSendWrapperManager.Get.SendOption();
 		GameNetSendWrapperManager.Get.SendNotice();
+		GameNetSendWrapperManager.Get.SendSentList();
 		
 		//fps 셋팅
 		QualitySettings.vSyncCount = 0;	// VSync를 비활성화

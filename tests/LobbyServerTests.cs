@@ -60,8 +60,7 @@ public class LobbyServerTests : LobbyTest {
 
 	[Fact]
 	public void StageRankFillsTheFriendsScoresAndRanksThem() {
-		Lobby.OnFriendInviteOpen();
-		EngineLoop.Frame(0.03f);
+		// the friends came with the lobby's entry
 		Global.PlayerInfo.CurrentStageID = 1001;
 		Lobby.OnReadyOpen();
 		EngineLoop.Frame(0.03f);

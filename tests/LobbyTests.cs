@@ -10,7 +10,7 @@ public class LobbyTests : LobbyTest {
 	[Fact]
 	public void EnteringTheLobbySendsItsRequestsPlaysMusicAndSetsThePanels() {
 		Assert.True(DBC_Attribute_Stage.RawCount() > 0);
-		foreach (string request in new[] { "REQ_TICK", "REQ_STAGE", "REQ_MESSAGE_COUNT", "REQ_OPTION" })
+		foreach (string request in new[] { "REQ_TICK", "REQ_STAGE", "REQ_MESSAGE_COUNT", "REQ_OPTION", "REQ_SENT_LIST" })
 			Assert.Contains(request, Server.Requests);
 		Assert.NotNull(Lobby.BGM);
 		Assert.True(Lobby.BGM.activeSelf);
