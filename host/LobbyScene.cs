@@ -221,7 +221,11 @@ public static class LobbyScene {
 			slot.AddComponent<UBuySlotItem>().SlotIndex = i;
 		}
 		UStoryActStageList stageList = panels["StoryActStageListPanel"].GetComponent<UStoryActStageList>();
-		for (int i = 0; i < 5; i++)
+		// one stage item for each map level of the story worlds in the rows
+		int levels = 0;
+		foreach (DBC_Attribute_Stage stage in DBC_Attribute_Stage.Select(s => s.StageTableName == 0))
+			levels = Math.Max(levels, stage.Map_Level);
+		for (int i = 0; i < levels; i++)
 			stageList.StageItemList.Add(StageItem(panels["StoryActStageListPanel"], i, typeof(UStageMapItem)));
 		UDayofWeekStage dayStages = panels["DayofWeekStagePanel"].GetComponent<UDayofWeekStage>();
 		for (int i = 0; i < 2; i++)
@@ -279,6 +283,8 @@ public static class LobbyScene {
 		// the start tutorial's highlights of the story button and the story map
 		panels["RuneHoldPanel"].GetComponent<URuneHold>().StartTutorial.AddComponent<UISprite>().spriteName = "TutorialHighlight";
 		panels["StoryActStageListPanel"].GetComponent<UStoryActStageList>().StartTutorial.AddComponent<UISprite>().spriteName = "TutorialHighlight";
+		// the rune panel's next-stage button
+		Global.GetChild(panels["RuneHoldPanel"], "GameNextButton").GetComponent<UIButton>().onClick.Add(new EventDelegate(panels["RuneHoldPanel"].GetComponent<URuneHold>(), "OnNextStage"));
 		// the story hints' hands, hidden until a hint shows them
 		foreach (string hint in new[] { "RuneHoldPanel/ButtonOption/StoryDungeonButton/nhSprite", "ReadyStorePanel/GameStartButton/nhSprite" }) {
 			Path(root, hint).AddComponent<UISprite>().spriteName = "Hand";

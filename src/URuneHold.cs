@@ -53,6 +53,12 @@ public class URuneHold : MonoBehaviour
 
 	private void Start()
 	{
+		// the story stage after the last cleared one of the current act (the lobby's Awake has set the
+		// act), or its last stage once the act is cleared
+		int act = Global.PlayerInfo.CurrentAct;
+		int level = Global.PlayerInfo.GetClearStage(act) + 1;
+		this.NextStage = Global.PlayerInfo.StoryStageList.Find((DBC_Attribute_Stage d) => d.WorldID == act && d.Map_Level == level)
+			?? Global.PlayerInfo.StoryStageList.FindLast((DBC_Attribute_Stage d) => d.WorldID == act);
 	}
 
 	private void Update()

@@ -39,6 +39,25 @@ public class LobbyTests : LobbyTest {
 	}
 
 	[Fact]
+	public void TheMapHoldsEveryStoryStageAndTheNextStageButtonOpensTheOneAfterTheLastCleared() {
+		Reenter(p => { for (int level = 3; level <= 8; level++) p.StageList.Add(new Protocol.StageData { StageID = 1000 + level, Star = 3 }); });
+		Global.GetChild(Lobby.RuneHoldPanel, "GameNextButton").SendMessage("OnClick");
+		Assert.True(Lobby.ReadyStorePanel.activeSelf);
+		Assert.Equal(1009, Global.PlayerInfo.CurrentStageID);
+
+		Lobby.OnReadyBack();
+		Lobby.RuneHoldPanel.SendMessage("OnStoryDungeonButton");
+		EngineLoop.Run(30, 0.1f);
+		List<GameObject> items = Lobby.StoryActStageListScript.StageItemList;
+		Assert.Equal(DBC_Attribute_Stage.RawCount(s => s.StageTableName == 0), items.Count);
+		Assert.Equal("9", Label(items[8], "StageNumLabel"));
+		Assert.True(Global.GetChild(items[8], "OpenObject").activeSelf);
+		items[9].SendMessage("OnSelectStage");
+		Assert.Equal(Global.GetUITableString(Type_UIText.WOLRD_TEXT_02), Label(UCommonMessageBoxTypeA.Get.gameObject, "Message"));
+		Assert.False(Lobby.ReadyStorePanel.activeSelf);
+	}
+
+	[Fact]
 	public void ReadyPanelShowsTheConsumablesAndAsksForTheStageRank() {
 		Global.PlayerInfo.CurrentStageID = 1001;
 		Lobby.OnReadyOpen();
