@@ -183,7 +183,10 @@ public class GameNetSendWrapperManager : MonoBehaviour
                 break;
             case "RES_Rank": lobby.RankDungeonScript.RefreshReward(); break;
             case "RES_StoreList": lobby.StoreListPanelScript.DefaultChangePostion(); break;
-            case "RES_SentList": lobby.ServerSentList(); break;
+            case "RES_SentList":
+                lobby.ServerSentList();
+                lobby.RubyGiftFriendListScript.RubyGiftFriendListListBox.ChangeItemPosition(0, player.FriendInfo.FriendDataList.Count);
+                break;
             case "RES_Heart": lobby.ServerSentList(); break;
             case "RES_MessageList": lobby.OnRefreshMessageList(); break;
             case "RES_MessageAccept":

@@ -35,7 +35,8 @@ public class URubyGiftFriendList : MonoBehaviour
 			return;
 		}
 
-		// the friends known now, drawn afresh
+		// the friends known now, drawn afresh; the friends' list asked for redraws them (RES_SentList)
+		GameNetSendWrapperManager.Get.SendSentList();
 		RubyGiftFriendListListBox.ChangeItemPosition(0, Global.PlayerInfo.FriendInfo.FriendDataList.Count);
 		Global.UISetLabelText(GiftNameLabel, GiftData.AttributeStore.Name);
 		Global.UISetSprite(GiftItemSprite, GiftData.AttributeStore.Icon);

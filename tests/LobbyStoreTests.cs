@@ -54,19 +54,13 @@ public class LobbyStoreTests : LobbyTest {
 	[Fact]
 	public void AGemGiftIsCreditedToTheFriendNotTheBuyer() {
 		Server.CashPaid = true;
+		// a friend since the lobby's entry: the gift list asks for the friends and draws them
+		Server.Player.Friends.Add(new Friend { ID = "friend-3", Name = "Cleo" });
 		Lobby.OnRubyShopOpen();
 		EngineLoop.Run(3, 0.03f);
-		GameObject gift = Global.GetChild(Lobby.StoreListPanel, "GiftButtonObject");
-		gift.SendMessage("OnClick");
-		EngineLoop.Frame(0.03f);
-		Assert.Empty(Labels(Lobby.RubyGiftFriendListPanel, "NameLabel"));
-		// opened again once the friends have arrived, it draws them
-		Lobby.RubyGiftFriendListScript.OnClose();
-		Lobby.OnHeartGiftOpen();
-		EngineLoop.Frame(0.03f);
-		gift.SendMessage("OnClick");
-		EngineLoop.Frame(0.03f);
-		Assert.Equal(new List<string> { "Ann", "Bob" }, Labels(Lobby.RubyGiftFriendListPanel, "NameLabel"));
+		Global.GetChild(Lobby.StoreListPanel, "GiftButtonObject").SendMessage("OnClick");
+		EngineLoop.Run(2, 0.03f);
+		Assert.Equal(new List<string> { "Ann", "Bob", "Cleo" }, Labels(Lobby.RubyGiftFriendListPanel, "NameLabel"));
 		UIButtonMessage give = System.Array.Find(Lobby.RubyGiftFriendListPanel.GetComponentsInChildren<UIButtonMessage>(), b => Label(b.transform.parent.gameObject, "NameLabel") == "Bob");
 		give.SendMessage("OnClick");
 		Platform.SendMessage("OnPurchaseSuccessful", "ok");
