@@ -104,6 +104,9 @@ public class GameNetSendWrapperManager : MonoBehaviour
             Debug.Log(pending.Type + " refused: " + reply["Message"]);
             if (UCommonMessageBoxTypeA.Get != null)
                 UCommonMessageBoxTypeA.Get.SendMsg((string)reply["Message"], UCommonMessageBoxTypeA.eMessageType.Message_OK);
+            // a refused claim closed the task view as a taken one does: the task page brings it back
+            if (pending.Type == PacketType.REQ_TASK_GET)
+                SendTask();
             return;
         }
         RES_Init parts = reply.ToObject<RES_Init>();

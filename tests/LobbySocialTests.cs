@@ -121,6 +121,7 @@ public class LobbySocialTests : LobbyTest {
 		Input("ActivityView onLingqu3");
 		Assert.Equal("milestone not due", BoxMessage);
 		Assert.DoesNotContain(3, Server.Player.ActivityTaken);
+		Assert.NotNull(Find("ActivityView/NotYet2"));
 	}
 
 	[Fact]
