@@ -4,8 +4,8 @@ using UnityEngine;
 
 /// <summary>
 /// Weapon recall: a button for each weapon type (the Type_Weapon rows in order) with its name and
-/// how many weapons of that type no character holds. Picking one asks the server to recall that
-/// type; what comes back shows in the recall result dialog.
+/// how many weapons of that type no character holds and a grade below exists for. Picking one asks
+/// the server to recall that type; what comes back shows in the recall result dialog.
 /// </summary>
 public class UWeaponRecallTypeSelect : MonoBehaviour
 {
@@ -29,7 +29,8 @@ public class UWeaponRecallTypeSelect : MonoBehaviour
 				continue;
 
 			int sort = Types[i].ID;
-			int count = Global.PlayerInfo.WeaponDataList.FindAll(w => w.AttributeWeapon != null && w.AttributeWeapon.WeaponSort == sort && !Global.PlayerInfo.IsEquipWeapon(w)).Count;
+			int count = Global.PlayerInfo.WeaponDataList.FindAll(w => w.AttributeWeapon != null && w.AttributeWeapon.WeaponSort == sort && !Global.PlayerInfo.IsEquipWeapon(w)
+				&& DBC_Attribute_Weapon.First(d => d.WeaponSort == sort && d.Grade < w.AttributeWeapon.Grade) != null).Count;
 			Global.UISetLabelText(Global.GetChild(TypeButtons[i], "TypeNameLabel").GetComponent<UILabel>(), Types[i].Name);
 			Global.UISetLabelText(Global.GetChild(TypeButtons[i], "CountLabel").GetComponent<UILabel>(), count.ToString());
 		}

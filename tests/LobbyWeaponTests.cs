@@ -107,7 +107,8 @@ public class LobbyWeaponTests : LobbyTest {
 		Press(Lobby.CharacterListPanel, "RecallButton");
 		GameObject bows = Lobby.WeaponRecallTypeSelectScript.TypeButtons[0];
 		Assert.Equal("Bow", Label(bows, "TypeNameLabel"));
-		Assert.Equal("2", Label(bows, "CountLabel"));
+		// the Short Bow II only: a Short Bow has no grade below
+		Assert.Equal("1", Label(bows, "CountLabel"));
 		Press(bows, "");
 
 		List<GameObject> slots = Lobby.WeaponRecallResultDlgScript.ResultSlotList;
