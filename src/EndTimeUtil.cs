@@ -7,7 +7,8 @@ public class EndTimeUtil
 
     public void SetLeftSecond(DateTime start, int seconds)
     {
-        EndTime = start.AddSeconds(seconds);
+        // no seconds, no deadline (at full hearts the tick gives no time to a next heart)
+        EndTime = seconds > 0 ? start.AddSeconds(seconds) : DateTime.MaxValue;
     }
 
     public bool IsOverEndTime()

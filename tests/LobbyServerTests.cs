@@ -15,17 +15,25 @@ public class LobbyServerTests : LobbyTest {
 
 	[Fact]
 	public void HeartTickIsSentAgainOnlyWhenTheTimerRunsOut() {
+		// full hearts: no time to a next heart shows, and no tick follows
+		UILabel time = Global.GetLobbyCommonScene().TopInfoScript.HeartTimeLabel;
 		int ticks = Count("REQ_TICK");
 		EngineLoop.Run(5, 0.1f);
 		Assert.Equal(ticks, Count("REQ_TICK"));
+		Assert.Equal("", time.text);
 
-		Server.Player.NextHeartSec = 0;
+		// a heart due in a second: its time shows, and when it has run out the lobby asks again
+		Server.Player.UserInfoData.Heart = 4;
+		Server.Player.UserInfoData.HeartUseTime = System.DateTime.Now.AddSeconds(1 - Server.Player.HeartRefresh);
 		GameNetSendWrapperManager.Get.SendTick();
-		EngineLoop.Run(3, 0.1f);
-		Assert.True(Count("REQ_TICK") > ticks + 1);
-
-		Server.Player.NextHeartSec = 300;
 		EngineLoop.Run(2, 0.1f);
+		Assert.NotEqual("", time.text);
+		ticks = Count("REQ_TICK");
+		System.Threading.Thread.Sleep(1100);
+		EngineLoop.Run(3, 0.1f);
+		Assert.True(Count("REQ_TICK") > ticks);
+		Assert.Equal(5, Global.PlayerInfo.UserInfoData.Heart);
+		Assert.Equal("", time.text);
 		ticks = Count("REQ_TICK");
 		EngineLoop.Run(5, 0.1f);
 		Assert.Equal(ticks, Count("REQ_TICK"));

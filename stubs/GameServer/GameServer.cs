@@ -426,7 +426,7 @@ public class GameServer {
 	/// <summary>
 	/// The heart clock: below MaxHeart, a heart comes back every HeartRefresh seconds from
 	/// HeartUseTime (the clock starts at the first tick that finds it unset); NextHeartSec is the
-	/// time to the next one.
+	/// time to the next one, none (0) at full hearts.
 	/// </summary>
 	JObject Tick() {
 		UserInfo user = Player.UserInfoData;
@@ -438,7 +438,7 @@ public class GameServer {
 			user.HeartUseTime = user.HeartUseTime.AddSeconds(due * Player.HeartRefresh);
 			Player.NextHeartSec = user.Heart < MaxHeart ? Player.HeartRefresh - (int)(DateTime.Now - user.HeartUseTime).TotalSeconds : Player.HeartRefresh;
 		}
-		return Reply("RES_Tick", new JObject { ["NextHeartSec"] = Player.NextHeartSec, ["UserInfoData"] = JObject.FromObject(user) });
+		return Reply("RES_Tick", new JObject { ["NextHeartSec"] = user.Heart < MaxHeart ? Player.NextHeartSec : 0, ["UserInfoData"] = JObject.FromObject(user) });
 	}
 
 	/// <summary>
