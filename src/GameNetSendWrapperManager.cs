@@ -105,6 +105,9 @@ public class GameNetSendWrapperManager : MonoBehaviour
             Debug.Log(pending.Type + " refused: " + reply["Message"]);
             if (UCommonMessageBoxTypeA.Get != null)
                 UCommonMessageBoxTypeA.Get.SendMsg((string)reply["Message"], UCommonMessageBoxTypeA.eMessageType.Message_OK);
+            // a refused claim closed the task view as a taken one does: the task page brings it back
+            if (pending.Type == PacketType.REQ_TASK_GET)
+                SendTask();
             return;
         }
         RES_Init parts = reply.ToObject<RES_Init>();
@@ -185,7 +188,10 @@ public class GameNetSendWrapperManager : MonoBehaviour
                 break;
             case "RES_Rank": lobby.RankDungeonScript.RefreshReward(); break;
             case "RES_StoreList": lobby.StoreListPanelScript.DefaultChangePostion(); break;
-            case "RES_SentList": lobby.ServerSentList(); break;
+            case "RES_SentList":
+                lobby.ServerSentList();
+                lobby.RubyGiftFriendListScript.RubyGiftFriendListListBox.ChangeItemPosition(0, player.FriendInfo.FriendDataList.Count);
+                break;
             case "RES_Heart": lobby.ServerSentList(); break;
             case "RES_MessageList": lobby.OnRefreshMessageList(); break;
             case "RES_MessageAccept":
