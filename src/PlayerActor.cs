@@ -170,15 +170,14 @@ public class PlayerActor : MonoBehaviour
 			SetAni(State.STAND);
 	}
 
-	/// <summary>Walks until the camera stands at pos.x (clamped to its range), the camera following.</summary>
+	/// <summary>Walks to pos.x (clamped to the camera's range), the camera going there with the player.</summary>
 	public void SetMove(Vector3 pos)
 	{
 		MoveCamera camera = (null != Camera.main) ? Camera.main.GetComponent<MoveCamera>() : null;
 		if (null == camera)
 			return;
-		float cam_x = Mathf.Clamp(pos.x, camera.FirstPosition.x, camera.LastPosition.x);
-		// the player's place for that camera place, by the same rate as the walk
-		Move_Target_X = transform.position.x + (cam_x - Camera.main.transform.position.x) * Move_Rate;
+		// the player stands in the middle of the camera's stop, within a shot of its door
+		Move_Target_X = Mathf.Clamp(pos.x, camera.FirstPosition.x, camera.LastPosition.x);
 		bAutoMove = true;
 	}
 
@@ -189,23 +188,17 @@ public class PlayerActor : MonoBehaviour
 			Stand();
 			return;
 		}
-		float dx = Move_Target_X - transform.position.x;
+		Vector3 pos = transform.position, cam_pos = Camera.main.transform.position;
+		float dx = Move_Target_X - pos.x, cam_dx = Move_Target_X - cam_pos.x;
+		float way = Mathf.Max(Mathf.Abs(dx), Mathf.Abs(cam_dx));
 		float step = Move_Speed * Time.deltaTime;
-		bool arrive = Mathf.Abs(dx) <= step;
-		if (!arrive)
-			dx = (dx > 0) ? step : -step;
-
-		Vector3 pos = transform.position;
-		pos.x += dx;
+		bool arrive = way <= step;
+		// the player and the camera each go their share of the way, arriving together
+		float share = arrive ? 1.0f : step / way;
+		pos.x += dx * share;
 		transform.position = pos;
-
-		MoveCamera camera = Camera.main.GetComponent<MoveCamera>();
-		if (null != camera)
-		{
-			Vector3 cam_pos = Camera.main.transform.position;
-			cam_pos.x = Mathf.Clamp(cam_pos.x + dx / Move_Rate, camera.FirstPosition.x, camera.LastPosition.x);
-			Camera.main.transform.position = cam_pos;
-		}
+		cam_pos.x += cam_dx * share;
+		Camera.main.transform.position = cam_pos;
 
 		if (arrive)
 		{

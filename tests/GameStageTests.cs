@@ -122,10 +122,14 @@ public class GameStageTests : GameTest {
 	}
 
 	[Fact]
-	public void TappingAMinimapDoorTakesThePlayerThere() {
-		StartStage(1001);
-		Global.GetChild(MiniMap.gameObject, "Door3").SendMessage("OnSelectMinimapDoor");
-		RunSeconds(3.5f);
+	public void TappingAMinimapDoorTakesThePlayerWhereItShootsWhatComesInThere() {
+		Play(1);
+		StartStage(1003);
+		// the bat of door 1, the zombie of door 2 and the bat of door 3, each shot with no pet's help
+		foreach (int[] door in new[] { new[] { 1, 10031 }, new[] { 2, 10032 }, new[] { 3, 10033 } }) {
+			InputLine.Run("Door" + door[0] + " OnSelectMinimapDoor");
+			RunUntilDown(door[1]);
+		}
 		Assert.Equal(Rooms.GetRoomInfo(3).transform.position.x + 1, Camera.main.transform.position.x, 3);
 	}
 
