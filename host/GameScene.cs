@@ -300,7 +300,7 @@ public static class GameScene {
 		Sprite(Asset("Prefabs/Player/AI_Player"), "Friend_Helper").AddComponent<PlayerAI>();
 
 		SpawnPool sounds = Asset("Pool/GameSound").AddComponent<SpawnPool>();
-		foreach (string name in new[] { "Rage_Alarm", "Player_Handicap_Firepillar", "BGM_Game", "BGM_Game_Fury" }) {
+		foreach (string name in new[] { "Rage_Alarm", "Player_Handicap_Firepillar", "BGM_Game", "BGM_Game_Fury", "UI_BoxOpen" }) {
 			GameObject clip = Asset("Sounds/" + name);
 			clip.AddComponent<AudioSource>().clip = AudioClip.Create(name, 44100, 1, 44100, false, false);
 			sounds._perPrefabPoolOptions.Add(new PrefabPool(clip.transform));

@@ -41,7 +41,8 @@ public class GameAttributeInfo
 
 	/// <summary>
 	/// Makes the player of Selected_Character_Attribute from "Prefabs/Player/&lt;class Name_Ref&gt;"
-	/// at the camera's "PlayerStartPosition", with full HP and its skills ready (PlayerSkill.Init).
+	/// at the camera's "PlayerStartPosition", with its sounds in the sound pool, full HP and its
+	/// skills ready (PlayerSkill.Init).
 	/// relay: the character comes in as a relay (the next of a party stage), not as the stage's
 	/// first player or a continue.
 	/// </summary>
@@ -54,6 +55,7 @@ public class GameAttributeInfo
 			return;
 		}
 
+		GameSoundManager.Get.InitPlayerSound(attribute);
 		string prefab_name = attribute.Name;
 		DBC_Type_Class class_type = DBC_Type_Class.GetById(attribute.Class);
 		if (null != class_type)

@@ -99,7 +99,6 @@ public class SceneGame : MonoBehaviour
 		}
 		pool_mng.Init(Spawn_List, Stage);
 		GameSoundManager.Get.InitSoundPool(Spawn_List, Stage);
-		GameSoundManager.Get.InitPlayerSound(Global.AttributeInfo.Selected_Character_Attribute);
 
 		// 2. The player (its skills with it) and the pet
 		Global.AttributeInfo.InstanceCharacter(false);

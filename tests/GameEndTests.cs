@@ -65,6 +65,7 @@ public class GameEndTests : GameTest {
 		RunSeconds(1.3f);
 		Assert.Equal(DBC_Attribute_Weapon.GetById(Global.SummonItems[0].WeaponID).Icon_Name, picked.GamebleItem.ItemSpriteObj.GetComponent<UISprite>().spriteName);
 		Assert.True(picked.OpenItem_Obj.activeSelf);
+		Assert.DoesNotContain("Sound File Not Exist", Log.ToString());
 		Assert.True(game.Cofirm_Btn.activeSelf);
 		Assert.Equal(1, Sent("REQ_STAGE_SUMMON_ITEM"));
 
@@ -104,6 +105,7 @@ public class GameEndTests : GameTest {
 
 		// the Gunner falls too: no character is left, and the party stage ends as a clear
 		Global.PlayerActor().OnDamage(1000);
+		Assert.DoesNotContain("Sound File Not Exist: Gunner_Hit", Log.ToString());
 		Assert.False(dialog.activeSelf);
 		Assert.True(RunUntil(() => Scene.Result_Panel.activeSelf, 5));
 		Assert.True(Global.GetChild(Scene.Result_Panel, "Clear").activeSelf);
