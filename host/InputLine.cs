@@ -2,7 +2,8 @@
 // platform's message, or a look at the screen.
 //   Object Method [argument]   SendMessage to that active object; the argument is converted to the
 //                              receiving method's parameter type (bool, int, float, "x,y" for a
-//                              Vector2, an object's name or path for a GameObject, else a string)
+//                              Vector2, an object's name or path for a GameObject, else a string);
+//                              OnClick and OnPress do not reach an object whose collider is off
 //   = Object TEXT              types TEXT into that input's label, as the keyboard would
 //   ? [Object]                 prints what the screen shows (under that object)
 // An object is a name or a path ("/Root/Child", as GameObject.Find takes it); NAME#N is the N-th
@@ -40,6 +41,8 @@ public static class InputLine {
 			UILabel label = target.GetComponentInChildren<UILabel>();
 			if (label != null)
 				label.text = words.Length > 2 ? words[2] : "";
+		} else if ((words[1] == "OnClick" || words[1] == "OnPress") && target.collider != null && !target.collider.enabled) {
+			// NGUI's camera gives no click or press to an object whose collider is off
 		} else {
 			object argument = words.Length > 2 ? Argument(target, words[1], words[2]) : null;
 			if (argument != NotConverted)

@@ -30,10 +30,13 @@ public class GameEndTests : GameTest {
 		Assert.True(Server.Requests.IndexOf("REQ_STAGE_RESULT") < Server.Requests.IndexOf("REQ_STAGE_SUMMON"));
 		Assert.Equal(0, Server.Player.SummonKeys);
 		UCardSummonMng summon = Scene.Summon_Panel.GetComponent<UCardSummonMng>();
-		RunSeconds(3.6f);
+		// a card clicked during the reveal (its collider off) is not taken
+		InputLine.Run("Card1 OnClick");
+		Assert.False(summon.Cards[0].IsUse);
+		RunSeconds(4);
 
 		// the first card, then after the re-draw the second: it shows the second item
-		summon.Cards[0].SendMessage("OnClick");
+		InputLine.Run("Card1 OnClick");
 		RunSeconds(0.6f);
 		Assert.Equal(DBC_Attribute_Weapon.GetById(Global.SummonItems[0].WeaponID).NameKOR, summon.Cards[0].ItemLabel.text);
 		Assert.True(summon.ReSummon_Btn.activeSelf);
