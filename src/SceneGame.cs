@@ -85,7 +85,6 @@ public class SceneGame : MonoBehaviour
 		// 1. Pools and sounds
 		GamePoolManager.Get.Init(Spawn_List, Stage);
 		GameSoundManager.Get.InitSoundPool(Spawn_List, Stage);
-		GameSoundManager.Get.InitPlayerSound(Global.AttributeInfo.Selected_Character_Attribute);
 
 		// 2. The player (its skills with it) and the pet
 		Global.AttributeInfo.InstanceCharacter(false);

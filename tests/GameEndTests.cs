@@ -26,10 +26,13 @@ public class GameEndTests : GameTest {
 		Assert.True(Server.Requests.IndexOf("REQ_STAGE_RESULT") < Server.Requests.IndexOf("REQ_STAGE_SUMMON"));
 		Assert.Equal(0, Server.Player.SummonKeys);
 		UCardSummonMng summon = Scene.Summon_Panel.GetComponent<UCardSummonMng>();
-		RunSeconds(3.6f);
+		// a card clicked during the reveal (its collider off) is not taken
+		InputLine.Run("Card1 OnClick");
+		Assert.False(summon.Cards[0].IsUse);
+		RunSeconds(4);
 
 		// the first card, then after the re-draw the second: it shows the second item
-		summon.Cards[0].SendMessage("OnClick");
+		InputLine.Run("Card1 OnClick");
 		RunSeconds(0.6f);
 		Assert.Equal(DBC_Attribute_Weapon.GetById(Global.SummonItems[0].WeaponID).NameKOR, summon.Cards[0].ItemLabel.text);
 		Assert.True(summon.ReSummon_Btn.activeSelf);
@@ -61,6 +64,7 @@ public class GameEndTests : GameTest {
 		RunSeconds(1.3f);
 		Assert.Equal(DBC_Attribute_Weapon.GetById(Global.SummonItems[0].WeaponID).Icon_Name, picked.GamebleItem.ItemSpriteObj.GetComponent<UISprite>().spriteName);
 		Assert.True(picked.OpenItem_Obj.activeSelf);
+		Assert.DoesNotContain("Sound File Not Exist", Log.ToString());
 		Assert.True(game.Cofirm_Btn.activeSelf);
 		Assert.Equal(1, Sent("REQ_STAGE_SUMMON_ITEM"));
 
@@ -100,6 +104,7 @@ public class GameEndTests : GameTest {
 
 		// the Gunner falls too: no character is left, and the party stage ends as a clear
 		Global.PlayerActor().OnDamage(1000);
+		Assert.DoesNotContain("Sound File Not Exist: Gunner_Hit", Log.ToString());
 		Assert.False(dialog.activeSelf);
 		Assert.True(RunUntil(() => Scene.Result_Panel.activeSelf, 5));
 		Assert.True(Global.GetChild(Scene.Result_Panel, "Clear").activeSelf);
