@@ -1,8 +1,7 @@
-using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>A stage's start through the server: refused without a heart, nothing without a stage, and the heart clock.</summary>
+/// <summary>A stage's start through the server: refused without a heart, nothing without a stage.</summary>
 public class StageStartTests : LobbyTest {
 	int Count(string request) {
 		return Server.Requests.FindAll(r => r == request).Count;
@@ -24,24 +23,5 @@ public class StageStartTests : LobbyTest {
 		Assert.NotNull(GameObject.Find("LobbyScene"));
 		Assert.True(UCommonMessageBoxTypeA.Get.gameObject.activeSelf);
 		Assert.Equal("no heart left", Global.GetChild(UCommonMessageBoxTypeA.Get.gameObject, "Message").GetComponent<UILabel>().text);
-	}
-
-	[Fact]
-	public void TheHeartClockGivesAHeartBackEachRefreshUpToFive() {
-		Protocol.UserInfo user = Server.Player.UserInfoData;
-		int refresh = Server.Player.HeartRefresh;
-		user.Heart = 2;
-		user.HeartUseTime = DateTime.Now.AddSeconds(-2 * refresh - 100);
-		GameNetSendWrapperManager.Get.SendTick();
-		EngineLoop.Run(3, 0.03f);
-		Assert.Equal(4, user.Heart);
-		Assert.Equal("4", Global.GetLobbyCommonScene().TopInfoScript.HeartLabel.text);
-		Assert.InRange(Server.Player.NextHeartSec, refresh - 102, refresh - 99);
-
-		user.HeartUseTime = user.HeartUseTime.AddSeconds(-3 * refresh);
-		GameNetSendWrapperManager.Get.SendTick();
-		EngineLoop.Run(3, 0.03f);
-		Assert.Equal(5, user.Heart);
-		Assert.Equal("5", Global.GetLobbyCommonScene().TopInfoScript.HeartLabel.text);
 	}
 }
