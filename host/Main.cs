@@ -3,8 +3,8 @@
 // in), loads the lobby scene (or, with "game STAGE", the stage scene) and runs the engine
 // stand-in's frames; scene loads go to the scenes registered here. Each line of standard input is
 // carried out by InputLine (a button press, a key typed, the platform's message, or "?" to look at
-// the screen), then 30 frames run (none after a "?"). When input ends, a stage plays on until its result or its card
-// draw shows. The log is the output.
+// the screen), then 30 frames run (none after a "?"). When input ends, a stage plays on until its
+// result or its card draw shows. The log is the output.
 using System;
 using UnityEngine;
 

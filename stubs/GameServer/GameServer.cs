@@ -444,7 +444,7 @@ public class GameServer {
 			int due = Math.Min((int)((DateTime.Now - user.HeartUseTime).TotalSeconds / Player.HeartRefresh), MaxHeart - user.Heart);
 			user.Heart += due;
 			user.HeartUseTime = user.HeartUseTime.AddSeconds(due * Player.HeartRefresh);
-			Player.NextHeartSec = user.Heart < MaxHeart ? Player.HeartRefresh - (int)(DateTime.Now - user.HeartUseTime).TotalSeconds : Player.HeartRefresh;
+			Player.NextHeartSec = Player.HeartRefresh - (int)(DateTime.Now - user.HeartUseTime).TotalSeconds;
 		}
 		return Reply("RES_Tick", new JObject { ["NextHeartSec"] = user.Heart < MaxHeart ? Player.NextHeartSec : 0, ["UserInfoData"] = JObject.FromObject(user) });
 	}
