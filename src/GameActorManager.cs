@@ -611,8 +611,8 @@ public class GameActorManager : MonoBehaviour
 		{
 			return null;
 		}
-		// Assumes every listed actor has SpawnData. The lambda reads it without a null check.
-		List<GameActor> actors = Actor_List.FindAll(d => d.SpawnData.Open_Door_Num == door);
+		// An actor without SpawnData (a staged one) stands at no door.
+		List<GameActor> actors = Actor_List.FindAll(d => null != d.SpawnData && d.SpawnData.Open_Door_Num == door);
 		
 		if (actors.Count > 0)
 		{
@@ -714,7 +714,7 @@ public class GameActorManager : MonoBehaviour
 			return null;
 		}
 
-		List<GameActor> actors = Actor_List.FindAll(d => d.SpawnData.Open_Door_Num == door);
+		List<GameActor> actors = Actor_List.FindAll(d => null != d.SpawnData && d.SpawnData.Open_Door_Num == door);
 		return actors;
 	}
 	/// <summary>

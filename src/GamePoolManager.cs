@@ -37,9 +37,10 @@ public class GamePoolManager : MonoBehaviour
     {
         if (null == GameActorPool)
         {
-            // Expects a SpawnPool on the same GameObject; without one the actor pool stays null
-            // and Init will fail on use.
+            // The SpawnPool on the same GameObject; a manager made by Get has none, so it gets one.
             GameActorPool = GetComponent<SpawnPool>();
+            if (null == GameActorPool)
+                GameActorPool = gameObject.AddComponent<SpawnPool>();
         }
 
         if (null == GameItemPool)

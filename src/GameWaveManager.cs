@@ -186,6 +186,10 @@ public class GameWaveManager : MonoBehaviour
         if(null != actorMng ) {
             actorMng.GameOver();
         }
+
+        // The fire pillars end with the stage, a strike already warned of too.
+        CancelInvoke("ReadyFirewall");
+        CancelInvoke("FireFirewall");
     }
 
     public void InitWave( DBC_Attribute_Stage table , List<NPCSpawnData> approach_list )
@@ -430,6 +434,7 @@ public class GameWaveManager : MonoBehaviour
         if(IsInvoking("ReadyFirewall") == true) {
             CancelInvoke("ReadyFirewall");
         }
+        CancelInvoke("FireFirewall");
 
         endCameEffect();
     }

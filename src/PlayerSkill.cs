@@ -164,6 +164,13 @@ public class PlayerSkill : MonoBehaviour
 
                         int addDamage = actor.GetBaseDamage();
                         addDamage = (int)(addDamage * Dic_SkillInfo[id].MainTarget_Dmg);
+
+                        GameActor target = victim.GetComponent<GameActor>();
+                        BossActor boss = victim.GetComponent<BossActor>();
+                        if (null != target)
+                            target.OnDamage(addDamage, victim.transform.position, true);
+                        else if (null != boss)
+                            boss.OnDamage(addDamage, victim.transform.position, true);
                     }
                     break;
                 case Type_SkillFactor.SpecialPointFull:

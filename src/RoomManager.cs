@@ -46,6 +46,7 @@ public class RoomManager : MonoBehaviour {
 	{
 		Dic_RoomInfo.Clear();
 		Dic_RoadInfo.Clear();
+		CamObject_List.Clear();
 		Child_Spawn_Pos.Clear();
 		
 		Room_Count					= room_count;
@@ -198,7 +199,7 @@ public class RoomManager : MonoBehaviour {
 			Vector3  first_position			= CamObject_List[ 0].transform.position; first_position.x--;
 			camera.FirstPosition =	first_position;
 			
-			Vector3 last_position 			= CamObject_List[Room_Count-1].transform.position; last_position.x++;
+			Vector3 last_position 			= CamObject_List[CamObject_List.Count-1].transform.position; last_position.x++;
 			
 			camera.LastPosition = last_position;
 			
@@ -210,7 +211,7 @@ public class RoomManager : MonoBehaviour {
 		
 			Global.PlayerActor().CalcRate();
 				
-			camera.bInit = true;
+			if ( null != camera ) camera.bInit = true;
 		}
 	}
 	

@@ -164,7 +164,7 @@ public class UCharacterPoint : MonoBehaviour
                 {
                     ClientCharacterData cdata = Global.PlayerInfo.GetClientCharacterDataID(kvp.Key);
 
-                    if (cdata.AttributeChar.Class == player.Attribute.Class)
+                    if (null == cdata || cdata.AttributeChar.Class == player.Attribute.Class)
                     {
                         continue;
                     }

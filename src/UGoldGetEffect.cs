@@ -37,10 +37,12 @@ public class UGoldGetEffect : MonoBehaviour {
         pos_stack.y += Vector3.up.y * Mathf.Sin(Mathf.Clamp01(Elasped_Time / Travel_Time) * Mathf.PI) / 2;
         transform.position = pos_stack;
 
-        // Credit happens only once: bInit is cleared first, so later Updates return early.
+        // Credit happens only once: bInit is cleared first, so later Updates return early, and the
+        // pickup goes back to the pool whether or not the UI below is there.
         if (Elasped_Time >= Travel_Time)
         {
             bInit = false;
+            GameParticleManager.Get.Despawner(gameObject);
             if (Item_Type == Type_Item.Gold)
             {
                 Global.Result.GoldItemPlus(Item_Data.ID);
@@ -60,8 +62,6 @@ public class UGoldGetEffect : MonoBehaviour {
                     Global.Result.RunePlue((int)Item_Type);
 
                     GameObject Root = GameObject.Find("UIGameRoot");
-                    // These early returns skip the despawn, so if the UI is missing the pickup
-                    // is not returned to the pool.
                     if (null == Root)
                         return;
 
@@ -120,8 +120,6 @@ public class UGoldGetEffect : MonoBehaviour {
                     Sprite.spriteName = "ShopBox1";
                 }
             }
-
-            GameParticleManager.Get.Despawner(gameObject);
         }
         else
         {
@@ -157,9 +155,11 @@ public class UGoldGetEffect : MonoBehaviour {
     {
         Item_Data = item;
         Item_Type = (Type_Item)item.Item_Type;        
-        // Set before the lookups, so a missing root or target still flies the pickup toward
-        // TargetPosition from an earlier use, or toward the origin on first use.
+        // Set before the lookups, so a missing root or target still flies the pickup, for its
+        // whole travel time, toward TargetPosition from an earlier use, or toward the origin on
+        // first use.
         bInit = true;
+        Elasped_Time = 0.0f;
         
         GameObject Root = GameObject.Find("UIGameRoot");
         if (null == Root)
@@ -222,7 +222,6 @@ public class UGoldGetEffect : MonoBehaviour {
             }
         }
 
-        Elasped_Time = 0.0f;
         Start_Position = transform.position;
         TargetPosition = TargetObj.transform.position;
     }

@@ -242,9 +242,10 @@ public class UMiniMapActor : MonoBehaviour {
 
 				float path_distance		= 0.0f;
 
-				if(this.target_path == path_list.Count - 1)
+				// At or past the last waypoint, only the way left to the door counts.
+				if(this.target_path >= path_list.Count - 1)
 				{
-					path_distance		+= (path_list[target_path] - this.gameObject.transform.position).magnitude;
+					path_distance		+= (path_list[path_list.Count - 1] - this.gameObject.transform.position).magnitude;
 				}
 				else
 				{
@@ -281,9 +282,10 @@ public class UMiniMapActor : MonoBehaviour {
 
 				float path_distance		= 0.0f;
 
-				if(this.target_path == path_list.Count - 1)
+				// At or past the last waypoint, only the way left to the door counts.
+				if(this.target_path >= path_list.Count - 1)
 				{
-					path_distance		+= (path_list[target_path] - this.gameObject.transform.position).magnitude;
+					path_distance		+= (path_list[path_list.Count - 1] - this.gameObject.transform.position).magnitude;
 				}
 				else
 				{

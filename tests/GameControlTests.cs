@@ -139,11 +139,12 @@ public class GameControlTests : GameTest {
 		Assert.False(Global.PlayerActor().MoveSkip);
 
 		// the new player shoots the bat of door 1 down before the next pillar; then it gives up:
-		// the field stops and the result shows the gold won so far
+		// the field and its pillars stop and the result shows the gold won so far
 		Assert.True(RunUntil(() => dialog.activeSelf));
 		Assert.Equal(10, Global.Result.GetCurrentGold());
 		dialog.SendMessage("EndGame");
 		Assert.True(GameStageManager.Get.gameOver);
+		Assert.False(Wave.IsInvoking("ReadyFirewall"));
 		Assert.NotEmpty(Actors.GetAllActors());
 		Assert.All(Actors.GetAllActors(), a => Assert.Equal(eState.NONE, a.GetCurrentState()));
 		Assert.All(Actors.GetAllActors(), a => Assert.Null(MiniMap.GetActor(a)));

@@ -77,9 +77,12 @@ public class GameEndTests : GameTest {
 
 	[Fact]
 	public void AFallenPlayerOfAPartyStagePicksTheNextCharacterAndWithNoneLeftTheStageEnds() {
+		// a character with no row in this client's tables is owned too: it is left out
+		Global.PlayerInfo.CharInfoData.CharDataList[99] = new CharacterData { ID = 99 };
 		Global.PlayerInfo.CharInfoData.CharDataList[2] = new CharacterData { ID = 2, EquipWeaponDetail = 1 };
 		Global.PlayerInfo.RefreshChar();
 		StartStage(2111);
+		Assert.Equal("Portrait_Gunner1", Global.GetChild(UI, "Portrait1").GetComponent<UISprite>().spriteName);
 		GameObject dialog = Global.GetChild(UI, "CharacterSelect");
 		PlayerActor hunter = Global.PlayerActor();
 		hunter.OnDamage(1000);

@@ -104,6 +104,17 @@ public class GameStageTests : GameTest {
 	}
 
 	[Fact]
+	public void NoFirePillarStrikesOnceTheStageHasEnded() {
+		// a pillar at the player every second, 1 each: a strike is always on its way
+		FirePillars(1001, 1, 1, 1000, 0.5f);
+		StartStage(1001);
+		Assert.True(RunUntil(() => null == Actors, 60));
+		int hp = Global.AttributeInfo.HP;
+		RunSeconds(2.5f);
+		Assert.Equal(hp, Global.AttributeInfo.HP);
+	}
+
+	[Fact]
 	public void AMarkerWalksToItsDoorAtTheApproachSpeedAndTakesTheColourOfItsState() {
 		Build(1001);
 		Global.GetChild(UI, "Start").transform.position = new Vector3(0, -4, 0);
@@ -152,6 +163,10 @@ public class GameStageTests : GameTest {
 		RunSeconds(2.1f);
 		Assert.False(Actors.bFuryMode);
 		Assert.False(Scene.Danger_Message.activeSelf);
+		// the next one that gets in starts it again, for the whole fury time
+		Assert.True(RunUntil(() => Actors.bFuryMode));
+		RunSeconds(1);
+		Assert.True(Actors.bFuryMode);
 
 		// all five get in: 5 + 10 + 5 + 10 + 5
 		Assert.True(RunUntil(() => Scene.Result_Panel.activeSelf));
