@@ -176,10 +176,13 @@ public class GameWeaponTutorial : MonoBehaviour {
 
     public void OnTouch()
     {
-        // While the character tutorial runs, this one is cancelled and does not advance.
+        // While the character tutorial runs, this one is cancelled and does not advance: its
+        // balloon goes and the buttons are free of it.
         if(GameCharacterTutorial.Get.IsTutorial())
         {
             TutorialState = eWeaponTutorialState.NONE;
+            NGUITools.SetActive( BalloonPanel, false );
+            ButtonActive();
             return;
         }
         

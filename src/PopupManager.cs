@@ -142,7 +142,9 @@ public class PopupManager : MonoBehaviour
             return true;
         }
 
-        // The event entry is not removed on failure, and the recursive call retries it.
+        // As with the finish rewards, an entry that could not be shown is removed, so the
+        // recursive call goes on to the next one instead of retrying it without end.
+        Global.EventRewards.RemoveAt(0);
         ShowPopup();
         return false;
     }

@@ -133,8 +133,8 @@ public class UCommonMessageBoxTypeA : MonoBehaviour {
 		if(MaxTime == 0)
 			return;
 	
-		// RunTime is set in OnEnable, so the timer starts when the box becomes active; with
-		// MaxTime 2 it hides about 2 seconds after that.
+		// RunTime is set in OnEnable and SendMsg, so the timer starts when the box shows a
+		// message; with MaxTime 2 it hides about 2 seconds after that.
 		if(Time.time - RunTime > MaxTime)
 		{
 			NGUITools.SetActive(gameObject,false);
@@ -144,9 +144,10 @@ public class UCommonMessageBoxTypeA : MonoBehaviour {
 	public void SendMsg(string msg, eMessageType msgType = eMessageType.Message_NON, System.Action<bool> ReceiveFun = null)
 	{
 		// Activation triggers OnEnable, which resets RunTime before the type and buttons are set
-		// below.
+		// below; a box already showing gets no OnEnable, so RunTime is reset here too.
 		NGUITools.SetActive(BackPanel,true);
 		NGUITools.SetActive(gameObject, true);
+		RunTime = Time.time;
 		
 		GameObject MsgBox = null;
 		GameObject EmptyBox = null;

@@ -254,7 +254,7 @@ public class UGamebleItem : MonoBehaviour {
             if (Item_Grade == Type_WeaponRank.Legendary || Item_Grade == Type_WeaponRank.Unique)
             {
                 Weapon_Rank_Effect = GameParticleManager.Get.Spawner("STAR_ORange", Vector3.zero);
-                ParticleAutoDestruct Destruct = Weapon_Rank_Effect.GetComponent<ParticleAutoDestruct>();
+                ParticleAutoDestruct Destruct = (null != Weapon_Rank_Effect) ? Weapon_Rank_Effect.GetComponent<ParticleAutoDestruct>() : null;
                 if (null != Destruct)
                 {
                     // Auto-destruct is removed so the effect stays until RemoveEffect returns it

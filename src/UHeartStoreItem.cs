@@ -93,7 +93,7 @@ public class UHeartStoreItem : MonoBehaviour
             if (string.IsNullOrEmpty(StoreData.AttributeStore.RateDiscount))
                 NGUITools.SetActive(EventSpriteObject, false);
             else
-                NGUITools.SetActive(EventSpriteObject, false);
+                NGUITools.SetActive(EventSpriteObject, true);
         }      
 	}
 	// when click

@@ -275,18 +275,19 @@ public class UPetListSelectItem : MonoBehaviour
             if (CurrentPetclientpetdata.AttributePet.ID == CurrentPetData.AttributePet.ID)
             {
                 bChoiceCharacter = true;
+                NGUITools.SetActive(LoopSpriteObject, true);
                 this.gameObject.transform.localScale = new Vector3(0.9f, 0.9f, 0.9f);
             }
             else
             {
                 bChoiceCharacter = false;
+                NGUITools.SetActive(LoopSpriteObject, false);
                 this.gameObject.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
             }
         }
         else
         {
-            // LoopSpriteObject is hidden only when no pet is selected. The branches above leave
-            // its active state as it was.
+            // LoopSpriteObject, the selection ring, shows on the selected pet alone.
             NGUITools.SetActive(LoopSpriteObject, false);
             this.gameObject.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
         }

@@ -484,6 +484,7 @@ public class UPetUpgradeDlg : MonoBehaviour
 		}
 		else if (CurrentPetData.AttributePet.Level == 10 && maxPoint <= runePoint)
 		{
+			EnhancePer = 1.0f;
 			Global.UISetLabelText(EnhanceProgressLabel, "max");
 			Global.UISetProgress(EnhanceProgressBar, 1.0f);
 		}

@@ -36,7 +36,8 @@ public class UTaskLingquOK : MonoBehaviour {
 		// gives two slots. An entry with fewer than three fields throws on _item[2].
 		string[] itemArr = award.Split (';');
 		// A single reward shows only in the middle slot 1, with slots 0 and 2 hidden. Several
-		// rewards fill slots from 0 up, and more than itemobj holds runs past the array.
+		// rewards fill slots from 0 up and hide the rest, and more than itemobj holds runs past
+		// the array.
 		if (itemArr.Length == 1) {
 			NGUITools.SetActive (itemobj [0], false);
 			NGUITools.SetActive (itemobj [2], false);
@@ -84,6 +85,9 @@ public class UTaskLingquOK : MonoBehaviour {
 					icon [i].spriteName = "Icon_Reward_Crystal";
 					break;
 				}
+			}
+			for (int i = itemArr.Length; i < itemobj.Length; i ++) {
+				NGUITools.SetActive (itemobj [i], false);
 			}
 		}
 	}

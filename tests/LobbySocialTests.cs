@@ -135,6 +135,8 @@ public class LobbySocialTests : LobbyTest {
 	public void ClaimedMilestoneComesBackMarkedAndOneNotDueIsRefused() {
 		Input("SceneLobby OpenTaskStage", "ActivityView onLingqu1");
 		Assert.Equal("x500", Text("RewardPopup/Reward0/Count"));
+		// two rewards: the third slot is not shown
+		Assert.Null(Find("RewardPopup/Reward2"));
 		Assert.Equal(5500, Global.PlayerInfo.UserInfoData.Gold);
 
 		Input("RewardPopup onclose");
